@@ -1,0 +1,420 @@
+namespace CalnoRix {
+    using System;
+    using System.ComponentModel;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+    using System.Threading;
+    using System.Windows.Forms;
+
+    public partial class SmartGPIO : Component {
+        public event PortDataEventHandler EvtPortBDatasChangeCapture {
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            add {
+                portBDataCaptureHandler += value;
+            }
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            remove {
+                portBDataCaptureHandler -= value;
+            }
+        }
+
+        public event PortDataEventHandler EvtPortCDatasChangeCapture {
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            add {
+                portCDataCaptureHandler += value;
+            }
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            remove {
+                portCDataCaptureHandler -= value;
+            }
+        }
+
+        public event PortDataEventHandler EvtPortDDatasChangeCapture {
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            add {
+                portDDataCaptureHandler += value;
+            }
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            remove {
+                portDDataCaptureHandler -= value;
+            }
+        }
+
+        public event PortDataEventHandler EvtPortEDatasChangeCapture {
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            add {
+                portEDataCaptureHandler += value;
+            }
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            remove {
+                portEDataCaptureHandler -= value;
+            }
+        }
+
+        public event PortDataEventHandler EvtPortFDatasChangeCapture {
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            add {
+                portFDataCaptureHandler += value;
+            }
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            remove {
+                portFDataCaptureHandler -= value;
+            }
+        }
+
+        public event PortDataEventHandler EvtPortGDatasChangeCapture {
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            add {
+                portGDataCaptureHandler += value;
+            }
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            remove {
+                portGDataCaptureHandler -= value;
+            }
+        }
+
+        public event PortDataEventHandler EvtPortHDatasChangeCapture {
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            add {
+                portHDataCaptureHandler += value;
+            }
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            remove {
+                portHDataCaptureHandler -= value;
+            }
+        }
+
+        private void RaisePortAData(int portDatas) {
+            if (portADatasChanged == null) {
+                return;
+            }
+            PORTDataEvtArgs args = new PORTDataEvtArgs();
+            args.iPortDatas = portDatas;
+            portADatasChanged(null, args);
+        }
+
+        private void DispatchPortAData(int portDatas) {
+            portADataCaptureHandler(portDatas);
+        }
+
+        private void RaisePortBData(int portDatas) {
+            if (portBDatasChanged == null) {
+                return;
+            }
+            PORTDataEvtArgs args = new PORTDataEvtArgs();
+            args.iPortDatas = portDatas;
+            portBDatasChanged(null, args);
+        }
+
+        private void DispatchPortBData(int portDatas) {
+            portBDataCaptureHandler(portDatas);
+        }
+
+        private void RaisePortCData(int portDatas) {
+            if (portCDatasChanged == null) {
+                return;
+            }
+            PORTDataEvtArgs args = new PORTDataEvtArgs();
+            args.iPortDatas = portDatas;
+            portCDatasChanged(null, args);
+        }
+
+        private void DispatchPortCData(int portDatas) {
+            portCDataCaptureHandler(portDatas);
+        }
+
+        private void RaisePortDData(int portDatas) {
+            if (portDDatasChanged == null) {
+                return;
+            }
+            PORTDataEvtArgs args = new PORTDataEvtArgs();
+            args.iPortDatas = portDatas;
+            portDDatasChanged(null, args);
+        }
+
+        private void DispatchPortDData(int portDatas) {
+            portDDataCaptureHandler(portDatas);
+        }
+
+        private void RaisePortEData(int portDatas) {
+            if (portEDatasChanged == null) {
+                return;
+            }
+            PORTDataEvtArgs args = new PORTDataEvtArgs();
+            args.iPortDatas = portDatas;
+            portEDatasChanged(null, args);
+        }
+
+        private void DispatchPortEData(int portDatas) {
+            portEDataCaptureHandler(portDatas);
+        }
+
+        private void RaisePortFData(int portDatas) {
+            if (portFDatasChanged == null) {
+                return;
+            }
+            PORTDataEvtArgs args = new PORTDataEvtArgs();
+            args.iPortDatas = portDatas;
+            portFDatasChanged(null, args);
+        }
+
+        private void DispatchPortFData(int portDatas) {
+            portFDataCaptureHandler(portDatas);
+        }
+
+        private void RaisePortGData(int portDatas) {
+            if (portGDatasChanged == null) {
+                return;
+            }
+            PORTDataEvtArgs args = new PORTDataEvtArgs();
+            args.iPortDatas = portDatas;
+            portGDatasChanged(null, args);
+        }
+
+        private void DispatchPortGData(int portDatas) {
+            portGDataCaptureHandler(portDatas);
+        }
+
+        private void RaisePortHData(int portDatas) {
+            if (portHDatasChanged == null) {
+                return;
+            }
+            PORTDataEvtArgs args = new PORTDataEvtArgs();
+            args.iPortDatas = portDatas;
+            portHDatasChanged(null, args);
+        }
+
+        private void DispatchPortHData(int portDatas) {
+            portHDataCaptureHandler(portDatas);
+        }
+
+        public void PortAWatchStart() {
+            if (watchDisabled) {
+                return;
+            }
+            if (portAHandle != IntPtr.Zero) {
+                return;
+            }
+            if (portADataCaptureHandler != null) {
+                PortAWatchStartEx();
+            }
+            portAThread = new Thread(new ThreadStart(PortAWatchLoop));
+            portAWatchCount = GetPortAData();
+            portAStateCode = portAWatchCount;
+            if (portADataCaptureHandler != null) {
+                MsgQueueOptions options = default(MsgQueueOptions);
+                options.SetupTime = (uint)Marshal.SizeOf(options);
+                options.HoldTime = 1u;
+                options.MessageLimit = 1000000u;
+                options.RecoveryTime = 1u;
+                options.TimeoutValue = 1u;
+                portAHandle = CreateMsgQueue("CalnoRix_SmartGPIOFastA", ref options);
+            }
+            portAThread.Start();
+        }
+
+        public void PortBWatchStart() {
+            if (watchDisabled) {
+                return;
+            }
+            if (portBHandle != IntPtr.Zero) {
+                return;
+            }
+            if (portBDataCaptureHandler != null) {
+                PortBWatchStartEx();
+            }
+            portBThread = new Thread(new ThreadStart(PortBWatchLoop));
+            portBWatchCount = GetPortBData();
+            portBStateCode = portBWatchCount;
+            if (portBDataCaptureHandler != null) {
+                MsgQueueOptions options = default(MsgQueueOptions);
+                options.SetupTime = (uint)Marshal.SizeOf(options);
+                options.HoldTime = 1u;
+                options.MessageLimit = 1000000u;
+                options.RecoveryTime = 1u;
+                options.TimeoutValue = 1u;
+                portBHandle = CreateMsgQueue("CalnoRix_SmartGPIOFastB", ref options);
+            }
+            portBThread.Start();
+        }
+
+        public void PortCWatchStart() {
+            if (watchDisabled) {
+                return;
+            }
+            if (portCHandle != IntPtr.Zero) {
+                return;
+            }
+            if (portCDataCaptureHandler != null) {
+                PortCWatchStartEx();
+            }
+            portCThread = new Thread(new ThreadStart(PortCWatchLoop));
+            portCWatchCount = GetPortCData();
+            portCStateCode = portCWatchCount;
+            if (portCDataCaptureHandler != null) {
+                MsgQueueOptions options = default(MsgQueueOptions);
+                options.SetupTime = (uint)Marshal.SizeOf(options);
+                options.HoldTime = 1u;
+                options.MessageLimit = 1000000u;
+                options.RecoveryTime = 1u;
+                options.TimeoutValue = 1u;
+                portCHandle = CreateMsgQueue("CalnoRix_SmartGPIOFastC", ref options);
+            }
+            portCThread.Start();
+        }
+
+        public void PortDWatchStart() {
+            if (watchDisabled) {
+                return;
+            }
+            if (portDHandle != IntPtr.Zero) {
+                return;
+            }
+            if (portDDataCaptureHandler != null) {
+                PortDWatchStartEx();
+            }
+            portDThread = new Thread(new ThreadStart(PortDWatchLoop));
+            portDWatchCount = GetPortDData();
+            portDStateCode = portDWatchCount;
+            if (portDDataCaptureHandler != null) {
+                MsgQueueOptions options = default(MsgQueueOptions);
+                options.SetupTime = (uint)Marshal.SizeOf(options);
+                options.HoldTime = 1u;
+                options.MessageLimit = 1000000u;
+                options.RecoveryTime = 1u;
+                options.TimeoutValue = 1u;
+                portDHandle = CreateMsgQueue("CalnoRix_SmartGPIOFastD", ref options);
+            }
+            portDThread.Start();
+        }
+
+        public void PortEWatchStart() {
+            if (watchDisabled) {
+                return;
+            }
+            if (portEHandle != IntPtr.Zero) {
+                return;
+            }
+            if (portEDataCaptureHandler != null) {
+                PortEWatchStartEx();
+            }
+            portEThread = new Thread(new ThreadStart(PortEWatchLoop));
+            portEWatchCount = GetPortEData();
+            portEStateCode = portEWatchCount;
+            if (portEDataCaptureHandler != null) {
+                MsgQueueOptions options = default(MsgQueueOptions);
+                options.SetupTime = (uint)Marshal.SizeOf(options);
+                options.HoldTime = 1u;
+                options.MessageLimit = 1000000u;
+                options.RecoveryTime = 1u;
+                options.TimeoutValue = 1u;
+                portEHandle = CreateMsgQueue("CalnoRix_SmartGPIOFastE", ref options);
+            }
+            portEThread.Start();
+        }
+
+        public void PortFWatchStart() {
+            if (watchDisabled) {
+                return;
+            }
+            if (portFHandle != IntPtr.Zero) {
+                return;
+            }
+            if (portFDataCaptureHandler != null) {
+                PortFWatchStartEx();
+            }
+            portFThread = new Thread(new ThreadStart(PortFWatchLoop));
+            portFWatchCount = GetPortFData();
+            portFStateCode = portFWatchCount;
+            if (portFDataCaptureHandler != null) {
+                MsgQueueOptions options = default(MsgQueueOptions);
+                options.SetupTime = (uint)Marshal.SizeOf(options);
+                options.HoldTime = 1u;
+                options.MessageLimit = 1000000u;
+                options.RecoveryTime = 1u;
+                options.TimeoutValue = 1u;
+                portFHandle = CreateMsgQueue("CalnoRix_SmartGPIOFastF", ref options);
+            }
+            portFThread.Start();
+        }
+
+        public void PortGWatchStart() {
+            if (watchDisabled) {
+                return;
+            }
+            if (portGHandle != IntPtr.Zero) {
+                return;
+            }
+            if (portGDataCaptureHandler != null) {
+                PortGWatchStartEx();
+            }
+            portGThread = new Thread(new ThreadStart(PortGWatchLoop));
+            portGWatchCount = GetPortGData();
+            portGStateCode = portGWatchCount;
+            if (portGDataCaptureHandler != null) {
+                MsgQueueOptions options = default(MsgQueueOptions);
+                options.SetupTime = (uint)Marshal.SizeOf(options);
+                options.HoldTime = 1u;
+                options.MessageLimit = 1000000u;
+                options.RecoveryTime = 1u;
+                options.TimeoutValue = 1u;
+                portGHandle = CreateMsgQueue("CalnoRix_SmartGPIOFastG", ref options);
+            }
+            portGThread.Start();
+        }
+
+        public void PortHWatchStart() {
+            if (watchDisabled) {
+                return;
+            }
+            if (portHHandle != IntPtr.Zero) {
+                return;
+            }
+            if (portHDataCaptureHandler != null) {
+                PortHWatchStartEx();
+            }
+            portHThread = new Thread(new ThreadStart(PortHWatchLoop));
+            portHWatchCount = GetPortHData();
+            portHStateCode = portHWatchCount;
+            if (portHDataCaptureHandler != null) {
+                MsgQueueOptions options = default(MsgQueueOptions);
+                options.SetupTime = (uint)Marshal.SizeOf(options);
+                options.HoldTime = 1u;
+                options.MessageLimit = 1000000u;
+                options.RecoveryTime = 1u;
+                options.TimeoutValue = 1u;
+                portHHandle = CreateMsgQueue("CalnoRix_SmartGPIOFastH", ref options);
+            }
+            portHThread.Start();
+        }
+
+        public void PortAWatchStop() {
+            if (watchDisabled) {
+                return;
+            }
+            portAWatchRunning = true;
+            Application.DoEvents();
+            try {
+                try {
+                    if (portAThread != null) {
+                        portAThread.Join();
+                        if (portAWatchSignal.WaitOne(5000, true)) {
+                            portAWatchRunning = false;
+                        }
+                    }
+                } catch (Exception) {
+                    portAWatchRunning = false;
+                }
+            } finally {
+                if (portADataCaptureHandler != null) {
+                    PortAWatchStopEx();
+                    if (portAHandle != IntPtr.Zero) {
+                        CloseMsgQueue(portAHandle);
+                    }
+                }
+                portAHandle = IntPtr.Zero;
+                portAThread = null;
+            }
+        }
+    }
+}
