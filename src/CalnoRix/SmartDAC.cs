@@ -41,6 +41,8 @@ namespace CalnoRix
 
 		public SmartDAC()
 		{
+			if( NativeLoader.ExtractHardwareDll() == NativeLoader.LoadResult.Success)
+				deviceId = NativeLoader.LoadResult.IEC1000;
 			// These methods are required to support the Windows CE Forms Designer
 			if( deviceId == NativeLoader.LoadResult.IEC1000)
 				InitializeComponent();

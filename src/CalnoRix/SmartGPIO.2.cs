@@ -189,7 +189,7 @@ namespace CalnoRix {
         }
 
         public void PortAWatchStart() {
-            if (watchDisabled) {
+            if (isDisposed) {
                 return;
             }
             if (portAHandle != IntPtr.Zero) {
@@ -210,11 +210,12 @@ namespace CalnoRix {
                 options.TimeoutValue = 1u;
                 portAHandle = CreateMsgQueue("CalnoRix_SmartGPIOFastA", ref options);
             }
+            portAWatchRunning = false;
             portAThread.Start();
         }
 
         public void PortBWatchStart() {
-            if (watchDisabled) {
+            if (isDisposed) {
                 return;
             }
             if (portBHandle != IntPtr.Zero) {
@@ -235,11 +236,12 @@ namespace CalnoRix {
                 options.TimeoutValue = 1u;
                 portBHandle = CreateMsgQueue("CalnoRix_SmartGPIOFastB", ref options);
             }
+            portBWatchRunning = false;
             portBThread.Start();
         }
 
         public void PortCWatchStart() {
-            if (watchDisabled) {
+            if (isDisposed) {
                 return;
             }
             if (portCHandle != IntPtr.Zero) {
@@ -260,11 +262,12 @@ namespace CalnoRix {
                 options.TimeoutValue = 1u;
                 portCHandle = CreateMsgQueue("CalnoRix_SmartGPIOFastC", ref options);
             }
+            portCWatchRunning = false;
             portCThread.Start();
         }
 
         public void PortDWatchStart() {
-            if (watchDisabled) {
+            if (isDisposed) {
                 return;
             }
             if (portDHandle != IntPtr.Zero) {
@@ -285,11 +288,12 @@ namespace CalnoRix {
                 options.TimeoutValue = 1u;
                 portDHandle = CreateMsgQueue("CalnoRix_SmartGPIOFastD", ref options);
             }
+            portDWatchRunning = false;
             portDThread.Start();
         }
 
         public void PortEWatchStart() {
-            if (watchDisabled) {
+            if (isDisposed) {
                 return;
             }
             if (portEHandle != IntPtr.Zero) {
@@ -310,11 +314,12 @@ namespace CalnoRix {
                 options.TimeoutValue = 1u;
                 portEHandle = CreateMsgQueue("CalnoRix_SmartGPIOFastE", ref options);
             }
+            portEWatchRunning = false;
             portEThread.Start();
         }
 
         public void PortFWatchStart() {
-            if (watchDisabled) {
+            if (isDisposed) {
                 return;
             }
             if (portFHandle != IntPtr.Zero) {
@@ -335,11 +340,12 @@ namespace CalnoRix {
                 options.TimeoutValue = 1u;
                 portFHandle = CreateMsgQueue("CalnoRix_SmartGPIOFastF", ref options);
             }
+            portFWatchRunning = false;
             portFThread.Start();
         }
 
         public void PortGWatchStart() {
-            if (watchDisabled) {
+            if (isDisposed) {
                 return;
             }
             if (portGHandle != IntPtr.Zero) {
@@ -360,11 +366,12 @@ namespace CalnoRix {
                 options.TimeoutValue = 1u;
                 portGHandle = CreateMsgQueue("CalnoRix_SmartGPIOFastG", ref options);
             }
+            portGWatchRunning = false;
             portGThread.Start();
         }
 
         public void PortHWatchStart() {
-            if (watchDisabled) {
+            if (isDisposed) {
                 return;
             }
             if (portHHandle != IntPtr.Zero) {
@@ -385,11 +392,12 @@ namespace CalnoRix {
                 options.TimeoutValue = 1u;
                 portHHandle = CreateMsgQueue("CalnoRix_SmartGPIOFastH", ref options);
             }
+            portHWatchRunning = false;
             portHThread.Start();
         }
 
         public void PortAWatchStop() {
-            if (watchDisabled) {
+            if (isDisposed) {
                 return;
             }
             portAWatchRunning = true;
@@ -397,7 +405,7 @@ namespace CalnoRix {
             try {
                 try {
                     if (portAThread != null) {
-                        portAThread.Join();
+                        while (!portAThread.Join(10)) Application.DoEvents();
                         if (portAWatchSignal.WaitOne(5000, true)) {
                             portAWatchRunning = false;
                         }

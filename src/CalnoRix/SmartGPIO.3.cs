@@ -18,7 +18,7 @@ namespace CalnoRix
             {
                 if (portBThread != null)
                 {
-                    portBThread.Join();
+                    while (!portBThread.Join(10)) System.Windows.Forms.Application.DoEvents();
                     if (dataReadyEvent.WaitOne(5000, true)) portBWatchRunning = false;
                 }
             }
@@ -47,7 +47,7 @@ namespace CalnoRix
             {
                 if (portCThread != null)
                 {
-                    portCThread.Join();
+                    while (!portCThread.Join(10)) System.Windows.Forms.Application.DoEvents();
                     if (portAWatchEvent.WaitOne(5000, true)) portCWatchRunning = false;
                 }
             }
@@ -76,7 +76,7 @@ namespace CalnoRix
             {
                 if (portDThread != null)
                 {
-                    portDThread.Join();
+                    while (!portDThread.Join(10)) System.Windows.Forms.Application.DoEvents();
                     if (portBWatchEvent.WaitOne(5000, true)) portDWatchRunning = false;
                 }
             }
@@ -105,7 +105,7 @@ namespace CalnoRix
             {
                 if (portEThread != null)
                 {
-                    portEThread.Join();
+                    while (!portEThread.Join(10)) System.Windows.Forms.Application.DoEvents();
                     if (portCWatchEvent.WaitOne(5000, true)) portEWatchRunning = false;
                 }
             }
@@ -134,7 +134,7 @@ namespace CalnoRix
             {
                 if (portFThread != null)
                 {
-                    portFThread.Join();
+                    while (!portFThread.Join(10)) System.Windows.Forms.Application.DoEvents();
                     if (portDWatchEvent.WaitOne(5000, true)) portFWatchRunning = false;
                 }
             }
@@ -163,7 +163,7 @@ namespace CalnoRix
             {
                 if (portGThread != null)
                 {
-                    portGThread.Join();
+                    while (!portGThread.Join(10)) System.Windows.Forms.Application.DoEvents();
                     if (portEWatchEvent.WaitOne(5000, true)) portGWatchRunning = false;
                 }
             }
@@ -192,7 +192,7 @@ namespace CalnoRix
             {
                 if (portHThread != null)
                 {
-                    portHThread.Join();
+                    while (!portHThread.Join(10)) System.Windows.Forms.Application.DoEvents();
                     if (portHWatchEvent.WaitOne(5000, true)) portHWatchRunning = false;
                 }
             }

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
+using CalnoRixLoader;
 
 namespace CalnoRix
 {
@@ -255,7 +256,7 @@ namespace CalnoRix
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SyncPortADirection()
         {
-            if (directionSyncEnabled == true)
+            if (loadResult != NativeLoader.LoadResult.Success)
             {
                 PORTADIRS = (portAPin7Direction == 0 ? 0 : 1) << 7 | (portAPin6Direction == 0 ? 0 : 1) << 6 | (portAPin5Direction == 0 ? 0 : 1) << 5 | (portAPin4Direction == 0 ? 0 : 1) << 4 | (portAPin3Direction == 0 ? 0 : 1) << 3 | (portAPin2Direction == 0 ? 0 : 1) << 2 | (portAPin1Direction == 0 ? 0 : 1) << 1 | (portAPin0Direction == 0 ? 0 : 1);
             }
@@ -267,7 +268,7 @@ namespace CalnoRix
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SyncPortBDirection()
         {
-            if (directionSyncEnabled == true)
+            if (loadResult != NativeLoader.LoadResult.Success)
             {
                 PORTBDIRS = (portBPin7Direction == 0 ? 0 : 1) << 7 | (portBPin6Direction == 0 ? 0 : 1) << 6 | (portBPin5Direction == 0 ? 0 : 1) << 5 | (portBPin4Direction == 0 ? 0 : 1) << 4 | (portBPin3Direction == 0 ? 0 : 1) << 3 | (portBPin2Direction == 0 ? 0 : 1) << 2 | (portBPin1Direction == 0 ? 0 : 1) << 1 | (portBPin0Direction == 0 ? 0 : 1);
             }
@@ -279,7 +280,7 @@ namespace CalnoRix
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SyncPortCDirection()
         {
-            if (directionSyncEnabled == true)
+            if (loadResult != NativeLoader.LoadResult.Success)
             {
                 PORTCDIRS = (portCPin7Direction == 0 ? 0 : 1) << 7 | (portCPin6Direction == 0 ? 0 : 1) << 6 | (portCPin5Direction == 0 ? 0 : 1) << 5 | (portCPin4Direction == 0 ? 0 : 1) << 4 | (portCPin3Direction == 0 ? 0 : 1) << 3 | (portCPin2Direction == 0 ? 0 : 1) << 2 | (portCPin1Direction == 0 ? 0 : 1) << 1 | (portCPin0Direction == 0 ? 0 : 1);
             }
@@ -291,7 +292,7 @@ namespace CalnoRix
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SyncPortDDirection()
         {
-            if (directionSyncEnabled == true)
+            if (loadResult != NativeLoader.LoadResult.Success)
             {
                 PORTDDIRS = (portDPin7Direction == 0 ? 0 : 1) << 7 | (portDPin6Direction == 0 ? 0 : 1) << 6 | (portDPin5Direction == 0 ? 0 : 1) << 5 | (portDPin4Direction == 0 ? 0 : 1) << 4 | (portDPin3Direction == 0 ? 0 : 1) << 3 | (portDPin2Direction == 0 ? 0 : 1) << 2 | (portDPin1Direction == 0 ? 0 : 1) << 1 | (portDPin0Direction == 0 ? 0 : 1);
             }
@@ -303,7 +304,7 @@ namespace CalnoRix
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SyncPortEDirection()
         {
-            if (directionSyncEnabled == true)
+            if (loadResult != NativeLoader.LoadResult.Success)
             {
                 PORTEDIRS = (portEPin7Direction == 0 ? 0 : 1) << 7 | (portEPin6Direction == 0 ? 0 : 1) << 6 | (portEPin5Direction == 0 ? 0 : 1) << 5 | (portEPin4Direction == 0 ? 0 : 1) << 4 | (portEPin3Direction == 0 ? 0 : 1) << 3 | (portEPin2Direction == 0 ? 0 : 1) << 2 | (portEPin1Direction == 0 ? 0 : 1) << 1 | (portEPin0Direction == 0 ? 0 : 1);
             }
@@ -315,7 +316,7 @@ namespace CalnoRix
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SyncPortFDirection()
         {
-            if (directionSyncEnabled == true)
+            if (loadResult != NativeLoader.LoadResult.Success)
             {
                 PORTFDIRS = (portFPin7Direction == 0 ? 0 : 1) << 7 | (portFPin6Direction == 0 ? 0 : 1) << 6 | (portFPin5Direction == 0 ? 0 : 1) << 5 | (portFPin4Direction == 0 ? 0 : 1) << 4 | (portFPin3Direction == 0 ? 0 : 1) << 3 | (portFPin2Direction == 0 ? 0 : 1) << 2 | (portFPin1Direction == 0 ? 0 : 1) << 1 | (portFPin0Direction == 0 ? 0 : 1);
             }
@@ -327,7 +328,7 @@ namespace CalnoRix
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SyncPortGDirection()
         {
-            if (directionSyncEnabled == true)
+            if (loadResult != NativeLoader.LoadResult.Success)
             {
                 PORTGDIRS = (portGPin7Direction == 0 ? 0 : 1) << 7 | (portGPin6Direction == 0 ? 0 : 1) << 6 | (portGPin5Direction == 0 ? 0 : 1) << 5 | (portGPin4Direction == 0 ? 0 : 1) << 4 | (portGPin3Direction == 0 ? 0 : 1) << 3 | (portGPin2Direction == 0 ? 0 : 1) << 2 | (portGPin1Direction == 0 ? 0 : 1) << 1 | (portGPin0Direction == 0 ? 0 : 1);
             }
@@ -339,7 +340,7 @@ namespace CalnoRix
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SyncPortHDirection()
         {
-            if (directionSyncEnabled == true)
+            if (loadResult != NativeLoader.LoadResult.Success)
             {
                 PORTHDIRS = (pin3Direction == 0 ? 0 : 1) << 3 | (pin2Direction == 0 ? 0 : 1) << 2 | (pin1Direction == 0 ? 0 : 1) << 1 | (pin0Direction == 0 ? 0 : 1);
             }
@@ -414,7 +415,7 @@ namespace CalnoRix
                 {
                     portAPin0Direction = value;
 
-                    if (directionSyncEnabled == true)
+                    if (loadResult != NativeLoader.LoadResult.Success)
                     {
                         PORTADIRS = (portAPin7Direction == 0 ? 0 : 1) << 7 | (portAPin6Direction == 0 ? 0 : 1) << 6 | (portAPin5Direction == 0 ? 0 : 1) << 5 | (portAPin4Direction == 0 ? 0 : 1) << 4 | (portAPin3Direction == 0 ? 0 : 1) << 3 | (portAPin2Direction == 0 ? 0 : 1) << 2 | (portAPin1Direction == 0 ? 0 : 1) << 1 | (portAPin0Direction == 0 ? 0 : 1);
                     }
@@ -455,7 +456,7 @@ namespace CalnoRix
                 {
                     portAPin1Direction = value;
 
-                    if (directionSyncEnabled == true)
+                    if (loadResult != NativeLoader.LoadResult.Success)
                     {
                         PORTADIRS = (portAPin7Direction == 0 ? 0 : 1) << 7 | (portAPin6Direction == 0 ? 0 : 1) << 6 | (portAPin5Direction == 0 ? 0 : 1) << 5 | (portAPin4Direction == 0 ? 0 : 1) << 4 | (portAPin3Direction == 0 ? 0 : 1) << 3 | (portAPin2Direction == 0 ? 0 : 1) << 2 | (portAPin1Direction == 0 ? 0 : 1) << 1 | (portAPin0Direction == 0 ? 0 : 1);
                     }
@@ -496,7 +497,7 @@ namespace CalnoRix
                 {
                     portAPin2Direction = value;
 
-                    if (directionSyncEnabled == true)
+                    if (loadResult != NativeLoader.LoadResult.Success)
                     {
                         PORTADIRS = (portAPin7Direction == 0 ? 0 : 1) << 7 | (portAPin6Direction == 0 ? 0 : 1) << 6 | (portAPin5Direction == 0 ? 0 : 1) << 5 | (portAPin4Direction == 0 ? 0 : 1) << 4 | (portAPin3Direction == 0 ? 0 : 1) << 3 | (portAPin2Direction == 0 ? 0 : 1) << 2 | (portAPin1Direction == 0 ? 0 : 1) << 1 | (portAPin0Direction == 0 ? 0 : 1);
                     }
@@ -537,7 +538,7 @@ namespace CalnoRix
                 {
                     portAPin3Direction = value;
 
-                    if (directionSyncEnabled == true)
+                    if (loadResult != NativeLoader.LoadResult.Success)
                     {
                         PORTADIRS = (portAPin7Direction == 0 ? 0 : 1) << 7 | (portAPin6Direction == 0 ? 0 : 1) << 6 | (portAPin5Direction == 0 ? 0 : 1) << 5 | (portAPin4Direction == 0 ? 0 : 1) << 4 | (portAPin3Direction == 0 ? 0 : 1) << 3 | (portAPin2Direction == 0 ? 0 : 1) << 2 | (portAPin1Direction == 0 ? 0 : 1) << 1 | (portAPin0Direction == 0 ? 0 : 1);
                     }
@@ -578,7 +579,7 @@ namespace CalnoRix
                 {
                     portAPin4Direction = value;
 
-                    if (directionSyncEnabled == true)
+                    if (loadResult != NativeLoader.LoadResult.Success)
                     {
                         PORTADIRS = (portAPin7Direction == 0 ? 0 : 1) << 7 | (portAPin6Direction == 0 ? 0 : 1) << 6 | (portAPin5Direction == 0 ? 0 : 1) << 5 | (portAPin4Direction == 0 ? 0 : 1) << 4 | (portAPin3Direction == 0 ? 0 : 1) << 3 | (portAPin2Direction == 0 ? 0 : 1) << 2 | (portAPin1Direction == 0 ? 0 : 1) << 1 | (portAPin0Direction == 0 ? 0 : 1);
                     }
@@ -619,7 +620,7 @@ namespace CalnoRix
                 {
                     portAPin5Direction = value;
 
-                    if (directionSyncEnabled == true)
+                    if (loadResult != NativeLoader.LoadResult.Success)
                     {
                         PORTADIRS = (portAPin7Direction == 0 ? 0 : 1) << 7 | (portAPin6Direction == 0 ? 0 : 1) << 6 | (portAPin5Direction == 0 ? 0 : 1) << 5 | (portAPin4Direction == 0 ? 0 : 1) << 4 | (portAPin3Direction == 0 ? 0 : 1) << 3 | (portAPin2Direction == 0 ? 0 : 1) << 2 | (portAPin1Direction == 0 ? 0 : 1) << 1 | (portAPin0Direction == 0 ? 0 : 1);
                     }
@@ -660,7 +661,7 @@ namespace CalnoRix
                 {
                     portAPin6Direction = value;
 
-                    if (directionSyncEnabled == true)
+                    if (loadResult != NativeLoader.LoadResult.Success)
                     {
                         PORTADIRS = (portAPin7Direction == 0 ? 0 : 1) << 7 | (portAPin6Direction == 0 ? 0 : 1) << 6 | (portAPin5Direction == 0 ? 0 : 1) << 5 | (portAPin4Direction == 0 ? 0 : 1) << 4 | (portAPin3Direction == 0 ? 0 : 1) << 3 | (portAPin2Direction == 0 ? 0 : 1) << 2 | (portAPin1Direction == 0 ? 0 : 1) << 1 | (portAPin0Direction == 0 ? 0 : 1);
                     }
@@ -701,7 +702,7 @@ namespace CalnoRix
                 {
                     portAPin7Direction = value;
 
-                    if (directionSyncEnabled == true)
+                    if (loadResult != NativeLoader.LoadResult.Success)
                     {
                         PORTADIRS = (portAPin7Direction == 0 ? 0 : 1) << 7 | (portAPin6Direction == 0 ? 0 : 1) << 6 | (portAPin5Direction == 0 ? 0 : 1) << 5 | (portAPin4Direction == 0 ? 0 : 1) << 4 | (portAPin3Direction == 0 ? 0 : 1) << 3 | (portAPin2Direction == 0 ? 0 : 1) << 2 | (portAPin1Direction == 0 ? 0 : 1) << 1 | (portAPin0Direction == 0 ? 0 : 1);
                     }

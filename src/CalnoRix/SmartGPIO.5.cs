@@ -103,7 +103,7 @@ namespace CalnoRix
 					portBPin0Direction=value;
 					// When sync mode casts to zero, only the single-pin write below happens, and
 					// the port's stored mask is left untouched.
-					if((byte) dirsSyncMode!=0)
+					if((byte) loadResult!=0)
 					{
 						// Each pin contributes bit n as 1 when its direction enum, cast to byte,
 						// is nonzero. Example: pins 0 and 7 nonzero and the rest zero give 1<<7 |
@@ -146,7 +146,7 @@ namespace CalnoRix
 					// Follows the same order as pin 0: cache the field, optionally rebuild the
 					// whole-port mask, then write this pin.
 					portBPin1Direction=value;
-					if((byte) dirsSyncMode!=0)
+					if((byte) loadResult!=0)
 					{
 						// The mask comes from the eight cached pin fields, not from the
 						// controller, so pins configured by any other route are not picked up.
@@ -184,7 +184,7 @@ namespace CalnoRix
 				{
 					// Cached first so the mask built next includes pin 2's new direction at bit 2.
 					portBPin2Direction=value;
-					if((byte) dirsSyncMode!=0)
+					if((byte) loadResult!=0)
 					{
 						PORTBDIRS=(((byte) portBPin7Direction==0)?0:1)<<7 | 
 							(((byte) portBPin6Direction==0)?0:1)<<6 |
@@ -223,7 +223,7 @@ namespace CalnoRix
 					// After this assignment, the cached field is what the getter returns, whether
 					// or not the hardware writes below succeed.
 					portBPin3Direction=value;
-					if((byte) dirsSyncMode!=0)
+					if((byte) loadResult!=0)
 					{
 						PORTBDIRS=(((byte) portBPin7Direction==0)?0:1)<<7 | 
 							(((byte) portBPin6Direction==0)?0:1)<<6 |
@@ -261,7 +261,7 @@ namespace CalnoRix
 					// Stored before the mask is rebuilt so that bit 4 reflects the value being
 					// set.
 					portBPin4Direction=value;
-					if((byte) dirsSyncMode!=0)
+					if((byte) loadResult!=0)
 					{
 						// Assigned through the PORTBDIRS property rather than its field, so the
 						// port-wide SetPortBCfg write happens as well as the cache update.
@@ -299,7 +299,7 @@ namespace CalnoRix
 					// Pin 5's new direction feeds bit 5, that is the value 32, of the rebuilt
 					// mask.
 					portBPin5Direction=value;
-					if((byte) dirsSyncMode!=0)
+					if((byte) loadResult!=0)
 					{
 						PORTBDIRS=(((byte) portBPin7Direction==0)?0:1)<<7 | 
 							(((byte) portBPin6Direction==0)?0:1)<<6 | 
@@ -335,7 +335,7 @@ namespace CalnoRix
 				{
 					// Pin 6 maps to bit 6, the value 64, in the rebuilt mask.
 					portBPin6Direction=value;
-					if((byte) dirsSyncMode!=0)
+					if((byte) loadResult!=0)
 					{
 						PORTBDIRS=(((byte) portBPin7Direction==0)?0:1)<<7 | 
 							(((byte) portBPin6Direction==0)?0:1)<<6 | 
@@ -372,7 +372,7 @@ namespace CalnoRix
 				{
 					// Pin 7 is the top bit, the value 128, of the port mask.
 					portBPin7Direction=value;
-					if((byte) dirsSyncMode!=0)
+					if((byte) loadResult!=0)
 					{
 						// Every term is 0 or 1 shifted by 0 to 7, so the rebuilt mask always lies
 						// in 0..255. With all eight pins nonzero, it is 255.
@@ -741,7 +741,7 @@ namespace CalnoRix
 				{
 					// Stored first so the mask rebuilt next carries pin 0's new direction.
 					portCPin0Direction=value;
-					if((byte) dirsSyncMode!=0)
+					if((byte) loadResult!=0)
 					{
 						// Built the same way as the port B mask but from the portCPin fields.
 						// Example: only pins 2 and 3 nonzero give 4 | 8 = 12, which PORTCDIRS
@@ -782,7 +782,7 @@ namespace CalnoRix
 					// Same order for pin 1: cache, optionally rebuild the port C mask, then write
 					// the pin.
 					portCPin1Direction=value;
-					if((byte) dirsSyncMode!=0)
+					if((byte) loadResult!=0)
 					{
 						PORTCDIRS=(((byte) portCPin7Direction==0)?0:1)<<7 | 
 							(((byte) portCPin6Direction==0)?0:1)<<6 | 
@@ -818,7 +818,7 @@ namespace CalnoRix
 				{
 					// Pin 2 supplies bit 2, the value 4, of the rebuilt port C mask.
 					portCPin2Direction=value;
-					if((byte) dirsSyncMode!=0)
+					if((byte) loadResult!=0)
 					{
 						PORTCDIRS=(((byte) portCPin7Direction==0)?0:1)<<7 | 
 							(((byte) portCPin6Direction==0)?0:1)<<6 |
@@ -855,7 +855,7 @@ namespace CalnoRix
 				{
 					// Pin 3 supplies bit 3, the value 8.
 					portCPin3Direction=value;
-					if((byte) dirsSyncMode!=0)
+					if((byte) loadResult!=0)
 					{
 						PORTCDIRS=(((byte) portCPin7Direction==0)?0:1)<<7 | 
 							(((byte) portCPin6Direction==0)?0:1)<<6 |
@@ -891,7 +891,7 @@ namespace CalnoRix
 				{
 					// Pin 4 supplies bit 4, the value 16.
 					portCPin4Direction=value;
-					if((byte) dirsSyncMode!=0)
+					if((byte) loadResult!=0)
 					{
 						// Pins 5 to 7 still contribute from their cached fields, so the mask
 						// covers the whole port.

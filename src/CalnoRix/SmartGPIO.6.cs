@@ -1,7 +1,7 @@
 /*
  * Exposes port C and port D of an I/O device as designer properties for per-pin direction,
  * whole-port direction, whole-port data and single-bit data. A per-pin direction setter stores the
- * new direction in its field. When portDirSync is nonzero, it then packs all eight fields of that
+ * new direction in its field. When loadResult is nonzero, it then packs all eight fields of that
  * port into one value and assigns it to the whole-port direction property. Last, it sends the
  * single pin's setting to the port's bit-configuration method. Data properties keep no state and
  * go straight to the device methods. Every accessor swallows exceptions, so a failed call yields 0
@@ -35,9 +35,9 @@ namespace CalnoRix {
 					// Pin n sets bit n to 1 when its direction is not the enum's zero value.
 					// Example: pins 0 and 5 nonzero and the rest zero gives 1 + 32 = 33. Any
 					// nonzero direction, whatever its numeric value, adds a single bit. With
-					// portDirSync at zero this step is skipped, and the whole-port value keeps its
+					// loadResult at zero this step is skipped, and the whole-port value keeps its
 					// old contents.
-					if (portDirSync != 0) { PORTCDIRS = ((portCPin7Direction == 0 ? 0 : 1) << 7) | ((portCPin6Direction == 0 ? 0 : 1) << 6) | ((portCPin5Direction == 0 ? 0 : 1) << 5) | ((portCPin4Direction == 0 ? 0 : 1) << 4) | ((portCPin3Direction == 0 ? 0 : 1) << 3) | ((portCPin2Direction == 0 ? 0 : 1) << 2) | ((portCPin1Direction == 0 ? 0 : 1) << 1) | ((portCPin0Direction == 0 ? 0 : 1) << 0); }
+					if (loadResult != 0) { PORTCDIRS = ((portCPin7Direction == 0 ? 0 : 1) << 7) | ((portCPin6Direction == 0 ? 0 : 1) << 6) | ((portCPin5Direction == 0 ? 0 : 1) << 5) | ((portCPin4Direction == 0 ? 0 : 1) << 4) | ((portCPin3Direction == 0 ? 0 : 1) << 3) | ((portCPin2Direction == 0 ? 0 : 1) << 2) | ((portCPin1Direction == 0 ? 0 : 1) << 1) | ((portCPin0Direction == 0 ? 0 : 1) << 0); }
 					// Passes pin index 5 and the direction's raw integer value, which is not
 					// reduced to 0 or 1 the way the packed value is.
 					SetPortCBitCfg(5, System.Convert.ToInt32((int) portCPin5Direction));
@@ -55,7 +55,7 @@ namespace CalnoRix {
 			set {
 				try {
 					portCPin6Direction = value;
-					if (portDirSync != 0) { PORTCDIRS = ((portCPin7Direction == 0 ? 0 : 1) << 7) | ((portCPin6Direction == 0 ? 0 : 1) << 6) | ((portCPin5Direction == 0 ? 0 : 1) << 5) | ((portCPin4Direction == 0 ? 0 : 1) << 4) | ((portCPin3Direction == 0 ? 0 : 1) << 3) | ((portCPin2Direction == 0 ? 0 : 1) << 2) | ((portCPin1Direction == 0 ? 0 : 1) << 1) | ((portCPin0Direction == 0 ? 0 : 1) << 0); }
+					if (loadResult != 0) { PORTCDIRS = ((portCPin7Direction == 0 ? 0 : 1) << 7) | ((portCPin6Direction == 0 ? 0 : 1) << 6) | ((portCPin5Direction == 0 ? 0 : 1) << 5) | ((portCPin4Direction == 0 ? 0 : 1) << 4) | ((portCPin3Direction == 0 ? 0 : 1) << 3) | ((portCPin2Direction == 0 ? 0 : 1) << 2) | ((portCPin1Direction == 0 ? 0 : 1) << 1) | ((portCPin0Direction == 0 ? 0 : 1) << 0); }
 					SetPortCBitCfg(6, System.Convert.ToInt32((int) portCPin6Direction));
 				} catch (System.Exception excep) { excep.ToString(); }
 			}
@@ -71,7 +71,7 @@ namespace CalnoRix {
 			set {
 				try {
 					portCPin7Direction = value;
-					if (portDirSync != 0) { PORTCDIRS = ((portCPin7Direction == 0 ? 0 : 1) << 7) | ((portCPin6Direction == 0 ? 0 : 1) << 6) | ((portCPin5Direction == 0 ? 0 : 1) << 5) | ((portCPin4Direction == 0 ? 0 : 1) << 4) | ((portCPin3Direction == 0 ? 0 : 1) << 3) | ((portCPin2Direction == 0 ? 0 : 1) << 2) | ((portCPin1Direction == 0 ? 0 : 1) << 1) | ((portCPin0Direction == 0 ? 0 : 1) << 0); }
+					if (loadResult != 0) { PORTCDIRS = ((portCPin7Direction == 0 ? 0 : 1) << 7) | ((portCPin6Direction == 0 ? 0 : 1) << 6) | ((portCPin5Direction == 0 ? 0 : 1) << 5) | ((portCPin4Direction == 0 ? 0 : 1) << 4) | ((portCPin3Direction == 0 ? 0 : 1) << 3) | ((portCPin2Direction == 0 ? 0 : 1) << 2) | ((portCPin1Direction == 0 ? 0 : 1) << 1) | ((portCPin0Direction == 0 ? 0 : 1) << 0); }
 					// Unlike pins 5 and 6, the direction is converted through ObjectToInt before
 					// being passed with index 7 to SetPortCBitCfg.
 					SetPortCBitCfg(7, ObjectToInt(portCPin7Direction));
@@ -227,7 +227,7 @@ namespace CalnoRix {
 			}
 		}
 		/// <summary>
-		/// Port D counterpart of the port C per-pin directions. With portDirSync nonzero, one
+		/// Port D counterpart of the port C per-pin directions. With loadResult nonzero, one
 		/// assignment makes two device calls: first SetPortDCfg through PORTDDIRS, then
 		/// SetPortDBitCfg for the single bit.
 		/// </summary>
@@ -240,8 +240,8 @@ namespace CalnoRix {
 					portDPin0Direction = value;
 					// Example: pin 0 nonzero with pins 1 to 7 at zero packs to 1. Making pin 7
 					// nonzero as well gives 1 + 128 = 129.
-					if (portDirSync != 0) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
-					// Runs even when portDirSync is zero, so the single-bit configuration is
+					if (loadResult != 0) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
+					// Runs even when loadResult is zero, so the single-bit configuration is
 					// always sent, whether or not the whole-port value was refreshed.
 					SetPortDBitCfg(0, System.Convert.ToInt32((int) portDPin0Direction));
 				} catch (System.Exception excep) { excep.ToString(); }
@@ -254,7 +254,7 @@ namespace CalnoRix {
 			set {
 				try {
 					portDPin1Direction = value;
-					if (portDirSync != 0) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
+					if (loadResult != 0) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
 					SetPortDBitCfg(1, System.Convert.ToInt32((int) portDPin1Direction));
 				} catch (System.Exception excep) { excep.ToString(); }
 			}
@@ -266,7 +266,7 @@ namespace CalnoRix {
 			set {
 				try {
 					portDPin2Direction = value;
-					if (portDirSync != 0) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
+					if (loadResult != 0) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
 					SetPortDBitCfg(2, System.Convert.ToInt32((int) portDPin2Direction));
 				} catch (System.Exception excep) { excep.ToString(); }
 			}
@@ -278,7 +278,7 @@ namespace CalnoRix {
 			set {
 				try {
 					portDPin3Direction = value;
-					if (portDirSync != 0) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
+					if (loadResult != 0) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
 					// Pins 3 and 6 convert their direction through ObjectToInt, while the other
 					// port D pins use Convert.ToInt32.
 					SetPortDBitCfg(3, ObjectToInt(portDPin3Direction));
@@ -292,7 +292,7 @@ namespace CalnoRix {
 			set {
 				try {
 					portDPin4Direction = value;
-					if (portDirSync != 0) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
+					if (loadResult != 0) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
 					SetPortDBitCfg(4, System.Convert.ToInt32((int) portDPin4Direction));
 				} catch (System.Exception excep) { excep.ToString(); }
 			}
@@ -304,7 +304,7 @@ namespace CalnoRix {
 			set {
 				try {
 					portDPin5Direction = value;
-					if (portDirSync != 0) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
+					if (loadResult != 0) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
 					SetPortDBitCfg(5, System.Convert.ToInt32((int) portDPin5Direction));
 				} catch (System.Exception excep) { excep.ToString(); }
 			}
@@ -316,7 +316,7 @@ namespace CalnoRix {
 			set {
 				try {
 					portDPin6Direction = value;
-					if (portDirSync != 0) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
+					if (loadResult != 0) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
 					SetPortDBitCfg(6, ObjectToInt(portDPin6Direction));
 				} catch (System.Exception excep) { excep.ToString(); }
 			}
@@ -328,7 +328,7 @@ namespace CalnoRix {
 			set {
 				try {
 					portDPin7Direction = value;
-					if (portDirSync != 0) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
+					if (loadResult != 0) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
 					SetPortDBitCfg(7, System.Convert.ToInt32((int) portDPin7Direction));
 				} catch (System.Exception excep) { excep.ToString(); }
 			}

@@ -83,7 +83,7 @@ namespace CalnoRix
 				try
 				{
 					this.portDMask = value;
-					this.SetPortECfg(value);
+					SetPortECfg(value);
 				}
 				catch (System.Exception ex)
 				{
@@ -105,11 +105,11 @@ namespace CalnoRix
 				try
 				{
 					this.portEPin0Direction = value;
-					if ((byte)this.dirSyncMode != 0)
+					if ((byte)this.loadResult != 0)
 					{
 						this.PORTEDIRS = (((byte)this.portEPin7Direction == 0) ? 0 : 1) << 7 | (((byte)this.portEPin6Direction == 0) ? 0 : 1) << 6 | (((byte)this.portEPin5Direction == 0) ? 0 : 1) << 5 | (((byte)this.portEPin4Direction == 0) ? 0 : 1) << 4 | (((byte)this.portEPin3Direction == 0) ? 0 : 1) << 3 | (((byte)this.portEPin2Direction == 0) ? 0 : 1) << 2 | (((byte)this.portEPin1Direction == 0) ? 0 : 1) << 1 | (((byte)this.portEPin0Direction == 0) ? 0 : 1);
 					}
-					this.SetPortEBitCfg(0, System.Convert.ToInt32(this.portEPin0Direction));
+					SetPortEBitCfg(0, System.Convert.ToInt32(this.portEPin0Direction));
 				}
 				catch (System.Exception ex)
 				{
@@ -131,11 +131,11 @@ namespace CalnoRix
 				try
 				{
 					this.portEPin1Direction = value;
-					if ((byte)this.dirSyncMode != 0)
+					if ((byte)this.loadResult != 0)
 					{
 						this.PORTEDIRS = (((byte)this.portEPin7Direction == 0) ? 0 : 1) << 7 | (((byte)this.portEPin6Direction == 0) ? 0 : 1) << 6 | (((byte)this.portEPin5Direction == 0) ? 0 : 1) << 5 | (((byte)this.portEPin4Direction == 0) ? 0 : 1) << 4 | (((byte)this.portEPin3Direction == 0) ? 0 : 1) << 3 | (((byte)this.portEPin2Direction == 0) ? 0 : 1) << 2 | (((byte)this.portEPin1Direction == 0) ? 0 : 1) << 1 | (((byte)this.portEPin0Direction == 0) ? 0 : 1);
 					}
-					this.SetPortEBitCfg(1, System.Convert.ToInt32(this.portEPin1Direction));
+					SetPortEBitCfg(1, System.Convert.ToInt32(this.portEPin1Direction));
 				}
 				catch (System.Exception ex)
 				{
@@ -157,11 +157,11 @@ namespace CalnoRix
 				try
 				{
 					this.portEPin2Direction = value;
-					if ((byte)this.dirSyncMode != 0)
+					if ((byte)this.loadResult != 0)
 					{
 						this.PORTEDIRS = (((byte)this.portEPin7Direction == 0) ? 0 : 1) << 7 | (((byte)this.portEPin6Direction == 0) ? 0 : 1) << 6 | (((byte)this.portEPin5Direction == 0) ? 0 : 1) << 5 | (((byte)this.portEPin4Direction == 0) ? 0 : 1) << 4 | (((byte)this.portEPin3Direction == 0) ? 0 : 1) << 3 | (((byte)this.portEPin2Direction == 0) ? 0 : 1) << 2 | (((byte)this.portEPin1Direction == 0) ? 0 : 1) << 1 | (((byte)this.portEPin0Direction == 0) ? 0 : 1);
 					}
-					this.SetPortEBitCfg(2, System.Convert.ToInt32(this.portEPin2Direction));
+					SetPortEBitCfg(2, System.Convert.ToInt32(this.portEPin2Direction));
 				}
 				catch (System.Exception ex)
 				{
@@ -183,11 +183,11 @@ namespace CalnoRix
 				try
 				{
 					this.portEPin3Direction = value;
-					if ((byte)this.dirSyncMode != 0)
+					if ((byte)this.loadResult != 0)
 					{
 						this.PORTEDIRS = (((byte)this.portEPin7Direction == 0) ? 0 : 1) << 7 | (((byte)this.portEPin6Direction == 0) ? 0 : 1) << 6 | (((byte)this.portEPin5Direction == 0) ? 0 : 1) << 5 | (((byte)this.portEPin4Direction == 0) ? 0 : 1) << 4 | (((byte)this.portEPin3Direction == 0) ? 0 : 1) << 3 | (((byte)this.portEPin2Direction == 0) ? 0 : 1) << 2 | (((byte)this.portEPin1Direction == 0) ? 0 : 1) << 1 | (((byte)this.portEPin0Direction == 0) ? 0 : 1);
 					}
-					this.SetPortEBitCfg(3, System.Convert.ToInt32(this.portEPin3Direction));
+					SetPortEBitCfg(3, System.Convert.ToInt32(this.portEPin3Direction));
 				}
 				catch (System.Exception ex)
 				{
@@ -209,11 +209,11 @@ namespace CalnoRix
 				try
 				{
 					this.portEPin4Direction = value;
-					if ((byte)this.dirSyncMode != 0)
+					if ((byte)this.loadResult != 0)
 					{
 						this.PORTEDIRS = (((byte)this.portEPin7Direction == 0) ? 0 : 1) << 7 | (((byte)this.portEPin6Direction == 0) ? 0 : 1) << 6 | (((byte)this.portEPin5Direction == 0) ? 0 : 1) << 5 | (((byte)this.portEPin4Direction == 0) ? 0 : 1) << 4 | (((byte)this.portEPin3Direction == 0) ? 0 : 1) << 3 | (((byte)this.portEPin2Direction == 0) ? 0 : 1) << 2 | (((byte)this.portEPin1Direction == 0) ? 0 : 1) << 1 | (((byte)this.portEPin0Direction == 0) ? 0 : 1);
 					}
-					this.SetPortEBitCfg(4, System.Convert.ToInt32(this.portEPin4Direction));
+					SetPortEBitCfg(4, System.Convert.ToInt32(this.portEPin4Direction));
 				}
 				catch (System.Exception ex)
 				{
@@ -235,11 +235,11 @@ namespace CalnoRix
 				try
 				{
 					this.portEPin5Direction = value;
-					if ((byte)this.dirSyncMode != 0)
+					if ((byte)this.loadResult != 0)
 					{
 						this.PORTEDIRS = (((byte)this.portEPin7Direction == 0) ? 0 : 1) << 7 | (((byte)this.portEPin6Direction == 0) ? 0 : 1) << 6 | (((byte)this.portEPin5Direction == 0) ? 0 : 1) << 5 | (((byte)this.portEPin4Direction == 0) ? 0 : 1) << 4 | (((byte)this.portEPin3Direction == 0) ? 0 : 1) << 3 | (((byte)this.portEPin2Direction == 0) ? 0 : 1) << 2 | (((byte)this.portEPin1Direction == 0) ? 0 : 1) << 1 | (((byte)this.portEPin0Direction == 0) ? 0 : 1);
 					}
-					this.SetPortEBitCfg(5, System.Convert.ToInt32(this.portEPin5Direction));
+					SetPortEBitCfg(5, System.Convert.ToInt32(this.portEPin5Direction));
 				}
 				catch (System.Exception ex)
 				{
@@ -261,11 +261,11 @@ namespace CalnoRix
 				try
 				{
 					this.portEPin6Direction = value;
-					if ((byte)this.dirSyncMode != 0)
+					if ((byte)this.loadResult != 0)
 					{
 						this.PORTEDIRS = (((byte)this.portEPin7Direction == 0) ? 0 : 1) << 7 | (((byte)this.portEPin6Direction == 0) ? 0 : 1) << 6 | (((byte)this.portEPin5Direction == 0) ? 0 : 1) << 5 | (((byte)this.portEPin4Direction == 0) ? 0 : 1) << 4 | (((byte)this.portEPin3Direction == 0) ? 0 : 1) << 3 | (((byte)this.portEPin2Direction == 0) ? 0 : 1) << 2 | (((byte)this.portEPin1Direction == 0) ? 0 : 1) << 1 | (((byte)this.portEPin0Direction == 0) ? 0 : 1);
 					}
-					this.SetPortEBitCfg(6, System.Convert.ToInt32(this.portEPin6Direction));
+					SetPortEBitCfg(6, System.Convert.ToInt32(this.portEPin6Direction));
 				}
 				catch (System.Exception ex)
 				{
@@ -287,11 +287,11 @@ namespace CalnoRix
 				try
 				{
 					this.portEPin7Direction = value;
-					if ((byte)this.dirSyncMode != 0)
+					if ((byte)this.loadResult != 0)
 					{
 						this.PORTEDIRS = (((byte)this.portEPin7Direction == 0) ? 0 : 1) << 7 | (((byte)this.portEPin6Direction == 0) ? 0 : 1) << 6 | (((byte)this.portEPin5Direction == 0) ? 0 : 1) << 5 | (((byte)this.portEPin4Direction == 0) ? 0 : 1) << 4 | (((byte)this.portEPin3Direction == 0) ? 0 : 1) << 3 | (((byte)this.portEPin2Direction == 0) ? 0 : 1) << 2 | (((byte)this.portEPin1Direction == 0) ? 0 : 1) << 1 | (((byte)this.portEPin0Direction == 0) ? 0 : 1);
 					}
-					this.SetPortEBitCfg(7, System.Convert.ToInt32(this.portEPin7Direction));
+					SetPortEBitCfg(7, System.Convert.ToInt32(this.portEPin7Direction));
 				}
 				catch (System.Exception ex)
 				{
@@ -308,7 +308,7 @@ namespace CalnoRix
 				int result = 0;
 				try
 				{
-					result = this.GetPortEData();
+					result = GetPortEData();
 				}
 				catch (System.Exception ex)
 				{
@@ -321,7 +321,7 @@ namespace CalnoRix
 			{
 				try
 				{
-					this.SetPortEData(value);
+					SetPortEData(value);
 				}
 				catch (System.Exception ex)
 				{
@@ -352,7 +352,7 @@ namespace CalnoRix
 			{
 				try
 				{
-					this.SetPortEBit(0, System.Convert.ToInt32(value));
+					SetPortEBit(0, System.Convert.ToInt32(value));
 				}
 				catch (System.Exception ex)
 				{
@@ -383,7 +383,7 @@ namespace CalnoRix
 			{
 				try
 				{
-					this.SetPortEBit(1, System.Convert.ToInt32(value));
+					SetPortEBit(1, System.Convert.ToInt32(value));
 				}
 				catch (System.Exception ex)
 				{
@@ -414,7 +414,7 @@ namespace CalnoRix
 			{
 				try
 				{
-					this.SetPortEBit(2, System.Convert.ToInt32(value));
+					SetPortEBit(2, System.Convert.ToInt32(value));
 				}
 				catch (System.Exception ex)
 				{
@@ -445,7 +445,7 @@ namespace CalnoRix
 			{
 				try
 				{
-					this.SetPortEBit(3, System.Convert.ToInt32(value));
+					SetPortEBit(3, System.Convert.ToInt32(value));
 				}
 				catch (System.Exception ex)
 				{
@@ -476,7 +476,7 @@ namespace CalnoRix
 			{
 				try
 				{
-					this.SetPortEBit(4, System.Convert.ToInt32(value));
+					SetPortEBit(4, System.Convert.ToInt32(value));
 				}
 				catch (System.Exception ex)
 				{
@@ -507,7 +507,7 @@ namespace CalnoRix
 			{
 				try
 				{
-					this.SetPortEBit(5, System.Convert.ToInt32(value));
+					SetPortEBit(5, System.Convert.ToInt32(value));
 				}
 				catch (System.Exception ex)
 				{
@@ -538,7 +538,7 @@ namespace CalnoRix
 			{
 				try
 				{
-					this.SetPortEBit(6, System.Convert.ToInt32(value));
+					SetPortEBit(6, System.Convert.ToInt32(value));
 				}
 				catch (System.Exception ex)
 				{
@@ -569,7 +569,7 @@ namespace CalnoRix
 			{
 				try
 				{
-					this.SetPortEBit(7, System.Convert.ToInt32(value));
+					SetPortEBit(7, System.Convert.ToInt32(value));
 				}
 				catch (System.Exception ex)
 				{
@@ -591,7 +591,7 @@ namespace CalnoRix
 				try
 				{
 					this.portEMask = value;
-					this.SetPortFCfg(value);
+					SetPortFCfg(value);
 				}
 				catch (System.Exception ex)
 				{
@@ -613,11 +613,11 @@ namespace CalnoRix
 				try
 				{
 					this.portFPin0Direction = value;
-					if ((byte)this.dirSyncMode != 0)
+					if ((byte)this.loadResult != 0)
 					{
 						this.PORTFDIRS = (((byte)this.portFPin7Direction == 0) ? 0 : 1) << 7 | (((byte)this.portFPin6Direction == 0) ? 0 : 1) << 6 | (((byte)this.portFPin5Direction == 0) ? 0 : 1) << 5 | (((byte)this.portFPin4Direction == 0) ? 0 : 1) << 4 | (((byte)this.portFPin3Direction == 0) ? 0 : 1) << 3 | (((byte)this.portFPin2Direction == 0) ? 0 : 1) << 2 | (((byte)this.portFPin1Direction == 0) ? 0 : 1) << 1 | (((byte)this.portFPin0Direction == 0) ? 0 : 1);
 					}
-					this.SetPortFBitCfg(0, System.Convert.ToInt32(this.portFPin0Direction));
+					SetPortFBitCfg(0, System.Convert.ToInt32(this.portFPin0Direction));
 				}
 				catch (System.Exception ex)
 				{
@@ -639,11 +639,11 @@ namespace CalnoRix
 				try
 				{
 					this.portFPin1Direction = value;
-					if ((byte)this.dirSyncMode != 0)
+					if ((byte)this.loadResult != 0)
 					{
 						this.PORTFDIRS = (((byte)this.portFPin7Direction == 0) ? 0 : 1) << 7 | (((byte)this.portFPin6Direction == 0) ? 0 : 1) << 6 | (((byte)this.portFPin5Direction == 0) ? 0 : 1) << 5 | (((byte)this.portFPin4Direction == 0) ? 0 : 1) << 4 | (((byte)this.portFPin3Direction == 0) ? 0 : 1) << 3 | (((byte)this.portFPin2Direction == 0) ? 0 : 1) << 2 | (((byte)this.portFPin1Direction == 0) ? 0 : 1) << 1 | (((byte)this.portFPin0Direction == 0) ? 0 : 1);
 					}
-					this.SetPortFBitCfg(1, System.Convert.ToInt32(this.portFPin1Direction));
+					SetPortFBitCfg(1, System.Convert.ToInt32(this.portFPin1Direction));
 				}
 				catch (System.Exception ex)
 				{
@@ -665,11 +665,11 @@ namespace CalnoRix
 				try
 				{
 					this.portFPin2Direction = value;
-					if ((byte)this.dirSyncMode != 0)
+					if ((byte)this.loadResult != 0)
 					{
 						this.PORTFDIRS = (((byte)this.portFPin7Direction == 0) ? 0 : 1) << 7 | (((byte)this.portFPin6Direction == 0) ? 0 : 1) << 6 | (((byte)this.portFPin5Direction == 0) ? 0 : 1) << 5 | (((byte)this.portFPin4Direction == 0) ? 0 : 1) << 4 | (((byte)this.portFPin3Direction == 0) ? 0 : 1) << 3 | (((byte)this.portFPin2Direction == 0) ? 0 : 1) << 2 | (((byte)this.portFPin1Direction == 0) ? 0 : 1) << 1 | (((byte)this.portFPin0Direction == 0) ? 0 : 1);
 					}
-					this.SetPortFBitCfg(2, System.Convert.ToInt32(this.portFPin2Direction));
+					SetPortFBitCfg(2, System.Convert.ToInt32(this.portFPin2Direction));
 				}
 				catch (System.Exception ex)
 				{
@@ -691,11 +691,11 @@ namespace CalnoRix
 				try
 				{
 					this.portFPin3Direction = value;
-					if ((byte)this.dirSyncMode != 0)
+					if ((byte)this.loadResult != 0)
 					{
 						this.PORTFDIRS = (((byte)this.portFPin7Direction == 0) ? 0 : 1) << 7 | (((byte)this.portFPin6Direction == 0) ? 0 : 1) << 6 | (((byte)this.portFPin5Direction == 0) ? 0 : 1) << 5 | (((byte)this.portFPin4Direction == 0) ? 0 : 1) << 4 | (((byte)this.portFPin3Direction == 0) ? 0 : 1) << 3 | (((byte)this.portFPin2Direction == 0) ? 0 : 1) << 2 | (((byte)this.portFPin1Direction == 0) ? 0 : 1) << 1 | (((byte)this.portFPin0Direction == 0) ? 0 : 1);
 					}
-					this.SetPortFBitCfg(3, System.Convert.ToInt32(this.portFPin3Direction));
+					SetPortFBitCfg(3, System.Convert.ToInt32(this.portFPin3Direction));
 				}
 				catch (System.Exception ex)
 				{

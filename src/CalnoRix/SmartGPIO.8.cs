@@ -21,7 +21,7 @@ namespace CalnoRix
 				try
 				{
 					portFPin4Direction = value;
-					if (Convert.ToInt32(updateAllDirs) != 0)
+					if (Convert.ToInt32(loadResult) != 0)
 					{
 						PORTFDIRS = (Convert.ToInt32(portFPin7Direction) == 0 ? 0 : 1) << 7 | (Convert.ToInt32(portFPin6Direction) == 0 ? 0 : 1) << 6 | (Convert.ToInt32(portFPin5Direction) == 0 ? 0 : 1) << 5 | (Convert.ToInt32(portFPin4Direction) == 0 ? 0 : 1) << 4 | (Convert.ToInt32(portFPin3Direction) == 0 ? 0 : 1) << 3 | (Convert.ToInt32(portFPin2Direction) == 0 ? 0 : 1) << 2 | (Convert.ToInt32(portFPin1Direction) == 0 ? 0 : 1) << 1 | (Convert.ToInt32(portFPin0Direction) == 0 ? 0 : 1);
 					}
@@ -43,7 +43,7 @@ namespace CalnoRix
 				try
 				{
 					portFPin5Direction = value;
-					if (Convert.ToInt32(updateAllDirs) != 0)
+					if (Convert.ToInt32(loadResult) != 0)
 					{
 						PORTFDIRS = (Convert.ToInt32(portFPin7Direction) == 0 ? 0 : 1) << 7 | (Convert.ToInt32(portFPin6Direction) == 0 ? 0 : 1) << 6 | (Convert.ToInt32(portFPin5Direction) == 0 ? 0 : 1) << 5 | (Convert.ToInt32(portFPin4Direction) == 0 ? 0 : 1) << 4 | (Convert.ToInt32(portFPin3Direction) == 0 ? 0 : 1) << 3 | (Convert.ToInt32(portFPin2Direction) == 0 ? 0 : 1) << 2 | (Convert.ToInt32(portFPin1Direction) == 0 ? 0 : 1) << 1 | (Convert.ToInt32(portFPin0Direction) == 0 ? 0 : 1);
 					}
@@ -65,7 +65,7 @@ namespace CalnoRix
 				try
 				{
 					portFPin6Direction = value;
-					if (Convert.ToInt32(updateAllDirs) != 0)
+					if (Convert.ToInt32(loadResult) != 0)
 					{
 						PORTFDIRS = (Convert.ToInt32(portFPin7Direction) == 0 ? 0 : 1) << 7 | (Convert.ToInt32(portFPin6Direction) == 0 ? 0 : 1) << 6 | (Convert.ToInt32(portFPin5Direction) == 0 ? 0 : 1) << 5 | (Convert.ToInt32(portFPin4Direction) == 0 ? 0 : 1) << 4 | (Convert.ToInt32(portFPin3Direction) == 0 ? 0 : 1) << 3 | (Convert.ToInt32(portFPin2Direction) == 0 ? 0 : 1) << 2 | (Convert.ToInt32(portFPin1Direction) == 0 ? 0 : 1) << 1 | (Convert.ToInt32(portFPin0Direction) == 0 ? 0 : 1);
 					}
@@ -87,7 +87,7 @@ namespace CalnoRix
 				try
 				{
 					portFPin7Direction = value;
-					if (Convert.ToInt32(updateAllDirs) != 0)
+					if (Convert.ToInt32(loadResult) != 0)
 					{
 						PORTFDIRS = (Convert.ToInt32(portFPin7Direction) == 0 ? 0 : 1) << 7 | (Convert.ToInt32(portFPin6Direction) == 0 ? 0 : 1) << 6 | (Convert.ToInt32(portFPin5Direction) == 0 ? 0 : 1) << 5 | (Convert.ToInt32(portFPin4Direction) == 0 ? 0 : 1) << 4 | (Convert.ToInt32(portFPin3Direction) == 0 ? 0 : 1) << 3 | (Convert.ToInt32(portFPin2Direction) == 0 ? 0 : 1) << 2 | (Convert.ToInt32(portFPin1Direction) == 0 ? 0 : 1) << 1 | (Convert.ToInt32(portFPin0Direction) == 0 ? 0 : 1);
 					}
@@ -405,7 +405,7 @@ namespace CalnoRix
 				try
 				{
 					portGPin0Direction = value;
-					if (Convert.ToInt32(updateAllDirs) != 0)
+					if (Convert.ToInt32(loadResult) != 0)
 					{
 						PORTGDIRS = (Convert.ToInt32(portGPin7Direction) == 0 ? 0 : 1) << 7 | (Convert.ToInt32(portGPin6Direction) == 0 ? 0 : 1) << 6 | (Convert.ToInt32(portGPin5Direction) == 0 ? 0 : 1) << 5 | (Convert.ToInt32(portGPin4Direction) == 0 ? 0 : 1) << 4 | (Convert.ToInt32(portGPin3Direction) == 0 ? 0 : 1) << 3 | (Convert.ToInt32(portGPin2Direction) == 0 ? 0 : 1) << 2 | (Convert.ToInt32(portGPin1Direction) == 0 ? 0 : 1) << 1 | (Convert.ToInt32(portGPin0Direction) == 0 ? 0 : 1);
 					}
@@ -427,7 +427,7 @@ namespace CalnoRix
 				try
 				{
 					portGPin1Direction = value;
-					if (Convert.ToInt32(updateAllDirs) != 0)
+					if (Convert.ToInt32(loadResult) != 0)
 					{
 						PORTGDIRS = (Convert.ToInt32(portGPin7Direction) == 0 ? 0 : 1) << 7 | (Convert.ToInt32(portGPin6Direction) == 0 ? 0 : 1) << 6 | (Convert.ToInt32(portGPin5Direction) == 0 ? 0 : 1) << 5 | (Convert.ToInt32(portGPin4Direction) == 0 ? 0 : 1) << 4 | (Convert.ToInt32(portGPin3Direction) == 0 ? 0 : 1) << 3 | (Convert.ToInt32(portGPin2Direction) == 0 ? 0 : 1) << 2 | (Convert.ToInt32(portGPin1Direction) == 0 ? 0 : 1) << 1 | (Convert.ToInt32(portGPin0Direction) == 0 ? 0 : 1);
 					}
@@ -449,7 +449,7 @@ namespace CalnoRix
 				try
 				{
 					portGPin2Direction = value;
-					if (Convert.ToInt32(updateAllDirs) != 0)
+					if (Convert.ToInt32(loadResult) != 0)
 					{
 						PORTGDIRS = (Convert.ToInt32(portGPin7Direction) == 0 ? 0 : 1) << 7 | (Convert.ToInt32(portGPin6Direction) == 0 ? 0 : 1) << 6 | (Convert.ToInt32(portGPin5Direction) == 0 ? 0 : 1) << 5 | (Convert.ToInt32(portGPin4Direction) == 0 ? 0 : 1) << 4 | (Convert.ToInt32(portGPin3Direction) == 0 ? 0 : 1) << 3 | (Convert.ToInt32(portGPin2Direction) == 0 ? 0 : 1) << 2 | (Convert.ToInt32(portGPin1Direction) == 0 ? 0 : 1) << 1 | (Convert.ToInt32(portGPin0Direction) == 0 ? 0 : 1);
 					}
@@ -471,7 +471,7 @@ namespace CalnoRix
 				try
 				{
 					portGPin3Direction = value;
-					if (Convert.ToInt32(updateAllDirs) != 0)
+					if (Convert.ToInt32(loadResult) != 0)
 					{
 						PORTGDIRS = (Convert.ToInt32(portGPin7Direction) == 0 ? 0 : 1) << 7 | (Convert.ToInt32(portGPin6Direction) == 0 ? 0 : 1) << 6 | (Convert.ToInt32(portGPin5Direction) == 0 ? 0 : 1) << 5 | (Convert.ToInt32(portGPin4Direction) == 0 ? 0 : 1) << 4 | (Convert.ToInt32(portGPin3Direction) == 0 ? 0 : 1) << 3 | (Convert.ToInt32(portGPin2Direction) == 0 ? 0 : 1) << 2 | (Convert.ToInt32(portGPin1Direction) == 0 ? 0 : 1) << 1 | (Convert.ToInt32(portGPin0Direction) == 0 ? 0 : 1);
 					}
@@ -493,7 +493,7 @@ namespace CalnoRix
 				try
 				{
 					portGPin4Direction = value;
-					if (Convert.ToInt32(updateAllDirs) != 0)
+					if (Convert.ToInt32(loadResult) != 0)
 					{
 						PORTGDIRS = (Convert.ToInt32(portGPin7Direction) == 0 ? 0 : 1) << 7 | (Convert.ToInt32(portGPin6Direction) == 0 ? 0 : 1) << 6 | (Convert.ToInt32(portGPin5Direction) == 0 ? 0 : 1) << 5 | (Convert.ToInt32(portGPin4Direction) == 0 ? 0 : 1) << 4 | (Convert.ToInt32(portGPin3Direction) == 0 ? 0 : 1) << 3 | (Convert.ToInt32(portGPin2Direction) == 0 ? 0 : 1) << 2 | (Convert.ToInt32(portGPin1Direction) == 0 ? 0 : 1) << 1 | (Convert.ToInt32(portGPin0Direction) == 0 ? 0 : 1);
 					}
@@ -515,7 +515,7 @@ namespace CalnoRix
 				try
 				{
 					portGPin5Direction = value;
-					if (Convert.ToInt32(updateAllDirs) != 0)
+					if (Convert.ToInt32(loadResult) != 0)
 					{
 						PORTGDIRS = (Convert.ToInt32(portGPin7Direction) == 0 ? 0 : 1) << 7 | (Convert.ToInt32(portGPin6Direction) == 0 ? 0 : 1) << 6 | (Convert.ToInt32(portGPin5Direction) == 0 ? 0 : 1) << 5 | (Convert.ToInt32(portGPin4Direction) == 0 ? 0 : 1) << 4 | (Convert.ToInt32(portGPin3Direction) == 0 ? 0 : 1) << 3 | (Convert.ToInt32(portGPin2Direction) == 0 ? 0 : 1) << 2 | (Convert.ToInt32(portGPin1Direction) == 0 ? 0 : 1) << 1 | (Convert.ToInt32(portGPin0Direction) == 0 ? 0 : 1);
 					}
@@ -537,7 +537,7 @@ namespace CalnoRix
 				try
 				{
 					portGPin6Direction = value;
-					if (Convert.ToInt32(updateAllDirs) != 0)
+					if (Convert.ToInt32(loadResult) != 0)
 					{
 						PORTGDIRS = (Convert.ToInt32(portGPin7Direction) == 0 ? 0 : 1) << 7 | (Convert.ToInt32(portGPin6Direction) == 0 ? 0 : 1) << 6 | (Convert.ToInt32(portGPin5Direction) == 0 ? 0 : 1) << 5 | (Convert.ToInt32(portGPin4Direction) == 0 ? 0 : 1) << 4 | (Convert.ToInt32(portGPin3Direction) == 0 ? 0 : 1) << 3 | (Convert.ToInt32(portGPin2Direction) == 0 ? 0 : 1) << 2 | (Convert.ToInt32(portGPin1Direction) == 0 ? 0 : 1) << 1 | (Convert.ToInt32(portGPin0Direction) == 0 ? 0 : 1);
 					}
@@ -559,7 +559,7 @@ namespace CalnoRix
 				try
 				{
 					portGPin7Direction = value;
-					if (Convert.ToInt32(updateAllDirs) != 0)
+					if (Convert.ToInt32(loadResult) != 0)
 					{
 						PORTGDIRS = (Convert.ToInt32(portGPin7Direction) == 0 ? 0 : 1) << 7 | (Convert.ToInt32(portGPin6Direction) == 0 ? 0 : 1) << 6 | (Convert.ToInt32(portGPin5Direction) == 0 ? 0 : 1) << 5 | (Convert.ToInt32(portGPin4Direction) == 0 ? 0 : 1) << 4 | (Convert.ToInt32(portGPin3Direction) == 0 ? 0 : 1) << 3 | (Convert.ToInt32(portGPin2Direction) == 0 ? 0 : 1) << 2 | (Convert.ToInt32(portGPin1Direction) == 0 ? 0 : 1) << 1 | (Convert.ToInt32(portGPin0Direction) == 0 ? 0 : 1);
 					}

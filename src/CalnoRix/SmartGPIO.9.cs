@@ -82,6 +82,24 @@ namespace CalnoRix
         #region Defining(private)
         private delegate void PortDataCallback(int iPortDatas);
 
+        /// <summary>
+        /// Bit numbers of a port's pins
+        /// </summary>
+        private enum Pin
+        {
+            Pin0 = 0,
+            Pin1,
+            Pin2,
+            Pin3,
+            Pin4,
+            Pin5,
+            Pin6,
+            Pin7
+        }
+
+        private NativeLoader.LoadResult loadResult;
+        private bool isDisposed;
+
         private struct DeviceDescriptor
         {
             public Guid Identifier;
@@ -95,7 +113,7 @@ namespace CalnoRix
         {
             public UInt32 SetupTime;
             public UInt32 HoldTime;
-            public UInt32 ActiveTime;
+            public UInt32 MessageLimit;
             public UInt32 RecoveryTime;
             public UInt32 TimeoutValue;
         }
@@ -128,6 +146,85 @@ namespace CalnoRix
             portDWatchEvent = new AutoResetEvent(false);
             portEWatchEvent = new AutoResetEvent(false);
             portHWatchEvent = new AutoResetEvent(false);
+        }
+
+        /// <summary>
+        /// Constructor: the change events are raised on the thread that creates the component
+        /// </summary>
+        public SmartGPIO()
+        {
+            loadResult = NativeLoader.ExtractHardwareDll();
+            Control control = new Control();
+            IntPtr handle = control.Handle;
+            portAControl = portBControl = portCControl = portDControl = control;
+            portEControl = portFControl = portGControl = portHControl = control;
+        }
+
+        private static int BoolToInt(bool value) { return Convert.ToInt32(value); }
+
+        private static bool ByteToBool(byte value) { return Convert.ToBoolean(value); }
+
+        private static int ObjectToInt(object value) { return Convert.ToInt32(value); }
+        #endregion
+
+        #region Port watch
+        private void PortAWatchLoop() { WatchLoop(() => portAWatchRunning, () => portADataCaptureHandler != null, portAHandle, GetPortAData, ref portAWatchCount, portAControl, RaisePortAData, DispatchPortAData, portAWatchSignal); }
+
+        private void PortBWatchLoop() { WatchLoop(() => portBWatchRunning, () => portBDataCaptureHandler != null, portBHandle, GetPortBData, ref portBWatchCount, portBControl, RaisePortBData, DispatchPortBData, dataReadyEvent); }
+
+        private void PortCWatchLoop() { WatchLoop(() => portCWatchRunning, () => portCDataCaptureHandler != null, portCHandle, GetPortCData, ref portCWatchCount, portCControl, RaisePortCData, DispatchPortCData, portAWatchEvent); }
+
+        private void PortDWatchLoop() { WatchLoop(() => portDWatchRunning, () => portDDataCaptureHandler != null, portDHandle, GetPortDData, ref portDWatchCount, portDControl, RaisePortDData, DispatchPortDData, portBWatchEvent); }
+
+        private void PortEWatchLoop() { WatchLoop(() => portEWatchRunning, () => portEDataCaptureHandler != null, portEHandle, GetPortEData, ref portEWatchCount, portEControl, RaisePortEData, DispatchPortEData, portCWatchEvent); }
+
+        private void PortFWatchLoop() { WatchLoop(() => portFWatchRunning, () => portFDataCaptureHandler != null, portFHandle, GetPortFData, ref portFWatchCount, portFControl, RaisePortFData, DispatchPortFData, portDWatchEvent); }
+
+        private void PortGWatchLoop() { WatchLoop(() => portGWatchRunning, () => portGDataCaptureHandler != null, portGHandle, GetPortGData, ref portGWatchCount, portGControl, RaisePortGData, DispatchPortGData, portEWatchEvent); }
+
+        private void PortHWatchLoop() { WatchLoop(() => portHWatchRunning, () => portHDataCaptureHandler != null, portHHandle, GetPortHData, ref portHWatchCount, portHControl, RaisePortHData, DispatchPortHData, portHWatchEvent); }
+
+        /// <summary>
+        /// Watch thread body, until the port's stop flag is set: with a capture handler and an open
+        /// queue it hands every value the board posts to the queue on to the handler; else it polls
+        /// the port and raises the change event on the control's thread when the value changes
+        /// </summary>
+        private unsafe void WatchLoop(Func<bool> stopping, Func<bool> capturing, IntPtr queue, Func<byte> readPort, ref int lastData, Control control, PortDataCallback raise, PortDataCallback dispatch, AutoResetEvent stopped)
+        {
+            try
+            {
+                while (!stopping())
+                {
+                    if (capturing() && queue != IntPtr.Zero)
+                    {
+                        int data = 0;
+                        UInt32 bytesRead = 0;
+                        UInt32 flags = 0;
+                        if (ReadMsgQueue(queue, (Byte*)&data, sizeof(int), ref bytesRead, 100, ref flags) && capturing())
+                        {
+                            dispatch(data);
+                        }
+                    }
+                    else
+                    {
+                        int data = readPort();
+                        if (data != lastData)
+                        {
+                            lastData = data;
+                            control.Invoke(raise, data);
+                        }
+                        Thread.Sleep(10);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                ex.ToString();
+            }
+            finally
+            {
+                stopped.Set();
+            }
         }
         #endregion
 
@@ -598,6 +695,7 @@ namespace CalnoRix
             }
             if (portHThread != null)
                 PortHWatchStop();
+            isDisposed = true;
 
             if (disposing && (components != null))
             {

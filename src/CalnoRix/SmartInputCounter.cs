@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
+using CalnoRixLoader;
 namespace CalnoRix
 {
 	public class SmartInputCounter : Component
@@ -11,6 +12,16 @@ namespace CalnoRix
 		private CInputCounterB2 inputCounterB2;
 		private CInputCounterA1 inputCounterA1;
 		private CInputCounterA2 inputCounterA2;
+
+		public SmartInputCounter()
+		{
+			this.InitializeComponent();
+			INSTALLCODE installCode = NativeLoader.ExtractHardwareDll() == NativeLoader.LoadResult.Success ? INSTALLCODE.SUCCESS : INSTALLCODE.CERTIFYERROR;
+			this.inputCounterA1 = new CInputCounterA1(installCode);
+			this.inputCounterA2 = new CInputCounterA2(installCode);
+			this.inputCounterB1 = new CInputCounterB1(installCode);
+			this.inputCounterB2 = new CInputCounterB2(installCode);
+		}
 
 		protected override void Dispose(bool disposing)
 		{
@@ -92,6 +103,11 @@ namespace CalnoRix
 			private int speed;
 			private PORTMODES portMode;
 			private DATAWIDTH dataWidth;
+
+			internal CInputCounterB2(INSTALLCODE installCode)
+			{
+				this.installCode = installCode;
+			}
 
 			[DllImport("\\Windows\\IEC1000HWCON.DLL", SetLastError = true)]
 			private static extern bool InputCounterB2_Initial(int iSpeed);
@@ -405,6 +421,11 @@ namespace CalnoRix
 			private PORTMODES portMode;
 			private DATAWIDTH dataWidth;
 
+			internal CInputCounterB1(INSTALLCODE installCode)
+			{
+				this.installCode = installCode;
+			}
+
 			[DllImport("\\Windows\\IEC1000HWCON.DLL", SetLastError = true)]
 			private static extern bool InputCounterB1_Initial(int iSpeed);
 
@@ -717,6 +738,11 @@ namespace CalnoRix
 			private PORTMODES portMode;
 			private DATAWIDTH dataWidth;
 
+			internal CInputCounterA1(INSTALLCODE installCode)
+			{
+				this.installCode = installCode;
+			}
+
 			[DllImport("\\Windows\\IEC1000HWCON.DLL", SetLastError = true)]
 			private static extern bool InputCounterA1_Initial(int iSpeed);
 
@@ -1028,6 +1054,11 @@ namespace CalnoRix
 			private int speed;
 			private PORTMODES portMode;
 			private DATAWIDTH dataWidth;
+
+			internal CInputCounterA2(INSTALLCODE installCode)
+			{
+				this.installCode = installCode;
+			}
 
 			[DllImport("\\Windows\\IEC1000HWCON.DLL", SetLastError = true)]
 			private static extern bool InputCounterA2_Initial(int iSpeed);

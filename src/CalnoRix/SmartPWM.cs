@@ -504,6 +504,13 @@ namespace CalnoRix
 		#endregion
 
 		#region Component Designer generated code
+
+		public SmartPWM()
+		{
+			InitializeComponent();
+			if( NativeLoader.ExtractHardwareDll() == NativeLoader.LoadResult.Success)
+				deviceId = NativeLoader.LoadResult.IEC1000;
+		}
 		  
 		
 		/// <summary> 

@@ -62,6 +62,8 @@ namespace CalnoRix
 
 		public SmartSound()
 		{
+			InitializeComponent();
+			loadResult = GetDeviceState();
 		}
 
 		public bool Play()

@@ -26,7 +26,7 @@ namespace CalnoRix
         /// Imports for the static string converters below; coredll.dll is the Windows CE system
         /// library that exports these conversions.
         /// </summary>
-        [DllImport("coredll.dll", EntryPoint = "MultiByteToWideChar")]
+        [DllImport("coredll.dll", EntryPoint = "MultiByteToWideChar", CharSet = CharSet.Unicode)]
         private static extern Int32 MultiByteToWideChar(UInt32 CodePage, Int32 dwFlags,
             Byte[] lpMultiByteStr, Int32 cchMultiByte, System.Text.StringBuilder lpWideCharStr, Int32 cchWideChar);
         [DllImport("coredll.dll", EntryPoint = "WideCharToMultiByte")]
@@ -140,6 +140,19 @@ namespace CalnoRix
         private void InitializeComponent()
         {
             components = new System.ComponentModel.Container();
+        }
+
+        public SmartUART()
+        {
+            InitializeComponent();
+            serialPort = new SerialPort();
+            _QueueReceiveFrameCompletion = new Queue<byte[]>();
+            _QueueReceiveFrameTimer = new Queue<byte[]>();
+            waitHandle = new AutoResetEvent(false);
+            crc16 = new Checksum16.Crc16Calculator();
+            crc32 = new Checksum32.Crc32Calculator();
+            invokeControl = new System.Windows.Forms.Control();
+            IntPtr handle = invokeControl.Handle;
         }
 
         /// <summary>
@@ -483,8 +496,9 @@ namespace CalnoRix
            
             uint usCheckSum = 0;
 
-            // CRC accumulation starts from 0 and iStart and iLen go straight to UpdateCrc32.
-            usCheckSum = crc32.UpdateCrc32(0, rawData, iStart, iLen);
+            // CRC accumulation starts from 0 over [iStart, iLen), iLen being an end index as in
+            // the other check code methods.
+            usCheckSum = crc32.UpdateCrc32(0, rawData, iStart, iLen - iStart);
             // Eight uppercase hex digits with leading zeros.
             string checSum = string.Format("{0:X8}", usCheckSum);
 
@@ -639,7 +653,7 @@ namespace CalnoRix
                     }
                     else
                     {
-                        bytesCRC32 = GetASCCRC32Gen(bytesWrite, headErrorCodeOffset, bytesWrite.Length - (headErrorCodeOffset + tailErrorCodeOffset));
+                        bytesCRC32 = GetASCCRC32Gen(bytesWrite, headErrorCodeOffset, bytesWrite.Length - tailErrorCodeOffset);
                     }
 
                     if (errorCodeLocation == ERRORCODELOCATION.HEADER)

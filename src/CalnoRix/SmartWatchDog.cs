@@ -68,6 +68,12 @@ namespace CalnoRix
 			base.Dispose( disposing );
 		}
 
+		public SmartWatchDog()
+		{
+			InitializeComponent();
+			loadResult = NativeLoader.ExtractHardwareDll();
+		}
+
 		#region Component Designer generated code
 		/// <summary>
 		/// 디자이너 지원에 필요한 메서드입니다. 

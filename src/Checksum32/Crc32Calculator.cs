@@ -7,6 +7,21 @@ internal class Crc32Calculator
 {
 	private readonly uint[] crcTable;
 
+	public Crc32Calculator()
+	{
+		// Reflected polynomial 0xEDB88320.
+		crcTable = new uint[256];
+		for (uint index = 0; index < 256; index++)
+		{
+			uint entry = index;
+			for (int bit = 0; bit < 8; bit++)
+			{
+				entry = (entry & 1) != 0 ? (entry >> 1) ^ 0xEDB88320u : entry >> 1;
+			}
+			crcTable[index] = entry;
+		}
+	}
+
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public uint UpdateCrc32(uint crc, byte[] data, int offset, int count)
 	{

@@ -6,9 +6,9 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.IO;
 
-namespace DeviceSetup
+namespace CalnoRixLoader
 {
-    class DeviceBootstrap
+    class NativeLoader
     {
         [DllImport("coredll", EntryPoint = "CreateFile")]
         private static extern IntPtr CreateFile(String lpFileName, uint dwDesiredAccess, uint dwShareMode, IntPtr lpSecurityAttributes, uint dwCreationDisposition, uint dwFlagsAndAttributes, IntPtr hTemplateFile);
@@ -65,15 +65,15 @@ namespace DeviceSetup
             return false;
         }
 
-        public enum InstallResult { Done, Cancel, Unavailable }
+        public enum LoadResult { Success, Cancel, Unavailable, Unknown, IEC1000 }
 
         static bool iecDriverExtracted = false;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static InstallResult ExtractIecDriver()
+        public static LoadResult ExtractHardwareDll()
         {
-            if (DeviceSetup.DeviceBootstrap.IsCalnoRixAvailable() == false)
-                return InstallResult.Unavailable;
+            if (CalnoRixLoader.NativeLoader.IsCalnoRixAvailable() == false)
+                return LoadResult.Unavailable;
 
             try
             {
@@ -88,16 +88,16 @@ namespace DeviceSetup
             catch (Exception e)
             {
                 e.ToString();
-                return InstallResult.Done;
+                return LoadResult.Success;
             }
 
-            return InstallResult.Done;
+            return LoadResult.Success;
         }
 
         static bool videoCoreExtracted = false;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static InstallResult ExtractSmartVideoCore()
+        public static LoadResult ExtractSmartVideoCore()
         {
             try
             {
@@ -112,10 +112,10 @@ namespace DeviceSetup
             catch (Exception e)
             {
                 e.ToString();
-                return InstallResult.Done;
+                return LoadResult.Success;
             }
 
-            return InstallResult.Done;
+            return LoadResult.Success;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
