@@ -111,6 +111,7 @@ EXPORT int ReadMsgQueue(void *handle, void *buffer, uint32_t size, uint32_t *rea
     struct timespec until;
     uint32_t message;
     int result = 0;
+    trace("ReadMsgQueue(%ld,%u)", (long)(intptr_t)handle, timeout);
     clock_gettime(CLOCK_REALTIME, &until);
     until.tv_sec += timeout / 1000;
     until.tv_nsec += (timeout % 1000) * 1000000L;
@@ -154,6 +155,7 @@ EXPORT uint32_t GetPortQueueCount(void *handle)
 {
     struct queue *queue;
     uint32_t count;
+    trace("GetPortQueueCount(%ld)", (long)(intptr_t)handle);
     pthread_mutex_lock(&lock);
     queue = from_handle(handle);
     count = queue != NULL ? (uint32_t)queue->count : 0;
@@ -226,8 +228,8 @@ EXPORT int SetPort##X##Bit(int bit, int value) \
     set_data(I, value ? ports[I].data | 1 << bit : ports[I].data & ~(1 << bit)); \
     return 1; \
 } \
-EXPORT uint8_t GetPort##X##Data(void) { return (uint8_t)ports[I].data; } \
-EXPORT uint8_t GetPort##X##Bit(int bit) { return (uint8_t)(ports[I].data >> bit & 1); } \
+EXPORT uint8_t GetPort##X##Data(void) { trace("GetPort" #X "Data()"); return (uint8_t)ports[I].data; } \
+EXPORT uint8_t GetPort##X##Bit(int bit) { trace("GetPort" #X "Bit(%d)", bit); return (uint8_t)(ports[I].data >> bit & 1); } \
 EXPORT void Port##X##WatchStartEx(void) { trace("Port" #X "WatchStartEx()"); ports[I].watching = 1; } \
 EXPORT void Port##X##WatchStopEx(void) { trace("Port" #X "WatchStopEx()"); ports[I].watching = 0; } \
 EXPORT void Port##X##WatchPriority(int priority) { trace("Port" #X "WatchPriority(%d)", priority); ports[I].priority = priority; } \
@@ -349,9 +351,9 @@ EXPORT void SetPlayFilePath(const char *path) { trace("SetPlayFilePath(%s)", pat
 EXPORT int Play_Sound(void) { trace("Play_Sound()"); playing = access(play_path, R_OK) == 0; return playing; }
 EXPORT int Stop_Sound(void) { trace("Stop_Sound()"); playing = 0; return 1; }
 EXPORT void Pause_Sound(void) { trace("Pause_Sound()"); playing = 0; }
-EXPORT int Is_Play(void) { return playing; }
+EXPORT int Is_Play(void) { trace("Is_Play()"); return playing; }
 EXPORT void SetVolume(uint64_t value) { trace("SetVolume(%llu)", (unsigned long long)value); volume = value; }
-EXPORT uint32_t GetVolume(void) { return (uint32_t)volume; }
+EXPORT uint32_t GetVolume(void) { trace("GetVolume()"); return (uint32_t)volume; }
 
 /* ---- input counters A1, A2, B1, B2: pulses of a simulated input at CALNORIX_COUNTER_RATE ---- */
 
@@ -386,13 +388,13 @@ static int initial(struct channel *channel, int speed)
 #define VALID(I, index) (channels[I].initialized && (index) >= 0 && (index) <= 2)
 #define COUNTER(N, I) \
 EXPORT int InputCounter##N##_Initial(int speed) { trace("InputCounter" #N "_Initial(%d)", speed); return initial(&channels[I], speed); } \
-EXPORT int InputCounter##N##_Firmware(void) { return 0x0100; } \
+EXPORT int InputCounter##N##_Firmware(void) { trace("InputCounter" #N "_Firmware()"); return 0x0100; } \
 EXPORT int InputCounter##N##_SetMode(int mode) { trace("InputCounter" #N "_SetMode(%d)", mode); channels[I].mode = mode; return 1; } \
-EXPORT int InputCounter##N##_GetMode(void) { return channels[I].mode; } \
+EXPORT int InputCounter##N##_GetMode(void) { trace("InputCounter" #N "_GetMode()"); return channels[I].mode; } \
 EXPORT int InputCounter##N##_SetCounterDataWidth(int width) { trace("InputCounter" #N "_SetCounterDataWidth(%d)", width); channels[I].width = width; return 1; } \
-EXPORT int InputCounter##N##_ReadCounter32(int pin, uint32_t *count) { *count = VALID(I, pin) ? (uint32_t)(uint64_t)counted(&channels[I], pin) : 0; return 1; } \
-EXPORT int InputCounter##N##_ReadCounter64(int pin, uint64_t *count) { *count = VALID(I, pin) ? (uint64_t)counted(&channels[I], pin) : 0; return 1; } \
-EXPORT int InputCounter##N##_ReadEncoderCounter(int port, int32_t *count) { *count = VALID(I, port - 1) ? (int32_t)counted(&channels[I], 0) : 0; return 1; } \
+EXPORT int InputCounter##N##_ReadCounter32(int pin, uint32_t *count) { trace("InputCounter" #N "_ReadCounter32(%d)", pin); *count = VALID(I, pin) ? (uint32_t)(uint64_t)counted(&channels[I], pin) : 0; return 1; } \
+EXPORT int InputCounter##N##_ReadCounter64(int pin, uint64_t *count) { trace("InputCounter" #N "_ReadCounter64(%d)", pin); *count = VALID(I, pin) ? (uint64_t)counted(&channels[I], pin) : 0; return 1; } \
+EXPORT int InputCounter##N##_ReadEncoderCounter(int port, int32_t *count) { trace("InputCounter" #N "_ReadEncoderCounter(%d)", port); *count = VALID(I, port - 1) ? (int32_t)counted(&channels[I], 0) : 0; return 1; } \
 EXPORT void InputCounter##N##_ResetCounter(int pin) \
 { \
     trace("InputCounter" #N "_ResetCounter(%d)", pin); \
@@ -411,6 +413,7 @@ EXPORT void InputCounter##N##_PauseCounter(int pin, int pause) \
 EXPORT int InputCounter##N##_ReadPinStatus(int pin) /* high in the first half of each pulse */ \
 { \
     double phase = (now() - channels[I].started) * setting("CALNORIX_COUNTER_RATE", 100); \
+    trace("InputCounter" #N "_ReadPinStatus(%d)", pin); \
     return VALID(I, pin) && setting("CALNORIX_COUNTER_RATE", 100) > 0 && phase - (int64_t)phase < 0.5; \
 }
 
@@ -426,6 +429,7 @@ EXPORT int RegFlushKey(uint32_t key) { trace("RegFlushKey(0x%X)", key); return 0
 EXPORT int WideCharToMultiByte(uint32_t code_page, uint32_t flags, const uint16_t *wide, int wide_count, char *bytes, int byte_count, void *default_char, int *used_default)
 {
     int i, length = wide_count;
+    trace("WideCharToMultiByte(%u,%d,%d)", code_page, wide_count, byte_count);
     if (length < 0)
         for (length = 0; wide[length++] != 0;)
             ;
@@ -444,6 +448,7 @@ EXPORT int WideCharToMultiByte(uint32_t code_page, uint32_t flags, const uint16_
 EXPORT int MultiByteToWideChar(uint32_t code_page, int flags, const uint8_t *bytes, int byte_count, uint16_t *wide, int wide_count)
 {
     int i, length = byte_count < 0 ? (int)strlen((const char *)bytes) + 1 : byte_count;
+    trace("MultiByteToWideChar(%u,%d,%d)", code_page, byte_count, wide_count);
     if (wide_count == 0)
         return length;
     for (i = 0; i < length && i < wide_count; i++)
