@@ -412,9 +412,9 @@ EXPORT void InputCounter##N##_PauseCounter(int pin, int pause) \
 } \
 EXPORT int InputCounter##N##_ReadPinStatus(int pin) /* high in the first half of each pulse */ \
 { \
-    double phase = (now() - channels[I].started) * setting("CALNORIX_COUNTER_RATE", 100); \
+    double rate = setting("CALNORIX_COUNTER_RATE", 100), phase = (now() - channels[I].started) * rate; \
     trace("InputCounter" #N "_ReadPinStatus(%d)", pin); \
-    return VALID(I, pin) && setting("CALNORIX_COUNTER_RATE", 100) > 0 && phase - (int64_t)phase < 0.5; \
+    return VALID(I, pin) && rate > 0 && phase - (int64_t)phase < 0.5; \
 }
 
 COUNTER(A1, 0) COUNTER(A2, 1) COUNTER(B1, 2) COUNTER(B2, 3)
