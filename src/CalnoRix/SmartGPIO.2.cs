@@ -192,7 +192,7 @@ namespace CalnoRix {
             if (isDisposed) {
                 return;
             }
-            if (portAHandle != IntPtr.Zero) {
+            if (portAHandle != IntPtr.Zero || portAThread != null) {
                 return;
             }
             if (portADataCaptureHandler != null) {
@@ -218,7 +218,7 @@ namespace CalnoRix {
             if (isDisposed) {
                 return;
             }
-            if (portBHandle != IntPtr.Zero) {
+            if (portBHandle != IntPtr.Zero || portBThread != null) {
                 return;
             }
             if (portBDataCaptureHandler != null) {
@@ -244,7 +244,7 @@ namespace CalnoRix {
             if (isDisposed) {
                 return;
             }
-            if (portCHandle != IntPtr.Zero) {
+            if (portCHandle != IntPtr.Zero || portCThread != null) {
                 return;
             }
             if (portCDataCaptureHandler != null) {
@@ -270,7 +270,7 @@ namespace CalnoRix {
             if (isDisposed) {
                 return;
             }
-            if (portDHandle != IntPtr.Zero) {
+            if (portDHandle != IntPtr.Zero || portDThread != null) {
                 return;
             }
             if (portDDataCaptureHandler != null) {
@@ -296,7 +296,7 @@ namespace CalnoRix {
             if (isDisposed) {
                 return;
             }
-            if (portEHandle != IntPtr.Zero) {
+            if (portEHandle != IntPtr.Zero || portEThread != null) {
                 return;
             }
             if (portEDataCaptureHandler != null) {
@@ -322,7 +322,7 @@ namespace CalnoRix {
             if (isDisposed) {
                 return;
             }
-            if (portFHandle != IntPtr.Zero) {
+            if (portFHandle != IntPtr.Zero || portFThread != null) {
                 return;
             }
             if (portFDataCaptureHandler != null) {
@@ -348,7 +348,7 @@ namespace CalnoRix {
             if (isDisposed) {
                 return;
             }
-            if (portGHandle != IntPtr.Zero) {
+            if (portGHandle != IntPtr.Zero || portGThread != null) {
                 return;
             }
             if (portGDataCaptureHandler != null) {
@@ -374,7 +374,7 @@ namespace CalnoRix {
             if (isDisposed) {
                 return;
             }
-            if (portHHandle != IntPtr.Zero) {
+            if (portHHandle != IntPtr.Zero || portHThread != null) {
                 return;
             }
             if (portHDataCaptureHandler != null) {
@@ -414,7 +414,7 @@ namespace CalnoRix {
                     portAWatchRunning = false;
                 }
             } finally {
-                if (portADataCaptureHandler != null) {
+                if (portAHandle != IntPtr.Zero) {
                     PortAWatchStopEx();
                     if (portAHandle != IntPtr.Zero) {
                         CloseMsgQueue(portAHandle);

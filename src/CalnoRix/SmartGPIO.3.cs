@@ -25,7 +25,7 @@ namespace CalnoRix
             catch (Exception) { portBWatchRunning = false; }
             finally
             {
-                if (portBDataCaptureHandler != null)
+                if (portBHandle != IntPtr.Zero)
                 {
                     PortBWatchStopEx();
                     if (portBHandle != IntPtr.Zero) CloseMsgQueue(portBHandle);
@@ -54,7 +54,7 @@ namespace CalnoRix
             catch (Exception) { portCWatchRunning = false; }
             finally
             {
-                if (portCDataCaptureHandler != null)
+                if (portCHandle != IntPtr.Zero)
                 {
                     PortCWatchStopEx();
                     if (portCHandle != IntPtr.Zero) CloseMsgQueue(portCHandle);
@@ -83,7 +83,7 @@ namespace CalnoRix
             catch (Exception) { portDWatchRunning = false; }
             finally
             {
-                if (portDDataCaptureHandler != null)
+                if (portDHandle != IntPtr.Zero)
                 {
                     PortDWatchStopEx();
                     if (portDHandle != IntPtr.Zero) CloseMsgQueue(portDHandle);
@@ -112,7 +112,7 @@ namespace CalnoRix
             catch (Exception) { portEWatchRunning = false; }
             finally
             {
-                if (portEDataCaptureHandler != null)
+                if (portEHandle != IntPtr.Zero)
                 {
                     PortEWatchStopEx();
                     if (portEHandle != IntPtr.Zero) CloseMsgQueue(portEHandle);
@@ -141,7 +141,7 @@ namespace CalnoRix
             catch (Exception) { portFWatchRunning = false; }
             finally
             {
-                if (portFDataCaptureHandler != null)
+                if (portFHandle != IntPtr.Zero)
                 {
                     PortFWatchStopEx();
                     if (portFHandle != IntPtr.Zero) CloseMsgQueue(portFHandle);
@@ -170,7 +170,7 @@ namespace CalnoRix
             catch (Exception) { portGWatchRunning = false; }
             finally
             {
-                if (portGDataCaptureHandler != null)
+                if (portGHandle != IntPtr.Zero)
                 {
                     PortGWatchStopEx();
                     if (portGHandle != IntPtr.Zero) CloseMsgQueue(portGHandle);
@@ -199,7 +199,7 @@ namespace CalnoRix
             catch (Exception) { portHWatchRunning = false; }
             finally
             {
-                if (portHDataCaptureHandler != null)
+                if (portHHandle != IntPtr.Zero)
                 {
                     PortHWatchStopEx();
                     if (portHHandle != IntPtr.Zero) CloseMsgQueue(portHHandle);
@@ -398,8 +398,9 @@ namespace CalnoRix
                     if ((int)eTriggerPins != 0)
                     {
                         if ((eResult & eTriggerPins) != eTriggerPins)
-                            return eResult;
-                        eResult = eTriggerPins;
+                            eResult = PORTPIN.ZERO;
+                        else
+                            eResult = eTriggerPins;
                     }
                     break;
                 default:

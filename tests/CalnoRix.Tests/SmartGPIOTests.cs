@@ -107,7 +107,8 @@ namespace CalnoRix.Tests
             {
                 gpio.PORTBDATAS = 0;
                 var captured = new List<int>();
-                gpio.EvtPortBDatasChangeCapture += value => { lock (captured) captured.Add(value); };
+                PortDataEventHandler capture = value => { lock (captured) captured.Add(value); };
+                gpio.EvtPortBDatasChangeCapture += capture;
                 Assert.Equal(0u, gpio.GetPortBQueueWaitingCount());
 
                 gpio.PortBWatchStart();
@@ -119,6 +120,18 @@ namespace CalnoRix.Tests
                 gpio.PortBWatchStop();
                 Assert.False(gpio.IsPortBWatchStart);
                 Assert.Equal(new[] { 1, 2, 3, 4, 5 }, captured);
+
+                // A watch stopped after its handler left no longer hands on what the board posts.
+                gpio.PortBWatchStart();
+                gpio.EvtPortBDatasChangeCapture -= capture;
+                gpio.PortBWatchStop();
+                gpio.PORTBDATAS = 9;
+                gpio.EvtPortBDatasChangeCapture += capture;
+                gpio.PortBWatchStart();
+                gpio.PORTBDATAS = 10;
+                Assert.True(Board.PumpUntil(() => { lock (captured) return captured.Count == 6; }));
+                gpio.PortBWatchStop();
+                Assert.Equal(new[] { 1, 2, 3, 4, 5, 10 }, captured);
             }
         }
 
@@ -153,9 +166,9 @@ namespace CalnoRix.Tests
                 Assert.Equal(pins, gpio.PortDetection(PORTID.PORTF, TRIGGERMODE.HighActive, 0x06, pins));
                 Assert.Equal(pins, gpio.PortDetection(PORTID.PORTF, TRIGGERMODE.LowActive, 0x00, pins));
 
-                // A level change that misses a trigger pin leaves the stored value as it was.
-                gpio.PortDetection(PORTID.PORTF, TRIGGERMODE.LevelChange, 0x02, pins);
-                Assert.Equal(pins, gpio.PortDetection(PORTID.PORTF, TRIGGERMODE.LevelChange, 0x06, pins));
+                // A level change that misses a trigger pin is none, and the new value is kept.
+                Assert.Equal(PORTPIN.ZERO, gpio.PortDetection(PORTID.PORTF, TRIGGERMODE.LevelChange, 0x02, pins));
+                Assert.Equal(pins, gpio.PortDetection(PORTID.PORTF, TRIGGERMODE.LevelChange, 0x04, pins));
             }
         }
     }
