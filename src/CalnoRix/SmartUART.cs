@@ -919,15 +919,19 @@ namespace CalnoRix
 			// Callers always get a non-null array; on EMPTY it is a single zero byte.
 			bytesRead = new Byte[1];
 
-			if (_QueueReceiveFrameCompletion.Count == 0)
+			// The reader thread enqueues under the same lock, so both queues are seen in step.
+			lock (_QueueReceiveFrameCompletion)
 			{
-				return FRAMEDATAREADSTATUS.EMPTY;
-			}
+				if (_QueueReceiveFrameCompletion.Count == 0)
+				{
+					return FRAMEDATAREADSTATUS.EMPTY;
+				}
 
-            // Both queues are dequeued together so the delimiter-wrapped copy stays matched to its
-            // payload; that copy is discarded.
-            _QueueReceiveFrameTimer.Dequeue();
-            bytesRead = _QueueReceiveFrameCompletion.Dequeue();
+				// Both queues are dequeued together so the delimiter-wrapped copy stays matched to
+				// its payload; that copy is discarded.
+				_QueueReceiveFrameTimer.Dequeue();
+				bytesRead = _QueueReceiveFrameCompletion.Dequeue();
+			}
 
             switch (errorCheckMode)
             {
@@ -1246,8 +1250,6 @@ namespace CalnoRix
             // the timeout, so new baud or port values take effect only after StopRead.
             if (isReadStart == false)
             {                        
-                isReadStart = true;
-
                 // A zero value keeps the current baud rate; any other value is stored and applied.
                 if (Convert.ToInt32(BuadRate) != 0)
                 {
@@ -1267,6 +1269,7 @@ namespace CalnoRix
                 {
                     serialPort.Open();
                 }
+                isReadStart = true;
 
                 // Read copies frameBufferSize, the separation type and the STX/ETX codes when it
                 // starts, so these must be set before this call.
@@ -1281,8 +1284,11 @@ namespace CalnoRix
 		public void ReceiveFrameBufferAllClear()
 		{
 			// Clears both queues together to keep them aligned.
-			_QueueReceiveFrameCompletion.Clear();		
-			_QueueReceiveFrameTimer.Clear();
+			lock (_QueueReceiveFrameCompletion)
+			{
+				_QueueReceiveFrameCompletion.Clear();
+				_QueueReceiveFrameTimer.Clear();
+			}
 		}
 
 		
@@ -1313,8 +1319,6 @@ namespace CalnoRix
 
 			if(isReadStart == false)
 			{
-				isReadStart = true;
-
 				if(Convert.ToInt32(BuadRate) != 0)
 				{
 					buad = BuadRate;							
@@ -1335,6 +1339,7 @@ namespace CalnoRix
 				{
 					serialPort.Open();
 				}
+				isReadStart = true;
 
 				readThread = new Thread(new ThreadStart(ReadFrameNone));
 				readThread.Start();
@@ -1374,8 +1379,11 @@ namespace CalnoRix
 					// then one event.
 					if(listReadBuf.Count > 0)
 					{
-                        _QueueReceiveFrameCompletion.Enqueue(listReadBuf.ToArray());
-						_QueueReceiveFrameTimer.Enqueue(listReadBuf.ToArray());
+						lock(_QueueReceiveFrameCompletion)
+						{
+							_QueueReceiveFrameCompletion.Enqueue(listReadBuf.ToArray());
+							_QueueReceiveFrameTimer.Enqueue(listReadBuf.ToArray());
+						}
 						listReadBuf.Clear();
 
 						if(EvtReceiveFrameCompletion !=null)
@@ -1392,6 +1400,12 @@ namespace CalnoRix
 
 						return;
 					}
+				}
+				catch(System.Exception) when (stopReadByte)
+				{
+					// StopRead closed the port while bytes were still arriving.
+					waitHandle.Set();
+					return;
 				}
 			}		
 		}
@@ -1476,8 +1490,11 @@ namespace CalnoRix
 												// not the sequence.
 												bytesTimer = InsertByte(bytesTimer, GetLength(bytesTimer), frameETXCode);										
 
-												_QueueReceiveFrameCompletion.Enqueue(bytesDataBuf);
-												_QueueReceiveFrameTimer.Enqueue(bytesTimer);
+												lock(_QueueReceiveFrameCompletion)
+												{
+													_QueueReceiveFrameCompletion.Enqueue(bytesDataBuf);
+													_QueueReceiveFrameTimer.Enqueue(bytesTimer);
+												}
 
 												if(EvtReceiveFrameCompletion!=null)
 												{
@@ -1500,12 +1517,10 @@ namespace CalnoRix
 								// stored, e.g. 'A', 'B', ETX gives 2.
 								if(byReadbyte == byQueueFrameETXCode)
 								{
-									// An ETX with nothing before it still produces a one-byte
-									// frame taken from frame[0], which holds whatever was stored
-									// there last.
+									// An ETX with nothing before it queues no frame.
 									if(bytesBufIdx == 0)
 									{
-										bytesBufIdx++;
+										break;
 									}
 
 									bytesDataBuf = new byte[bytesBufIdx];
@@ -1516,8 +1531,11 @@ namespace CalnoRix
 
 									bytesTimer = InsertByte(bytesTimer, GetLength(bytesTimer), frameETXCode);
 
-									_QueueReceiveFrameCompletion.Enqueue(bytesDataBuf);
-									_QueueReceiveFrameTimer.Enqueue(bytesTimer);
+									lock(_QueueReceiveFrameCompletion)
+									{
+										_QueueReceiveFrameCompletion.Enqueue(bytesDataBuf);
+										_QueueReceiveFrameTimer.Enqueue(bytesTimer);
+									}
 
 									if(EvtReceiveFrameCompletion!=null)
 									{
@@ -1552,6 +1570,11 @@ namespace CalnoRix
 						{
 							waitHandle.Set();
 						}
+					}
+					catch(System.Exception) when (stopReadByte)
+					{
+						// StopRead closed the port while bytes were still arriving.
+						waitHandle.Set();
 					}
                     break;
 
@@ -1603,11 +1626,10 @@ namespace CalnoRix
 								continue;
 							}
 
-                            // STX followed directly by ETX yields a one-byte frame holding
-                            // whatever frame[0] last held.
+                            // STX followed directly by ETX queues no frame.
                             if (bytesBufIdx == 0)
 							{
-								bytesBufIdx++;
+								continue;
 							}							
 
 							bytesDataBuf = new byte[bytesBufIdx];
@@ -1619,8 +1641,11 @@ namespace CalnoRix
 							bytesTimer = InsertByte(bytesTimer, 0, frameSTXCode);
 							bytesTimer = InsertByte(bytesTimer, GetLength(bytesTimer), frameETXCode);
 
-							_QueueReceiveFrameCompletion.Enqueue(bytesDataBuf);
-							_QueueReceiveFrameTimer.Enqueue(bytesTimer);
+							lock(_QueueReceiveFrameCompletion)
+							{
+								_QueueReceiveFrameCompletion.Enqueue(bytesDataBuf);
+								_QueueReceiveFrameTimer.Enqueue(bytesTimer);
+							}
 
 							if(EvtReceiveFrameCompletion != null)
 							{
@@ -1639,6 +1664,10 @@ namespace CalnoRix
 						{
 							waitHandle.Set();
 						}
+					}
+					catch(System.Exception) when (stopReadByte)
+					{
+						waitHandle.Set();
 					}
 					break;
 			}
@@ -1718,13 +1747,17 @@ namespace CalnoRix
 		}
 		
 		/// <summary>
-		/// True when compare[0..length) equals src[start..start+length); src must hold start +
-		/// length bytes and compare length bytes, otherwise indexing throws
-		/// IndexOutOfRangeException.
+		/// True when compare[0..length) equals src[start..start+length); false when src does not
+		/// hold that range, as a frame shorter than its check code; compare must hold length bytes.
 		/// </summary>
 		private bool CompareBytes(byte[] src, byte[] compare, int start, int length)
 		{
 			int i = 0;
+
+			if(start < 0 || src.Length < start + length)
+			{
+				return false;
+			}
 			
 			for(int j = start; j < (start+length); j++)
 			{

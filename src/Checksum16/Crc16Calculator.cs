@@ -27,7 +27,7 @@ internal class Crc16Calculator
 	{
 		uint low = 255u;
 		uint high = 255u;
-		for (uint index = (uint)offset; index < (uint)end; index++)
+		for (int index = offset; index < end; index++)
 		{
 			uint tableIndex = high ^ data[index];
 			high = low ^ crcTable[tableIndex];

@@ -140,6 +140,17 @@ namespace CalnoRix.Tests
                 Assert.True(uart.StopRead());
                 Assert.False(uart.IsReadStart);
                 Assert.False(uart.IsOpen);
+
+                // A stop while a long frame is still arriving ends the reader.
+                uart.FrameBufferSize = 1 << 24;
+                uart.StartRead();
+                bool sending = true;
+                var sender = new Thread(() => { line.Send(STX); while (sending) line.Send(Digits); });
+                sender.Start();
+                Thread.Sleep(200);
+                Assert.True(uart.StopRead());
+                sending = false;
+                sender.Join();
             }
         }
 
@@ -149,7 +160,18 @@ namespace CalnoRix.Tests
             using (var line = new SerialLine())
             using (var uart = OpenUart(ERRORCHECK.CHECKSUM8, ERRORCODELOCATION.TAIL))
             {
+                // A port that cannot be opened leaves the reader free to start on another.
+                uart.PortNo = COMPORTNO.COM2;
+                Assert.ThrowsAny<System.Exception>(() => uart.StartRead());
+                Assert.False(uart.IsReadStart);
+                uart.PortNo = COMPORTNO.COM1;
                 uart.StartRead();
+                // A frame shorter than its check code fails its check.
+                uart.ErrorCheckMode = ERRORCHECK.CRC16;
+                line.Send(Framed(Ascii("A")));
+                FRAMEDATAREADSTATUS status = FRAMEDATAREADSTATUS.EMPTY;
+                Assert.True(Board.PumpUntil(() => uart.ASCIIByteToStringReadFrame(ref status) == "" && status == FRAMEDATAREADSTATUS.FAILDATA));
+                uart.ErrorCheckMode = ERRORCHECK.CHECKSUM8;
                 line.Send(Ascii("noise"));
                 line.Send(Framed(Ascii("lost"), new[] { STX }, Ascii("AB83")));
                 Assert.True(Board.PumpUntil(() => uart.ASCIIByteToStringReadFrame() == "AB83"));
@@ -159,7 +181,6 @@ namespace CalnoRix.Tests
                 uart.FrameSeparationType = FRAMESEPARATIONTYPES.ETXONLY;
                 uart.StartRead();
                 line.Send(Ascii("one").Concat(new[] { ETX }).Concat(Ascii("two")).Concat(new[] { ETX }).ToArray());
-                FRAMEDATAREADSTATUS status = FRAMEDATAREADSTATUS.EMPTY;
                 Assert.True(Board.PumpUntil(() => uart.ASCIIByteToStringReadFrame(ref status) == "one"));
                 Assert.True(Board.PumpUntil(() => uart.ASCIIByteToStringReadFrame(ref status) == "two"));
                 uart.ReceiveFrameBufferAllClear();
