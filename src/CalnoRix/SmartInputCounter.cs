@@ -405,7 +405,7 @@ namespace CalnoRix
 						}
 						result = (long)num;
 					}
-					catch (Exception)
+					catch (Exception ex) when (!(ex is CheckSumErrorException))
 					{
 						result = 0L;
 					}
@@ -722,7 +722,7 @@ namespace CalnoRix
 						}
 						result = (long)num;
 					}
-					catch (Exception)
+					catch (Exception ex) when (!(ex is CheckSumErrorException))
 					{
 						result = 0L;
 					}
@@ -1039,7 +1039,7 @@ namespace CalnoRix
 						}
 						result = (long)num;
 					}
-					catch (Exception)
+					catch (Exception ex) when (!(ex is CheckSumErrorException))
 					{
 						result = 0L;
 					}
@@ -1356,7 +1356,7 @@ namespace CalnoRix
 						}
 						result = (long)num;
 					}
-					catch (Exception)
+					catch (Exception ex) when (!(ex is CheckSumErrorException))
 					{
 						result = 0L;
 					}

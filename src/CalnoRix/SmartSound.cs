@@ -215,7 +215,19 @@ namespace CalnoRix
 
 		public bool IsPlay()
 		{
-			return Is_Play();
+			if( loadResult == 0 )
+			{
+				try
+				{
+					return Is_Play();
+				}
+				catch(System.Exception e)
+				{
+					e.ToString();
+				}
+			}
+
+			return false;
 		}
 
 		internal static NativeLoader.LoadResult GetDeviceState()

@@ -127,6 +127,7 @@ namespace CalnoRix
 				SysTimer1.Enabled = true;
 
 				// for Thread
+				EventThreadEnd.Reset();
 				aThread = new Thread(new ThreadStart(ThreadBodyFunc));
 				aThread.Start();
 			}
@@ -137,7 +138,8 @@ namespace CalnoRix
 			if( loadResult == 0 )	
 			{
 				bExitThread = true;	//	씁스레드 종료
-				EventThreadEnd.WaitOne();
+				if( aThread != null && aThread.IsAlive )
+					EventThreadEnd.WaitOne();
 				SysTimer1.Enabled = false;
 			}
 		}
@@ -202,6 +204,10 @@ namespace CalnoRix
 			catch(System.Exception e)
 			{
 				e.ToString();				
+			}
+			finally
+			{
+				EventThreadEnd.Set(); // 시간 초과나 예외로 끝나도 Stop이 기다리지 않게
 			}
 		}
 

@@ -80,9 +80,11 @@ namespace CalnoRixLoader
                 if (false == iecDriverExtracted)
                 {
                     iecDriverExtracted = true;
-                    Stream binFile = new FileStream("\\Windows\\IEC1000HWCON.DLL", FileMode.Create);
-                    binFile.Write(Resources.EmbeddedFiles.IEC1000HWCON, 0, Resources.EmbeddedFiles.IEC1000HWCON.Length);
-                    binFile.Close();
+                    using (Stream binFile = new FileStream("\\Windows\\IEC1000HWCON.DLL", FileMode.Create))
+                    {
+                        binFile.Write(Resources.EmbeddedFiles.IEC1000HWCON, 0, Resources.EmbeddedFiles.IEC1000HWCON.Length);
+                        binFile.Close();
+                    }
                 }
             }
             catch (Exception e)
@@ -104,9 +106,11 @@ namespace CalnoRixLoader
                 if (false == videoCoreExtracted)
                 {
                     videoCoreExtracted = true;
-                    Stream binFile = new FileStream("\\Windows\\SmartVideoCoreDll.dll", FileMode.Create);
-                    binFile.Write(Resources.EmbeddedFiles.SmartVideoCoreDll, 0, Resources.EmbeddedFiles.SmartVideoCoreDll.Length);
-                    binFile.Close();
+                    using (Stream binFile = new FileStream("\\Windows\\SmartVideoCoreDll.dll", FileMode.Create))
+                    {
+                        binFile.Write(Resources.EmbeddedFiles.SmartVideoCoreDll, 0, Resources.EmbeddedFiles.SmartVideoCoreDll.Length);
+                        binFile.Close();
+                    }
                 }
             }
             catch (Exception e)

@@ -84,6 +84,8 @@ namespace CalnoRix.Tests
 
                 Assert.True(timedOut);
                 Assert.Contains("Reboot()", Board.Calls());
+                // Its thread has ended: a stop returns at once.
+                Assert.True(System.Threading.Tasks.Task.Run(watchdog.Stop).Wait(2000));
             }
         }
 
@@ -95,6 +97,7 @@ namespace CalnoRix.Tests
                 bool timedOut = false;
                 watchdog.OnTimeOutEvent += (sender, e) => timedOut = true;
                 Board.StartTrace();
+                Assert.True(System.Threading.Tasks.Task.Run(watchdog.Stop).Wait(2000));
                 watchdog.Start();
                 Board.PumpUntil(() => false, 3000);
                 watchdog.Stop();
