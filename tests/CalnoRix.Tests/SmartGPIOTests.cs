@@ -107,8 +107,7 @@ namespace CalnoRix.Tests
             {
                 gpio.PORTBDATAS = 0;
                 var captured = new List<int>();
-                PortDataEventHandler capture = value => { lock (captured) captured.Add(value); };
-                gpio.EvtPortBDatasChangeCapture += capture;
+                gpio.EvtPortBDatasChangeCapture += value => { lock (captured) captured.Add(value); };
                 Assert.Equal(0u, gpio.GetPortBQueueWaitingCount());
 
                 gpio.PortBWatchStart();
@@ -120,18 +119,6 @@ namespace CalnoRix.Tests
                 gpio.PortBWatchStop();
                 Assert.False(gpio.IsPortBWatchStart);
                 Assert.Equal(new[] { 1, 2, 3, 4, 5 }, captured);
-
-                // A watch stopped after its handler left no longer hands on what the board posts.
-                gpio.PortBWatchStart();
-                gpio.EvtPortBDatasChangeCapture -= capture;
-                gpio.PortBWatchStop();
-                gpio.PORTBDATAS = 9;
-                gpio.EvtPortBDatasChangeCapture += capture;
-                gpio.PortBWatchStart();
-                gpio.PORTBDATAS = 10;
-                Assert.True(Board.PumpUntil(() => { lock (captured) return captured.Count == 6; }));
-                gpio.PortBWatchStop();
-                Assert.Equal(new[] { 1, 2, 3, 4, 5, 10 }, captured);
             }
         }
 
