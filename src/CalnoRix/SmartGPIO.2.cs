@@ -416,9 +416,7 @@ namespace CalnoRix {
             } finally {
                 if (portAHandle != IntPtr.Zero) {
                     PortAWatchStopEx();
-                    if (portAHandle != IntPtr.Zero) {
-                        CloseMsgQueue(portAHandle);
-                    }
+                    CloseMsgQueue(portAHandle);
                 }
                 portAHandle = IntPtr.Zero;
                 portAThread = null;

@@ -28,7 +28,7 @@ namespace CalnoRix
                 if (portBHandle != IntPtr.Zero)
                 {
                     PortBWatchStopEx();
-                    if (portBHandle != IntPtr.Zero) CloseMsgQueue(portBHandle);
+                    CloseMsgQueue(portBHandle);
                 }
                 portBHandle = IntPtr.Zero; portBThread = null;
             }
@@ -57,7 +57,7 @@ namespace CalnoRix
                 if (portCHandle != IntPtr.Zero)
                 {
                     PortCWatchStopEx();
-                    if (portCHandle != IntPtr.Zero) CloseMsgQueue(portCHandle);
+                    CloseMsgQueue(portCHandle);
                 }
                 portCHandle = IntPtr.Zero; portCThread = null;
             }
@@ -86,7 +86,7 @@ namespace CalnoRix
                 if (portDHandle != IntPtr.Zero)
                 {
                     PortDWatchStopEx();
-                    if (portDHandle != IntPtr.Zero) CloseMsgQueue(portDHandle);
+                    CloseMsgQueue(portDHandle);
                 }
                 portDHandle = IntPtr.Zero; portDThread = null;
             }
@@ -115,7 +115,7 @@ namespace CalnoRix
                 if (portEHandle != IntPtr.Zero)
                 {
                     PortEWatchStopEx();
-                    if (portEHandle != IntPtr.Zero) CloseMsgQueue(portEHandle);
+                    CloseMsgQueue(portEHandle);
                 }
                 portEHandle = IntPtr.Zero; portEThread = null;
             }
@@ -144,7 +144,7 @@ namespace CalnoRix
                 if (portFHandle != IntPtr.Zero)
                 {
                     PortFWatchStopEx();
-                    if (portFHandle != IntPtr.Zero) CloseMsgQueue(portFHandle);
+                    CloseMsgQueue(portFHandle);
                 }
                 portFHandle = IntPtr.Zero; portFThread = null;
             }
@@ -173,7 +173,7 @@ namespace CalnoRix
                 if (portGHandle != IntPtr.Zero)
                 {
                     PortGWatchStopEx();
-                    if (portGHandle != IntPtr.Zero) CloseMsgQueue(portGHandle);
+                    CloseMsgQueue(portGHandle);
                 }
                 portGHandle = IntPtr.Zero; portGThread = null;
             }
@@ -202,7 +202,7 @@ namespace CalnoRix
                 if (portHHandle != IntPtr.Zero)
                 {
                     PortHWatchStopEx();
-                    if (portHHandle != IntPtr.Zero) CloseMsgQueue(portHHandle);
+                    CloseMsgQueue(portHHandle);
                 }
                 portHHandle = IntPtr.Zero; portHThread = null;
             }
