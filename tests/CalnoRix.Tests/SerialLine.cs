@@ -20,11 +20,12 @@ namespace CalnoRix.Tests
         [DllImport("libc")] static extern IntPtr read(int fd, byte[] buffer, IntPtr count);
         [DllImport("libc")] static extern IntPtr write(int fd, byte[] buffer, IntPtr count);
         [DllImport("libc")] static extern int poll(ref PollFd fd, uint count, int timeout);
+        [DllImport("libc")] static extern int fcntl(int fd, int command, int flags);
 
         [StructLayout(LayoutKind.Sequential)]
         struct PollFd { public int Fd; public short Events; public short Revents; }
 
-        const int O_RDWR = 2, O_NOCTTY = 0x100;
+        const int O_RDWR = 2, O_NOCTTY = 0x100, O_NONBLOCK = 0x800, F_SETFL = 4;
         readonly int master;
 
         public SerialLine()
@@ -40,6 +41,13 @@ namespace CalnoRix.Tests
 
         public void Send(params byte[] bytes)
         {
+            write(master, bytes, (IntPtr)bytes.Length);
+        }
+
+        /// <summary>Sends what the line takes at once, so a line that nobody reads any more never blocks the sender.</summary>
+        public void SendNow(params byte[] bytes)
+        {
+            fcntl(master, F_SETFL, O_RDWR | O_NONBLOCK);
             write(master, bytes, (IntPtr)bytes.Length);
         }
 

@@ -145,7 +145,8 @@ namespace CalnoRix.Tests
                 uart.FrameBufferSize = 1 << 24;
                 uart.StartRead();
                 bool sending = true;
-                var sender = new Thread(() => { line.Send(STX); while (sending) line.Send(Digits); });
+                line.Send(STX);
+                var sender = new Thread(() => { while (Volatile.Read(ref sending)) line.SendNow(Digits); }) { IsBackground = true };
                 sender.Start();
                 Thread.Sleep(200);
                 Assert.True(uart.StopRead());
