@@ -48,7 +48,7 @@ namespace CalnoRix.Tests
         public void SendNow(params byte[] bytes)
         {
             fcntl(master, F_SETFL, O_RDWR | O_NONBLOCK);
-            write(master, bytes, (IntPtr)bytes.Length);
+            Send(bytes);
         }
 
         /// <summary>All bytes that arrive until the line has been quiet for the given time.</summary>
