@@ -342,7 +342,7 @@ namespace CalnoRix
         {
             if (loadResult != NativeLoader.LoadResult.Success)
             {
-                PORTHDIRS = (pin3Direction == 0 ? 0 : 1) << 3 | (pin2Direction == 0 ? 0 : 1) << 2 | (pin1Direction == 0 ? 0 : 1) << 1 | (pin0Direction == 0 ? 0 : 1);
+                PORTHDIRS = (portHPin3Direction == 0 ? 0 : 1) << 3 | (portHPin2Direction == 0 ? 0 : 1) << 2 | (portHPin1Direction == 0 ? 0 : 1) << 1 | (portHPin0Direction == 0 ? 0 : 1);
             }
         }
         #endregion
@@ -370,7 +370,7 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return watchCycle;
+                return portADirections;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -378,8 +378,8 @@ namespace CalnoRix
             {
                 try
                 {
-                    watchCycle = value;
-                    SetPortACfg(watchCycle);
+                    portADirections = value;
+                    SetPortACfg(portADirections);
                 }
                 catch (Exception ex)
                 {

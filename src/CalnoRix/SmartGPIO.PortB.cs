@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
+using CalnoRixLoader;
 namespace CalnoRix
 {
 	/// <summary>
@@ -60,12 +61,12 @@ namespace CalnoRix
 		/// </summary>
 		public int PORTBDIRS
 		{
-			// Returns the mask last stored through the setter, which is held in the portAMask
+			// Returns the mask last stored through the setter, which is held in the portBDirections
 			// field. It does not read the configuration back from the controller, and before any
 			// set it returns that field's initial value.
 			[MethodImpl(MethodImplOptions.NoInlining)]get
 			{
-				return portAMask;
+				return portBDirections;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]set
 			{
@@ -73,7 +74,7 @@ namespace CalnoRix
 				{
 					// The field is updated before SetPortBCfg runs, so if that write throws, the
 					// getter still reports the new mask.
-					portAMask=value;
+					portBDirections=value;
 					SetPortBCfg(value);
 				}
 				catch(Exception err)
@@ -101,21 +102,21 @@ namespace CalnoRix
 					// Must be stored before the mask below is built; otherwise the rebuilt mask
 					// would still carry this pin's old direction.
 					portBPin0Direction=value;
-					// When sync mode casts to zero, only the single-pin write below happens, and
+					// When loadResult is Success, only the single-pin write below happens, and
 					// the port's stored mask is left untouched.
-					if((byte) loadResult!=0)
+					if(loadResult != NativeLoader.LoadResult.Success)
 					{
-						// Each pin contributes bit n as 1 when its direction enum, cast to byte,
+						// Each pin contributes bit n as 1 when its direction enum
 						// is nonzero. Example: pins 0 and 7 nonzero and the rest zero give 1<<7 |
 						// 1 = 0x81 = 129, which PORTBDIRS caches and passes to SetPortBCfg.
-						PORTBDIRS=(((byte) portBPin7Direction==0)?0:1)<<7 | 
-							(((byte) portBPin6Direction==0)?0:1)<<6 | 
-							(((byte) portBPin5Direction==0)?0:1)<<5 | 
-							(((byte) portBPin4Direction==0)?0:1)<<4 | 
-							(((byte) portBPin3Direction==0)?0:1)<<3 | 
-							(((byte) portBPin2Direction==0)?0:1)<<2 | 
-							(((byte) portBPin1Direction==0)?0:1)<<1 | 
-							(((byte) portBPin0Direction==0)?0:1);
+						PORTBDIRS=((portBPin7Direction==0)?0:1)<<7 | 
+							((portBPin6Direction==0)?0:1)<<6 | 
+							((portBPin5Direction==0)?0:1)<<5 | 
+							((portBPin4Direction==0)?0:1)<<4 | 
+							((portBPin3Direction==0)?0:1)<<3 | 
+							((portBPin2Direction==0)?0:1)<<2 | 
+							((portBPin1Direction==0)?0:1)<<1 | 
+							((portBPin0Direction==0)?0:1);
 					}
 					// Runs in both modes, and after the whole-port write when syncing. Because
 					// PORTBDIRS catches its own exceptions, a failing port write does not stop
@@ -146,18 +147,18 @@ namespace CalnoRix
 					// Follows the same order as pin 0: cache the field, optionally rebuild the
 					// whole-port mask, then write this pin.
 					portBPin1Direction=value;
-					if((byte) loadResult!=0)
+					if(loadResult != NativeLoader.LoadResult.Success)
 					{
 						// The mask comes from the eight cached pin fields, not from the
 						// controller, so pins configured by any other route are not picked up.
-						PORTBDIRS=(((byte) portBPin7Direction==0)?0:1)<<7 | 
-							(((byte) portBPin6Direction==0)?0:1)<<6 | 
-							(((byte) portBPin5Direction==0)?0:1)<<5 | 
-							(((byte) portBPin4Direction==0)?0:1)<<4 | 
-							(((byte) portBPin3Direction==0)?0:1)<<3 | 
-							(((byte) portBPin2Direction==0)?0:1)<<2 | 
-							(((byte) portBPin1Direction==0)?0:1)<<1 | 
-							(((byte) portBPin0Direction==0)?0:1);
+						PORTBDIRS=((portBPin7Direction==0)?0:1)<<7 | 
+							((portBPin6Direction==0)?0:1)<<6 | 
+							((portBPin5Direction==0)?0:1)<<5 | 
+							((portBPin4Direction==0)?0:1)<<4 | 
+							((portBPin3Direction==0)?0:1)<<3 | 
+							((portBPin2Direction==0)?0:1)<<2 | 
+							((portBPin1Direction==0)?0:1)<<1 | 
+							((portBPin0Direction==0)?0:1);
 					}
 					// Writes only pin 1's configuration, using the enum's numeric value.
 					SetPortBBitCfg(1,Convert.ToInt32(portBPin1Direction));
@@ -184,16 +185,16 @@ namespace CalnoRix
 				{
 					// Cached first so the mask built next includes pin 2's new direction at bit 2.
 					portBPin2Direction=value;
-					if((byte) loadResult!=0)
+					if(loadResult != NativeLoader.LoadResult.Success)
 					{
-						PORTBDIRS=(((byte) portBPin7Direction==0)?0:1)<<7 | 
-							(((byte) portBPin6Direction==0)?0:1)<<6 |
-							(((byte) portBPin5Direction==0)?0:1)<<5 | 
-							(((byte) portBPin4Direction==0)?0:1)<<4 | 
-							(((byte) portBPin3Direction==0)?0:1)<<3 | 
-							(((byte) portBPin2Direction==0)?0:1)<<2 | 
-							(((byte) portBPin1Direction==0)?0:1)<<1 | 
-							(((byte) portBPin0Direction==0)?0:1);
+						PORTBDIRS=((portBPin7Direction==0)?0:1)<<7 | 
+							((portBPin6Direction==0)?0:1)<<6 |
+							((portBPin5Direction==0)?0:1)<<5 | 
+							((portBPin4Direction==0)?0:1)<<4 | 
+							((portBPin3Direction==0)?0:1)<<3 | 
+							((portBPin2Direction==0)?0:1)<<2 | 
+							((portBPin1Direction==0)?0:1)<<1 | 
+							((portBPin0Direction==0)?0:1);
 					}
 					// A failure here is swallowed after the field has changed, so the getter and
 					// the controller may then disagree for this pin.
@@ -223,16 +224,16 @@ namespace CalnoRix
 					// After this assignment, the cached field is what the getter returns, whether
 					// or not the hardware writes below succeed.
 					portBPin3Direction=value;
-					if((byte) loadResult!=0)
+					if(loadResult != NativeLoader.LoadResult.Success)
 					{
-						PORTBDIRS=(((byte) portBPin7Direction==0)?0:1)<<7 | 
-							(((byte) portBPin6Direction==0)?0:1)<<6 |
-							(((byte) portBPin5Direction==0)?0:1)<<5 | 
-							(((byte) portBPin4Direction==0)?0:1)<<4 | 
-							(((byte) portBPin3Direction==0)?0:1)<<3 | 
-							(((byte) portBPin2Direction==0)?0:1)<<2 | 
-							(((byte) portBPin1Direction==0)?0:1)<<1 | 
-							(((byte) portBPin0Direction==0)?0:1);
+						PORTBDIRS=((portBPin7Direction==0)?0:1)<<7 | 
+							((portBPin6Direction==0)?0:1)<<6 |
+							((portBPin5Direction==0)?0:1)<<5 | 
+							((portBPin4Direction==0)?0:1)<<4 | 
+							((portBPin3Direction==0)?0:1)<<3 | 
+							((portBPin2Direction==0)?0:1)<<2 | 
+							((portBPin1Direction==0)?0:1)<<1 | 
+							((portBPin0Direction==0)?0:1);
 					}
 					// Writes pin 3's direction on its own; in sync mode the same value has already
 					// gone out as bit 3 of the full mask.
@@ -261,18 +262,18 @@ namespace CalnoRix
 					// Stored before the mask is rebuilt so that bit 4 reflects the value being
 					// set.
 					portBPin4Direction=value;
-					if((byte) loadResult!=0)
+					if(loadResult != NativeLoader.LoadResult.Success)
 					{
 						// Assigned through the PORTBDIRS property rather than its field, so the
 						// port-wide SetPortBCfg write happens as well as the cache update.
-						PORTBDIRS=(((byte) portBPin7Direction==0)?0:1)<<7 | 
-							(((byte) portBPin6Direction==0)?0:1)<<6 |
-							(((byte) portBPin5Direction==0)?0:1)<<5 | 
-							(((byte) portBPin4Direction==0)?0:1)<<4 | 
-							(((byte) portBPin3Direction==0)?0:1)<<3 | 
-							(((byte) portBPin2Direction==0)?0:1)<<2 | 
-							(((byte) portBPin1Direction==0)?0:1)<<1 | 
-							(((byte) portBPin0Direction==0)?0:1);
+						PORTBDIRS=((portBPin7Direction==0)?0:1)<<7 | 
+							((portBPin6Direction==0)?0:1)<<6 |
+							((portBPin5Direction==0)?0:1)<<5 | 
+							((portBPin4Direction==0)?0:1)<<4 | 
+							((portBPin3Direction==0)?0:1)<<3 | 
+							((portBPin2Direction==0)?0:1)<<2 | 
+							((portBPin1Direction==0)?0:1)<<1 | 
+							((portBPin0Direction==0)?0:1);
 					}
 					SetPortBBitCfg(4,Convert.ToInt32(portBPin4Direction));
 				}
@@ -299,16 +300,16 @@ namespace CalnoRix
 					// Pin 5's new direction feeds bit 5, that is the value 32, of the rebuilt
 					// mask.
 					portBPin5Direction=value;
-					if((byte) loadResult!=0)
+					if(loadResult != NativeLoader.LoadResult.Success)
 					{
-						PORTBDIRS=(((byte) portBPin7Direction==0)?0:1)<<7 | 
-							(((byte) portBPin6Direction==0)?0:1)<<6 | 
-							(((byte) portBPin5Direction==0)?0:1)<<5 | 
-							(((byte) portBPin4Direction==0)?0:1)<<4 | 
-							(((byte) portBPin3Direction==0)?0:1)<<3 | 
-							(((byte) portBPin2Direction==0)?0:1)<<2 | 
-							(((byte) portBPin1Direction==0)?0:1)<<1 | 
-							(((byte) portBPin0Direction==0)?0:1);
+						PORTBDIRS=((portBPin7Direction==0)?0:1)<<7 | 
+							((portBPin6Direction==0)?0:1)<<6 | 
+							((portBPin5Direction==0)?0:1)<<5 | 
+							((portBPin4Direction==0)?0:1)<<4 | 
+							((portBPin3Direction==0)?0:1)<<3 | 
+							((portBPin2Direction==0)?0:1)<<2 | 
+							((portBPin1Direction==0)?0:1)<<1 | 
+							((portBPin0Direction==0)?0:1);
 					}
 					// Writes pin 5's configuration on its own, after any whole-port write.
 					SetPortBBitCfg(5,Convert.ToInt32(portBPin5Direction));
@@ -335,16 +336,16 @@ namespace CalnoRix
 				{
 					// Pin 6 maps to bit 6, the value 64, in the rebuilt mask.
 					portBPin6Direction=value;
-					if((byte) loadResult!=0)
+					if(loadResult != NativeLoader.LoadResult.Success)
 					{
-						PORTBDIRS=(((byte) portBPin7Direction==0)?0:1)<<7 | 
-							(((byte) portBPin6Direction==0)?0:1)<<6 | 
-							(((byte) portBPin5Direction==0)?0:1)<<5 | 
-							(((byte) portBPin4Direction==0)?0:1)<<4 | 
-							(((byte) portBPin3Direction==0)?0:1)<<3 | 
-							(((byte) portBPin2Direction==0)?0:1)<<2 | 
-							(((byte) portBPin1Direction==0)?0:1)<<1 | 
-							(((byte) portBPin0Direction==0)?0:1);
+						PORTBDIRS=((portBPin7Direction==0)?0:1)<<7 | 
+							((portBPin6Direction==0)?0:1)<<6 | 
+							((portBPin5Direction==0)?0:1)<<5 | 
+							((portBPin4Direction==0)?0:1)<<4 | 
+							((portBPin3Direction==0)?0:1)<<3 | 
+							((portBPin2Direction==0)?0:1)<<2 | 
+							((portBPin1Direction==0)?0:1)<<1 | 
+							((portBPin0Direction==0)?0:1);
 					}
 					// In sync mode, pin 6's direction therefore reaches the controller twice: once
 					// in the full mask and once here.
@@ -372,18 +373,18 @@ namespace CalnoRix
 				{
 					// Pin 7 is the top bit, the value 128, of the port mask.
 					portBPin7Direction=value;
-					if((byte) loadResult!=0)
+					if(loadResult != NativeLoader.LoadResult.Success)
 					{
 						// Every term is 0 or 1 shifted by 0 to 7, so the rebuilt mask always lies
 						// in 0..255. With all eight pins nonzero, it is 255.
-						PORTBDIRS=(((byte) portBPin7Direction==0)?0:1)<<7 | 
-							(((byte) portBPin6Direction==0)?0:1)<<6 | 
-							(((byte) portBPin5Direction==0)?0:1)<<5 | 
-							(((byte) portBPin4Direction==0)?0:1)<<4 | 
-							(((byte) portBPin3Direction==0)?0:1)<<3 | 
-							(((byte) portBPin2Direction==0)?0:1)<<2 | 
-							(((byte) portBPin1Direction==0)?0:1)<<1 | 
-							(((byte) portBPin0Direction==0)?0:1);
+						PORTBDIRS=((portBPin7Direction==0)?0:1)<<7 | 
+							((portBPin6Direction==0)?0:1)<<6 | 
+							((portBPin5Direction==0)?0:1)<<5 | 
+							((portBPin4Direction==0)?0:1)<<4 | 
+							((portBPin3Direction==0)?0:1)<<3 | 
+							((portBPin2Direction==0)?0:1)<<2 | 
+							((portBPin1Direction==0)?0:1)<<1 | 
+							((portBPin0Direction==0)?0:1);
 					}
 					// Writes the top pin's configuration on its own with the enum's numeric value.
 					SetPortBBitCfg(7,Convert.ToInt32(portBPin7Direction));
@@ -706,9 +707,9 @@ namespace CalnoRix
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]get
 			{
-				// Returns the port C mask, which is held in the portBMask field. It is the cached
+				// Returns the port C mask, which is held in the portCDirections field. It is the cached
 				// value from the setter and is never read from the controller.
-				return portBMask;
+				return portCDirections;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]set
 			{
@@ -716,7 +717,7 @@ namespace CalnoRix
 				{
 					// Cached before SetPortCCfg runs, so the getter reports this value even if the
 					// write throws.
-					portBMask=value;
+					portCDirections=value;
 					SetPortCCfg(value);
 				}
 				catch(Exception err)
@@ -741,19 +742,19 @@ namespace CalnoRix
 				{
 					// Stored first so the mask rebuilt next carries pin 0's new direction.
 					portCPin0Direction=value;
-					if((byte) loadResult!=0)
+					if(loadResult != NativeLoader.LoadResult.Success)
 					{
 						// Built the same way as the port B mask but from the portCPin fields.
 						// Example: only pins 2 and 3 nonzero give 4 | 8 = 12, which PORTCDIRS
 						// caches and sends to SetPortCCfg.
-						PORTCDIRS=(((byte) portCPin7Direction==0)?0:1)<<7 | 
-							(((byte) portCPin6Direction==0)?0:1)<<6 | 
-							(((byte) portCPin5Direction==0)?0:1)<<5 | 
-							(((byte) portCPin4Direction==0)?0:1)<<4 | 
-							(((byte) portCPin3Direction==0)?0:1)<<3 | 
-							(((byte) portCPin2Direction==0)?0:1)<<2 | 
-							(((byte) portCPin1Direction==0)?0:1)<<1 | 
-							(((byte) portCPin0Direction==0)?0:1);
+						PORTCDIRS=((portCPin7Direction==0)?0:1)<<7 | 
+							((portCPin6Direction==0)?0:1)<<6 | 
+							((portCPin5Direction==0)?0:1)<<5 | 
+							((portCPin4Direction==0)?0:1)<<4 | 
+							((portCPin3Direction==0)?0:1)<<3 | 
+							((portCPin2Direction==0)?0:1)<<2 | 
+							((portCPin1Direction==0)?0:1)<<1 | 
+							((portCPin0Direction==0)?0:1);
 					}
 					// Runs whatever the sync mode; a failure in the whole-port write has already
 					// been caught inside PORTCDIRS.
@@ -782,16 +783,16 @@ namespace CalnoRix
 					// Same order for pin 1: cache, optionally rebuild the port C mask, then write
 					// the pin.
 					portCPin1Direction=value;
-					if((byte) loadResult!=0)
+					if(loadResult != NativeLoader.LoadResult.Success)
 					{
-						PORTCDIRS=(((byte) portCPin7Direction==0)?0:1)<<7 | 
-							(((byte) portCPin6Direction==0)?0:1)<<6 | 
-							(((byte) portCPin5Direction==0)?0:1)<<5 | 
-							(((byte) portCPin4Direction==0)?0:1)<<4 | 
-							(((byte) portCPin3Direction==0)?0:1)<<3 | 
-							(((byte) portCPin2Direction==0)?0:1)<<2 | 
-							(((byte) portCPin1Direction==0)?0:1)<<1 | 
-							(((byte) portCPin0Direction==0)?0:1);
+						PORTCDIRS=((portCPin7Direction==0)?0:1)<<7 | 
+							((portCPin6Direction==0)?0:1)<<6 | 
+							((portCPin5Direction==0)?0:1)<<5 | 
+							((portCPin4Direction==0)?0:1)<<4 | 
+							((portCPin3Direction==0)?0:1)<<3 | 
+							((portCPin2Direction==0)?0:1)<<2 | 
+							((portCPin1Direction==0)?0:1)<<1 | 
+							((portCPin0Direction==0)?0:1);
 					}
 					// Writes pin 1's configuration on its own.
 					SetPortCBitCfg(1,Convert.ToInt32(portCPin1Direction));
@@ -818,16 +819,16 @@ namespace CalnoRix
 				{
 					// Pin 2 supplies bit 2, the value 4, of the rebuilt port C mask.
 					portCPin2Direction=value;
-					if((byte) loadResult!=0)
+					if(loadResult != NativeLoader.LoadResult.Success)
 					{
-						PORTCDIRS=(((byte) portCPin7Direction==0)?0:1)<<7 | 
-							(((byte) portCPin6Direction==0)?0:1)<<6 |
-							(((byte) portCPin5Direction==0)?0:1)<<5 | 
-							(((byte) portCPin4Direction==0)?0:1)<<4 | 
-							(((byte) portCPin3Direction==0)?0:1)<<3 | 
-							(((byte) portCPin2Direction==0)?0:1)<<2 | 
-							(((byte) portCPin1Direction==0)?0:1)<<1 | 
-							(((byte) portCPin0Direction==0)?0:1);
+						PORTCDIRS=((portCPin7Direction==0)?0:1)<<7 | 
+							((portCPin6Direction==0)?0:1)<<6 |
+							((portCPin5Direction==0)?0:1)<<5 | 
+							((portCPin4Direction==0)?0:1)<<4 | 
+							((portCPin3Direction==0)?0:1)<<3 | 
+							((portCPin2Direction==0)?0:1)<<2 | 
+							((portCPin1Direction==0)?0:1)<<1 | 
+							((portCPin0Direction==0)?0:1);
 					}
 					// Writes pin 2's configuration with the enum's numeric value.
 					SetPortCBitCfg(2,Convert.ToInt32(portCPin2Direction));
@@ -855,16 +856,16 @@ namespace CalnoRix
 				{
 					// Pin 3 supplies bit 3, the value 8.
 					portCPin3Direction=value;
-					if((byte) loadResult!=0)
+					if(loadResult != NativeLoader.LoadResult.Success)
 					{
-						PORTCDIRS=(((byte) portCPin7Direction==0)?0:1)<<7 | 
-							(((byte) portCPin6Direction==0)?0:1)<<6 |
-							(((byte) portCPin5Direction==0)?0:1)<<5 | 
-							(((byte) portCPin4Direction==0)?0:1)<<4 | 
-							(((byte) portCPin3Direction==0)?0:1)<<3 | 
-							(((byte) portCPin2Direction==0)?0:1)<<2 | 
-							(((byte) portCPin1Direction==0)?0:1)<<1 | 
-							(((byte) portCPin0Direction==0)?0:1);
+						PORTCDIRS=((portCPin7Direction==0)?0:1)<<7 | 
+							((portCPin6Direction==0)?0:1)<<6 |
+							((portCPin5Direction==0)?0:1)<<5 | 
+							((portCPin4Direction==0)?0:1)<<4 | 
+							((portCPin3Direction==0)?0:1)<<3 | 
+							((portCPin2Direction==0)?0:1)<<2 | 
+							((portCPin1Direction==0)?0:1)<<1 | 
+							((portCPin0Direction==0)?0:1);
 					}
 					// Writes pin 3's configuration on its own.
 					SetPortCBitCfg(3,Convert.ToInt32(portCPin3Direction));
@@ -891,18 +892,18 @@ namespace CalnoRix
 				{
 					// Pin 4 supplies bit 4, the value 16.
 					portCPin4Direction=value;
-					if((byte) loadResult!=0)
+					if(loadResult != NativeLoader.LoadResult.Success)
 					{
 						// Pins 5 to 7 still contribute from their cached fields, so the mask
 						// covers the whole port.
-						PORTCDIRS=(((byte) portCPin7Direction==0)?0:1)<<7 | 
-							(((byte) portCPin6Direction==0)?0:1)<<6 |
-							(((byte) portCPin5Direction==0)?0:1)<<5 | 
-							(((byte) portCPin4Direction==0)?0:1)<<4 | 
-							(((byte) portCPin3Direction==0)?0:1)<<3 | 
-							(((byte) portCPin2Direction==0)?0:1)<<2 | 
-							(((byte) portCPin1Direction==0)?0:1)<<1 | 
-							(((byte) portCPin0Direction==0)?0:1);
+						PORTCDIRS=((portCPin7Direction==0)?0:1)<<7 | 
+							((portCPin6Direction==0)?0:1)<<6 |
+							((portCPin5Direction==0)?0:1)<<5 | 
+							((portCPin4Direction==0)?0:1)<<4 | 
+							((portCPin3Direction==0)?0:1)<<3 | 
+							((portCPin2Direction==0)?0:1)<<2 | 
+							((portCPin1Direction==0)?0:1)<<1 | 
+							((portCPin0Direction==0)?0:1);
 					}
 					// Writes pin 4's configuration after any whole-port write.
 					SetPortCBitCfg(4,Convert.ToInt32(portCPin4Direction));

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
+using CalnoRixLoader;
 
 namespace CalnoRix
 {
@@ -75,14 +76,14 @@ namespace CalnoRix
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return this.portDMask;
+				return this.portEDirections;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				try
 				{
-					this.portDMask = value;
+					this.portEDirections = value;
 					SetPortECfg(value);
 				}
 				catch (System.Exception ex)
@@ -105,9 +106,9 @@ namespace CalnoRix
 				try
 				{
 					this.portEPin0Direction = value;
-					if ((byte)this.loadResult != 0)
+					if (this.loadResult != NativeLoader.LoadResult.Success)
 					{
-						this.PORTEDIRS = (((byte)this.portEPin7Direction == 0) ? 0 : 1) << 7 | (((byte)this.portEPin6Direction == 0) ? 0 : 1) << 6 | (((byte)this.portEPin5Direction == 0) ? 0 : 1) << 5 | (((byte)this.portEPin4Direction == 0) ? 0 : 1) << 4 | (((byte)this.portEPin3Direction == 0) ? 0 : 1) << 3 | (((byte)this.portEPin2Direction == 0) ? 0 : 1) << 2 | (((byte)this.portEPin1Direction == 0) ? 0 : 1) << 1 | (((byte)this.portEPin0Direction == 0) ? 0 : 1);
+						this.PORTEDIRS = ((this.portEPin7Direction == 0) ? 0 : 1) << 7 | ((this.portEPin6Direction == 0) ? 0 : 1) << 6 | ((this.portEPin5Direction == 0) ? 0 : 1) << 5 | ((this.portEPin4Direction == 0) ? 0 : 1) << 4 | ((this.portEPin3Direction == 0) ? 0 : 1) << 3 | ((this.portEPin2Direction == 0) ? 0 : 1) << 2 | ((this.portEPin1Direction == 0) ? 0 : 1) << 1 | ((this.portEPin0Direction == 0) ? 0 : 1);
 					}
 					SetPortEBitCfg(0, System.Convert.ToInt32(this.portEPin0Direction));
 				}
@@ -131,9 +132,9 @@ namespace CalnoRix
 				try
 				{
 					this.portEPin1Direction = value;
-					if ((byte)this.loadResult != 0)
+					if (this.loadResult != NativeLoader.LoadResult.Success)
 					{
-						this.PORTEDIRS = (((byte)this.portEPin7Direction == 0) ? 0 : 1) << 7 | (((byte)this.portEPin6Direction == 0) ? 0 : 1) << 6 | (((byte)this.portEPin5Direction == 0) ? 0 : 1) << 5 | (((byte)this.portEPin4Direction == 0) ? 0 : 1) << 4 | (((byte)this.portEPin3Direction == 0) ? 0 : 1) << 3 | (((byte)this.portEPin2Direction == 0) ? 0 : 1) << 2 | (((byte)this.portEPin1Direction == 0) ? 0 : 1) << 1 | (((byte)this.portEPin0Direction == 0) ? 0 : 1);
+						this.PORTEDIRS = ((this.portEPin7Direction == 0) ? 0 : 1) << 7 | ((this.portEPin6Direction == 0) ? 0 : 1) << 6 | ((this.portEPin5Direction == 0) ? 0 : 1) << 5 | ((this.portEPin4Direction == 0) ? 0 : 1) << 4 | ((this.portEPin3Direction == 0) ? 0 : 1) << 3 | ((this.portEPin2Direction == 0) ? 0 : 1) << 2 | ((this.portEPin1Direction == 0) ? 0 : 1) << 1 | ((this.portEPin0Direction == 0) ? 0 : 1);
 					}
 					SetPortEBitCfg(1, System.Convert.ToInt32(this.portEPin1Direction));
 				}
@@ -157,9 +158,9 @@ namespace CalnoRix
 				try
 				{
 					this.portEPin2Direction = value;
-					if ((byte)this.loadResult != 0)
+					if (this.loadResult != NativeLoader.LoadResult.Success)
 					{
-						this.PORTEDIRS = (((byte)this.portEPin7Direction == 0) ? 0 : 1) << 7 | (((byte)this.portEPin6Direction == 0) ? 0 : 1) << 6 | (((byte)this.portEPin5Direction == 0) ? 0 : 1) << 5 | (((byte)this.portEPin4Direction == 0) ? 0 : 1) << 4 | (((byte)this.portEPin3Direction == 0) ? 0 : 1) << 3 | (((byte)this.portEPin2Direction == 0) ? 0 : 1) << 2 | (((byte)this.portEPin1Direction == 0) ? 0 : 1) << 1 | (((byte)this.portEPin0Direction == 0) ? 0 : 1);
+						this.PORTEDIRS = ((this.portEPin7Direction == 0) ? 0 : 1) << 7 | ((this.portEPin6Direction == 0) ? 0 : 1) << 6 | ((this.portEPin5Direction == 0) ? 0 : 1) << 5 | ((this.portEPin4Direction == 0) ? 0 : 1) << 4 | ((this.portEPin3Direction == 0) ? 0 : 1) << 3 | ((this.portEPin2Direction == 0) ? 0 : 1) << 2 | ((this.portEPin1Direction == 0) ? 0 : 1) << 1 | ((this.portEPin0Direction == 0) ? 0 : 1);
 					}
 					SetPortEBitCfg(2, System.Convert.ToInt32(this.portEPin2Direction));
 				}
@@ -183,9 +184,9 @@ namespace CalnoRix
 				try
 				{
 					this.portEPin3Direction = value;
-					if ((byte)this.loadResult != 0)
+					if (this.loadResult != NativeLoader.LoadResult.Success)
 					{
-						this.PORTEDIRS = (((byte)this.portEPin7Direction == 0) ? 0 : 1) << 7 | (((byte)this.portEPin6Direction == 0) ? 0 : 1) << 6 | (((byte)this.portEPin5Direction == 0) ? 0 : 1) << 5 | (((byte)this.portEPin4Direction == 0) ? 0 : 1) << 4 | (((byte)this.portEPin3Direction == 0) ? 0 : 1) << 3 | (((byte)this.portEPin2Direction == 0) ? 0 : 1) << 2 | (((byte)this.portEPin1Direction == 0) ? 0 : 1) << 1 | (((byte)this.portEPin0Direction == 0) ? 0 : 1);
+						this.PORTEDIRS = ((this.portEPin7Direction == 0) ? 0 : 1) << 7 | ((this.portEPin6Direction == 0) ? 0 : 1) << 6 | ((this.portEPin5Direction == 0) ? 0 : 1) << 5 | ((this.portEPin4Direction == 0) ? 0 : 1) << 4 | ((this.portEPin3Direction == 0) ? 0 : 1) << 3 | ((this.portEPin2Direction == 0) ? 0 : 1) << 2 | ((this.portEPin1Direction == 0) ? 0 : 1) << 1 | ((this.portEPin0Direction == 0) ? 0 : 1);
 					}
 					SetPortEBitCfg(3, System.Convert.ToInt32(this.portEPin3Direction));
 				}
@@ -209,9 +210,9 @@ namespace CalnoRix
 				try
 				{
 					this.portEPin4Direction = value;
-					if ((byte)this.loadResult != 0)
+					if (this.loadResult != NativeLoader.LoadResult.Success)
 					{
-						this.PORTEDIRS = (((byte)this.portEPin7Direction == 0) ? 0 : 1) << 7 | (((byte)this.portEPin6Direction == 0) ? 0 : 1) << 6 | (((byte)this.portEPin5Direction == 0) ? 0 : 1) << 5 | (((byte)this.portEPin4Direction == 0) ? 0 : 1) << 4 | (((byte)this.portEPin3Direction == 0) ? 0 : 1) << 3 | (((byte)this.portEPin2Direction == 0) ? 0 : 1) << 2 | (((byte)this.portEPin1Direction == 0) ? 0 : 1) << 1 | (((byte)this.portEPin0Direction == 0) ? 0 : 1);
+						this.PORTEDIRS = ((this.portEPin7Direction == 0) ? 0 : 1) << 7 | ((this.portEPin6Direction == 0) ? 0 : 1) << 6 | ((this.portEPin5Direction == 0) ? 0 : 1) << 5 | ((this.portEPin4Direction == 0) ? 0 : 1) << 4 | ((this.portEPin3Direction == 0) ? 0 : 1) << 3 | ((this.portEPin2Direction == 0) ? 0 : 1) << 2 | ((this.portEPin1Direction == 0) ? 0 : 1) << 1 | ((this.portEPin0Direction == 0) ? 0 : 1);
 					}
 					SetPortEBitCfg(4, System.Convert.ToInt32(this.portEPin4Direction));
 				}
@@ -235,9 +236,9 @@ namespace CalnoRix
 				try
 				{
 					this.portEPin5Direction = value;
-					if ((byte)this.loadResult != 0)
+					if (this.loadResult != NativeLoader.LoadResult.Success)
 					{
-						this.PORTEDIRS = (((byte)this.portEPin7Direction == 0) ? 0 : 1) << 7 | (((byte)this.portEPin6Direction == 0) ? 0 : 1) << 6 | (((byte)this.portEPin5Direction == 0) ? 0 : 1) << 5 | (((byte)this.portEPin4Direction == 0) ? 0 : 1) << 4 | (((byte)this.portEPin3Direction == 0) ? 0 : 1) << 3 | (((byte)this.portEPin2Direction == 0) ? 0 : 1) << 2 | (((byte)this.portEPin1Direction == 0) ? 0 : 1) << 1 | (((byte)this.portEPin0Direction == 0) ? 0 : 1);
+						this.PORTEDIRS = ((this.portEPin7Direction == 0) ? 0 : 1) << 7 | ((this.portEPin6Direction == 0) ? 0 : 1) << 6 | ((this.portEPin5Direction == 0) ? 0 : 1) << 5 | ((this.portEPin4Direction == 0) ? 0 : 1) << 4 | ((this.portEPin3Direction == 0) ? 0 : 1) << 3 | ((this.portEPin2Direction == 0) ? 0 : 1) << 2 | ((this.portEPin1Direction == 0) ? 0 : 1) << 1 | ((this.portEPin0Direction == 0) ? 0 : 1);
 					}
 					SetPortEBitCfg(5, System.Convert.ToInt32(this.portEPin5Direction));
 				}
@@ -261,9 +262,9 @@ namespace CalnoRix
 				try
 				{
 					this.portEPin6Direction = value;
-					if ((byte)this.loadResult != 0)
+					if (this.loadResult != NativeLoader.LoadResult.Success)
 					{
-						this.PORTEDIRS = (((byte)this.portEPin7Direction == 0) ? 0 : 1) << 7 | (((byte)this.portEPin6Direction == 0) ? 0 : 1) << 6 | (((byte)this.portEPin5Direction == 0) ? 0 : 1) << 5 | (((byte)this.portEPin4Direction == 0) ? 0 : 1) << 4 | (((byte)this.portEPin3Direction == 0) ? 0 : 1) << 3 | (((byte)this.portEPin2Direction == 0) ? 0 : 1) << 2 | (((byte)this.portEPin1Direction == 0) ? 0 : 1) << 1 | (((byte)this.portEPin0Direction == 0) ? 0 : 1);
+						this.PORTEDIRS = ((this.portEPin7Direction == 0) ? 0 : 1) << 7 | ((this.portEPin6Direction == 0) ? 0 : 1) << 6 | ((this.portEPin5Direction == 0) ? 0 : 1) << 5 | ((this.portEPin4Direction == 0) ? 0 : 1) << 4 | ((this.portEPin3Direction == 0) ? 0 : 1) << 3 | ((this.portEPin2Direction == 0) ? 0 : 1) << 2 | ((this.portEPin1Direction == 0) ? 0 : 1) << 1 | ((this.portEPin0Direction == 0) ? 0 : 1);
 					}
 					SetPortEBitCfg(6, System.Convert.ToInt32(this.portEPin6Direction));
 				}
@@ -287,9 +288,9 @@ namespace CalnoRix
 				try
 				{
 					this.portEPin7Direction = value;
-					if ((byte)this.loadResult != 0)
+					if (this.loadResult != NativeLoader.LoadResult.Success)
 					{
-						this.PORTEDIRS = (((byte)this.portEPin7Direction == 0) ? 0 : 1) << 7 | (((byte)this.portEPin6Direction == 0) ? 0 : 1) << 6 | (((byte)this.portEPin5Direction == 0) ? 0 : 1) << 5 | (((byte)this.portEPin4Direction == 0) ? 0 : 1) << 4 | (((byte)this.portEPin3Direction == 0) ? 0 : 1) << 3 | (((byte)this.portEPin2Direction == 0) ? 0 : 1) << 2 | (((byte)this.portEPin1Direction == 0) ? 0 : 1) << 1 | (((byte)this.portEPin0Direction == 0) ? 0 : 1);
+						this.PORTEDIRS = ((this.portEPin7Direction == 0) ? 0 : 1) << 7 | ((this.portEPin6Direction == 0) ? 0 : 1) << 6 | ((this.portEPin5Direction == 0) ? 0 : 1) << 5 | ((this.portEPin4Direction == 0) ? 0 : 1) << 4 | ((this.portEPin3Direction == 0) ? 0 : 1) << 3 | ((this.portEPin2Direction == 0) ? 0 : 1) << 2 | ((this.portEPin1Direction == 0) ? 0 : 1) << 1 | ((this.portEPin0Direction == 0) ? 0 : 1);
 					}
 					SetPortEBitCfg(7, System.Convert.ToInt32(this.portEPin7Direction));
 				}
@@ -583,14 +584,14 @@ namespace CalnoRix
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return this.portEMask;
+				return this.portFDirections;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				try
 				{
-					this.portEMask = value;
+					this.portFDirections = value;
 					SetPortFCfg(value);
 				}
 				catch (System.Exception ex)
@@ -613,9 +614,9 @@ namespace CalnoRix
 				try
 				{
 					this.portFPin0Direction = value;
-					if ((byte)this.loadResult != 0)
+					if (this.loadResult != NativeLoader.LoadResult.Success)
 					{
-						this.PORTFDIRS = (((byte)this.portFPin7Direction == 0) ? 0 : 1) << 7 | (((byte)this.portFPin6Direction == 0) ? 0 : 1) << 6 | (((byte)this.portFPin5Direction == 0) ? 0 : 1) << 5 | (((byte)this.portFPin4Direction == 0) ? 0 : 1) << 4 | (((byte)this.portFPin3Direction == 0) ? 0 : 1) << 3 | (((byte)this.portFPin2Direction == 0) ? 0 : 1) << 2 | (((byte)this.portFPin1Direction == 0) ? 0 : 1) << 1 | (((byte)this.portFPin0Direction == 0) ? 0 : 1);
+						this.PORTFDIRS = ((this.portFPin7Direction == 0) ? 0 : 1) << 7 | ((this.portFPin6Direction == 0) ? 0 : 1) << 6 | ((this.portFPin5Direction == 0) ? 0 : 1) << 5 | ((this.portFPin4Direction == 0) ? 0 : 1) << 4 | ((this.portFPin3Direction == 0) ? 0 : 1) << 3 | ((this.portFPin2Direction == 0) ? 0 : 1) << 2 | ((this.portFPin1Direction == 0) ? 0 : 1) << 1 | ((this.portFPin0Direction == 0) ? 0 : 1);
 					}
 					SetPortFBitCfg(0, System.Convert.ToInt32(this.portFPin0Direction));
 				}
@@ -639,9 +640,9 @@ namespace CalnoRix
 				try
 				{
 					this.portFPin1Direction = value;
-					if ((byte)this.loadResult != 0)
+					if (this.loadResult != NativeLoader.LoadResult.Success)
 					{
-						this.PORTFDIRS = (((byte)this.portFPin7Direction == 0) ? 0 : 1) << 7 | (((byte)this.portFPin6Direction == 0) ? 0 : 1) << 6 | (((byte)this.portFPin5Direction == 0) ? 0 : 1) << 5 | (((byte)this.portFPin4Direction == 0) ? 0 : 1) << 4 | (((byte)this.portFPin3Direction == 0) ? 0 : 1) << 3 | (((byte)this.portFPin2Direction == 0) ? 0 : 1) << 2 | (((byte)this.portFPin1Direction == 0) ? 0 : 1) << 1 | (((byte)this.portFPin0Direction == 0) ? 0 : 1);
+						this.PORTFDIRS = ((this.portFPin7Direction == 0) ? 0 : 1) << 7 | ((this.portFPin6Direction == 0) ? 0 : 1) << 6 | ((this.portFPin5Direction == 0) ? 0 : 1) << 5 | ((this.portFPin4Direction == 0) ? 0 : 1) << 4 | ((this.portFPin3Direction == 0) ? 0 : 1) << 3 | ((this.portFPin2Direction == 0) ? 0 : 1) << 2 | ((this.portFPin1Direction == 0) ? 0 : 1) << 1 | ((this.portFPin0Direction == 0) ? 0 : 1);
 					}
 					SetPortFBitCfg(1, System.Convert.ToInt32(this.portFPin1Direction));
 				}
@@ -665,9 +666,9 @@ namespace CalnoRix
 				try
 				{
 					this.portFPin2Direction = value;
-					if ((byte)this.loadResult != 0)
+					if (this.loadResult != NativeLoader.LoadResult.Success)
 					{
-						this.PORTFDIRS = (((byte)this.portFPin7Direction == 0) ? 0 : 1) << 7 | (((byte)this.portFPin6Direction == 0) ? 0 : 1) << 6 | (((byte)this.portFPin5Direction == 0) ? 0 : 1) << 5 | (((byte)this.portFPin4Direction == 0) ? 0 : 1) << 4 | (((byte)this.portFPin3Direction == 0) ? 0 : 1) << 3 | (((byte)this.portFPin2Direction == 0) ? 0 : 1) << 2 | (((byte)this.portFPin1Direction == 0) ? 0 : 1) << 1 | (((byte)this.portFPin0Direction == 0) ? 0 : 1);
+						this.PORTFDIRS = ((this.portFPin7Direction == 0) ? 0 : 1) << 7 | ((this.portFPin6Direction == 0) ? 0 : 1) << 6 | ((this.portFPin5Direction == 0) ? 0 : 1) << 5 | ((this.portFPin4Direction == 0) ? 0 : 1) << 4 | ((this.portFPin3Direction == 0) ? 0 : 1) << 3 | ((this.portFPin2Direction == 0) ? 0 : 1) << 2 | ((this.portFPin1Direction == 0) ? 0 : 1) << 1 | ((this.portFPin0Direction == 0) ? 0 : 1);
 					}
 					SetPortFBitCfg(2, System.Convert.ToInt32(this.portFPin2Direction));
 				}
@@ -691,9 +692,9 @@ namespace CalnoRix
 				try
 				{
 					this.portFPin3Direction = value;
-					if ((byte)this.loadResult != 0)
+					if (this.loadResult != NativeLoader.LoadResult.Success)
 					{
-						this.PORTFDIRS = (((byte)this.portFPin7Direction == 0) ? 0 : 1) << 7 | (((byte)this.portFPin6Direction == 0) ? 0 : 1) << 6 | (((byte)this.portFPin5Direction == 0) ? 0 : 1) << 5 | (((byte)this.portFPin4Direction == 0) ? 0 : 1) << 4 | (((byte)this.portFPin3Direction == 0) ? 0 : 1) << 3 | (((byte)this.portFPin2Direction == 0) ? 0 : 1) << 2 | (((byte)this.portFPin1Direction == 0) ? 0 : 1) << 1 | (((byte)this.portFPin0Direction == 0) ? 0 : 1);
+						this.PORTFDIRS = ((this.portFPin7Direction == 0) ? 0 : 1) << 7 | ((this.portFPin6Direction == 0) ? 0 : 1) << 6 | ((this.portFPin5Direction == 0) ? 0 : 1) << 5 | ((this.portFPin4Direction == 0) ? 0 : 1) << 4 | ((this.portFPin3Direction == 0) ? 0 : 1) << 3 | ((this.portFPin2Direction == 0) ? 0 : 1) << 2 | ((this.portFPin1Direction == 0) ? 0 : 1) << 1 | ((this.portFPin0Direction == 0) ? 0 : 1);
 					}
 					SetPortFBitCfg(3, System.Convert.ToInt32(this.portFPin3Direction));
 				}

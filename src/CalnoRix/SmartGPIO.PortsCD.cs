@@ -1,7 +1,7 @@
 /*
  * Exposes port C and port D of an I/O device as designer properties for per-pin direction,
  * whole-port direction, whole-port data and single-bit data. A per-pin direction setter stores the
- * new direction in its field. When loadResult is nonzero, it then packs all eight fields of that
+ * new direction in its field. When loadResult is not Success, it packs all eight fields of that
  * port into one value and assigns it to the whole-port direction property. Last, it sends the
  * single pin's setting to the port's bit-configuration method. Data properties keep no state and
  * go straight to the device methods. Every accessor swallows exceptions, so a failed call yields 0
@@ -11,6 +11,7 @@ using System;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
+using CalnoRixLoader;
 using System.IO.Ports;
 
 namespace CalnoRix {
@@ -35,12 +36,12 @@ namespace CalnoRix {
 					// Pin n sets bit n to 1 when its direction is not the enum's zero value.
 					// Example: pins 0 and 5 nonzero and the rest zero gives 1 + 32 = 33. Any
 					// nonzero direction, whatever its numeric value, adds a single bit. With
-					// loadResult at zero this step is skipped, and the whole-port value keeps its
+					// loadResult at Success this step is skipped, and the whole-port value keeps its
 					// old contents.
-					if (loadResult != 0) { PORTCDIRS = ((portCPin7Direction == 0 ? 0 : 1) << 7) | ((portCPin6Direction == 0 ? 0 : 1) << 6) | ((portCPin5Direction == 0 ? 0 : 1) << 5) | ((portCPin4Direction == 0 ? 0 : 1) << 4) | ((portCPin3Direction == 0 ? 0 : 1) << 3) | ((portCPin2Direction == 0 ? 0 : 1) << 2) | ((portCPin1Direction == 0 ? 0 : 1) << 1) | ((portCPin0Direction == 0 ? 0 : 1) << 0); }
+					if (loadResult != NativeLoader.LoadResult.Success) { PORTCDIRS = ((portCPin7Direction == 0 ? 0 : 1) << 7) | ((portCPin6Direction == 0 ? 0 : 1) << 6) | ((portCPin5Direction == 0 ? 0 : 1) << 5) | ((portCPin4Direction == 0 ? 0 : 1) << 4) | ((portCPin3Direction == 0 ? 0 : 1) << 3) | ((portCPin2Direction == 0 ? 0 : 1) << 2) | ((portCPin1Direction == 0 ? 0 : 1) << 1) | ((portCPin0Direction == 0 ? 0 : 1) << 0); }
 					// Passes pin index 5 and the direction's raw integer value, which is not
 					// reduced to 0 or 1 the way the packed value is.
-					SetPortCBitCfg(5, System.Convert.ToInt32((int) portCPin5Direction));
+					SetPortCBitCfg(5, (int) portCPin5Direction);
 				} catch (System.Exception excep) { excep.ToString(); }
 			}
 		}
@@ -55,8 +56,8 @@ namespace CalnoRix {
 			set {
 				try {
 					portCPin6Direction = value;
-					if (loadResult != 0) { PORTCDIRS = ((portCPin7Direction == 0 ? 0 : 1) << 7) | ((portCPin6Direction == 0 ? 0 : 1) << 6) | ((portCPin5Direction == 0 ? 0 : 1) << 5) | ((portCPin4Direction == 0 ? 0 : 1) << 4) | ((portCPin3Direction == 0 ? 0 : 1) << 3) | ((portCPin2Direction == 0 ? 0 : 1) << 2) | ((portCPin1Direction == 0 ? 0 : 1) << 1) | ((portCPin0Direction == 0 ? 0 : 1) << 0); }
-					SetPortCBitCfg(6, System.Convert.ToInt32((int) portCPin6Direction));
+					if (loadResult != NativeLoader.LoadResult.Success) { PORTCDIRS = ((portCPin7Direction == 0 ? 0 : 1) << 7) | ((portCPin6Direction == 0 ? 0 : 1) << 6) | ((portCPin5Direction == 0 ? 0 : 1) << 5) | ((portCPin4Direction == 0 ? 0 : 1) << 4) | ((portCPin3Direction == 0 ? 0 : 1) << 3) | ((portCPin2Direction == 0 ? 0 : 1) << 2) | ((portCPin1Direction == 0 ? 0 : 1) << 1) | ((portCPin0Direction == 0 ? 0 : 1) << 0); }
+					SetPortCBitCfg(6, (int) portCPin6Direction);
 				} catch (System.Exception excep) { excep.ToString(); }
 			}
 		}
@@ -71,7 +72,7 @@ namespace CalnoRix {
 			set {
 				try {
 					portCPin7Direction = value;
-					if (loadResult != 0) { PORTCDIRS = ((portCPin7Direction == 0 ? 0 : 1) << 7) | ((portCPin6Direction == 0 ? 0 : 1) << 6) | ((portCPin5Direction == 0 ? 0 : 1) << 5) | ((portCPin4Direction == 0 ? 0 : 1) << 4) | ((portCPin3Direction == 0 ? 0 : 1) << 3) | ((portCPin2Direction == 0 ? 0 : 1) << 2) | ((portCPin1Direction == 0 ? 0 : 1) << 1) | ((portCPin0Direction == 0 ? 0 : 1) << 0); }
+					if (loadResult != NativeLoader.LoadResult.Success) { PORTCDIRS = ((portCPin7Direction == 0 ? 0 : 1) << 7) | ((portCPin6Direction == 0 ? 0 : 1) << 6) | ((portCPin5Direction == 0 ? 0 : 1) << 5) | ((portCPin4Direction == 0 ? 0 : 1) << 4) | ((portCPin3Direction == 0 ? 0 : 1) << 3) | ((portCPin2Direction == 0 ? 0 : 1) << 2) | ((portCPin1Direction == 0 ? 0 : 1) << 1) | ((portCPin0Direction == 0 ? 0 : 1) << 0); }
 					// Unlike pins 5 and 6, the direction is converted through ObjectToInt before
 					// being passed with index 7 to SetPortCBitCfg.
 					SetPortCBitCfg(7, ObjectToInt(portCPin7Direction));
@@ -113,7 +114,7 @@ namespace CalnoRix {
 			[MethodImpl(MethodImplOptions.NoInlining)] 
 			set {
 				// Convert.ToInt32 on a bool gives exactly 1 for true and 0 for false.
-				try { SetPortCBit(0, System.Convert.ToInt32((bool) value)); } catch (System.Exception excep) { excep.ToString(); }
+				try { SetPortCBit(0, System.Convert.ToInt32(value)); } catch (System.Exception excep) { excep.ToString(); }
 			}
 		}
 		public bool PORTCDATA1 {
@@ -125,7 +126,7 @@ namespace CalnoRix {
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)] 
 			set {
-				try { SetPortCBit(1, System.Convert.ToInt32((bool) value)); } catch (System.Exception excep) { excep.ToString(); }
+				try { SetPortCBit(1, System.Convert.ToInt32(value)); } catch (System.Exception excep) { excep.ToString(); }
 			}
 		}
 		public bool PORTCDATA2 {
@@ -139,7 +140,7 @@ namespace CalnoRix {
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)] 
 			set {
-				try { SetPortCBit(2, System.Convert.ToInt32((bool) value)); } catch (System.Exception excep) { excep.ToString(); }
+				try { SetPortCBit(2, System.Convert.ToInt32(value)); } catch (System.Exception excep) { excep.ToString(); }
 			}
 		}
 		public bool PORTCDATA3 {
@@ -189,7 +190,7 @@ namespace CalnoRix {
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)] 
 			set {
-				try { SetPortCBit(6, System.Convert.ToInt32((bool) value)); } catch (System.Exception excep) { excep.ToString(); }
+				try { SetPortCBit(6, System.Convert.ToInt32(value)); } catch (System.Exception excep) { excep.ToString(); }
 			}
 		}
 		/// <summary>
@@ -204,22 +205,22 @@ namespace CalnoRix {
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)] 
 			set {
-				try { SetPortCBit(7, System.Convert.ToInt32((bool) value)); } catch (System.Exception excep) { excep.ToString(); }
+				try { SetPortCBit(7, System.Convert.ToInt32(value)); } catch (System.Exception excep) { excep.ToString(); }
 			}
 		}
 		/// <summary>
-		/// Whole-port direction for port D. The setter stores the value in portCMask, then sends it
-		/// to SetPortDCfg. The getter returns portCMask without reading the device.
+		/// Whole-port direction for port D. The setter stores the value in portDDirections, then sends it
+		/// to SetPortDCfg. The getter returns portDDirections without reading the device.
 		/// </summary>
 		public int PORTDDIRS {
 			[MethodImpl(MethodImplOptions.NoInlining)] 
-			get { return portCMask; }
+			get { return portDDirections; }
 			[MethodImpl(MethodImplOptions.NoInlining)] 
 			set {
 				try {
 					// Storing before the device call means the getter reports the new value even
 					// if SetPortDCfg throws, since that exception is swallowed.
-					portCMask = value;
+					portDDirections = value;
 					// Receives the full int. When a per-pin setter calls this, only bits 0 to 7
 					// can be set, so all eight pins nonzero gives 255.
 					SetPortDCfg(value);
@@ -227,7 +228,7 @@ namespace CalnoRix {
 			}
 		}
 		/// <summary>
-		/// Port D counterpart of the port C per-pin directions. With loadResult nonzero, one
+		/// Port D counterpart of the port C per-pin directions. With loadResult not Success, one
 		/// assignment makes two device calls: first SetPortDCfg through PORTDDIRS, then
 		/// SetPortDBitCfg for the single bit.
 		/// </summary>
@@ -240,10 +241,10 @@ namespace CalnoRix {
 					portDPin0Direction = value;
 					// Example: pin 0 nonzero with pins 1 to 7 at zero packs to 1. Making pin 7
 					// nonzero as well gives 1 + 128 = 129.
-					if (loadResult != 0) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
-					// Runs even when loadResult is zero, so the single-bit configuration is
+					if (loadResult != NativeLoader.LoadResult.Success) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
+					// Runs even when loadResult is Success, so the single-bit configuration is
 					// always sent, whether or not the whole-port value was refreshed.
-					SetPortDBitCfg(0, System.Convert.ToInt32((int) portDPin0Direction));
+					SetPortDBitCfg(0, (int) portDPin0Direction);
 				} catch (System.Exception excep) { excep.ToString(); }
 			}
 		}
@@ -254,8 +255,8 @@ namespace CalnoRix {
 			set {
 				try {
 					portDPin1Direction = value;
-					if (loadResult != 0) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
-					SetPortDBitCfg(1, System.Convert.ToInt32((int) portDPin1Direction));
+					if (loadResult != NativeLoader.LoadResult.Success) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
+					SetPortDBitCfg(1, (int) portDPin1Direction);
 				} catch (System.Exception excep) { excep.ToString(); }
 			}
 		}
@@ -266,8 +267,8 @@ namespace CalnoRix {
 			set {
 				try {
 					portDPin2Direction = value;
-					if (loadResult != 0) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
-					SetPortDBitCfg(2, System.Convert.ToInt32((int) portDPin2Direction));
+					if (loadResult != NativeLoader.LoadResult.Success) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
+					SetPortDBitCfg(2, (int) portDPin2Direction);
 				} catch (System.Exception excep) { excep.ToString(); }
 			}
 		}
@@ -278,7 +279,7 @@ namespace CalnoRix {
 			set {
 				try {
 					portDPin3Direction = value;
-					if (loadResult != 0) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
+					if (loadResult != NativeLoader.LoadResult.Success) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
 					// Pins 3 and 6 convert their direction through ObjectToInt, while the other
 					// port D pins use Convert.ToInt32.
 					SetPortDBitCfg(3, ObjectToInt(portDPin3Direction));
@@ -292,8 +293,8 @@ namespace CalnoRix {
 			set {
 				try {
 					portDPin4Direction = value;
-					if (loadResult != 0) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
-					SetPortDBitCfg(4, System.Convert.ToInt32((int) portDPin4Direction));
+					if (loadResult != NativeLoader.LoadResult.Success) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
+					SetPortDBitCfg(4, (int) portDPin4Direction);
 				} catch (System.Exception excep) { excep.ToString(); }
 			}
 		}
@@ -304,8 +305,8 @@ namespace CalnoRix {
 			set {
 				try {
 					portDPin5Direction = value;
-					if (loadResult != 0) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
-					SetPortDBitCfg(5, System.Convert.ToInt32((int) portDPin5Direction));
+					if (loadResult != NativeLoader.LoadResult.Success) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
+					SetPortDBitCfg(5, (int) portDPin5Direction);
 				} catch (System.Exception excep) { excep.ToString(); }
 			}
 		}
@@ -316,7 +317,7 @@ namespace CalnoRix {
 			set {
 				try {
 					portDPin6Direction = value;
-					if (loadResult != 0) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
+					if (loadResult != NativeLoader.LoadResult.Success) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
 					SetPortDBitCfg(6, ObjectToInt(portDPin6Direction));
 				} catch (System.Exception excep) { excep.ToString(); }
 			}
@@ -328,8 +329,8 @@ namespace CalnoRix {
 			set {
 				try {
 					portDPin7Direction = value;
-					if (loadResult != 0) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
-					SetPortDBitCfg(7, System.Convert.ToInt32((int) portDPin7Direction));
+					if (loadResult != NativeLoader.LoadResult.Success) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
+					SetPortDBitCfg(7, (int) portDPin7Direction);
 				} catch (System.Exception excep) { excep.ToString(); }
 			}
 		}
@@ -363,7 +364,7 @@ namespace CalnoRix {
 			[MethodImpl(MethodImplOptions.NoInlining)] 
 			set {
 				// Sends 1 for true and 0 for false, together with the bit index.
-				try { SetPortDBit(0, System.Convert.ToInt32((bool) value)); } catch (System.Exception excep) { excep.ToString(); }
+				try { SetPortDBit(0, System.Convert.ToInt32(value)); } catch (System.Exception excep) { excep.ToString(); }
 			}
 		}
 		public bool PORTDDATA1 {
@@ -375,7 +376,7 @@ namespace CalnoRix {
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)] 
 			set {
-				try { SetPortDBit(1, System.Convert.ToInt32((bool) value)); } catch (System.Exception excep) { excep.ToString(); }
+				try { SetPortDBit(1, System.Convert.ToInt32(value)); } catch (System.Exception excep) { excep.ToString(); }
 			}
 		}
 		public bool PORTDDATA2 {
@@ -387,7 +388,7 @@ namespace CalnoRix {
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)] 
 			set {
-				try { SetPortDBit(2, System.Convert.ToInt32((bool) value)); } catch (System.Exception excep) { excep.ToString(); }
+				try { SetPortDBit(2, System.Convert.ToInt32(value)); } catch (System.Exception excep) { excep.ToString(); }
 			}
 		}
 		public bool PORTDDATA3 {
@@ -399,7 +400,7 @@ namespace CalnoRix {
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)] 
 			set {
-				try { SetPortDBit(3, System.Convert.ToInt32((bool) value)); } catch (System.Exception excep) { excep.ToString(); }
+				try { SetPortDBit(3, System.Convert.ToInt32(value)); } catch (System.Exception excep) { excep.ToString(); }
 			}
 		}
 		public bool PORTDDATA4 {
@@ -411,7 +412,7 @@ namespace CalnoRix {
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)] 
 			set {
-				try { SetPortDBit(4, System.Convert.ToInt32((bool) value)); } catch (System.Exception excep) { excep.ToString(); }
+				try { SetPortDBit(4, System.Convert.ToInt32(value)); } catch (System.Exception excep) { excep.ToString(); }
 			}
 		}
 		/// <summary>
@@ -427,7 +428,7 @@ namespace CalnoRix {
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)] 
 			set {
-				try { SetPortDBit(5, System.Convert.ToInt32((bool) value)); } catch (System.Exception excep) { excep.ToString(); }
+				try { SetPortDBit(5, System.Convert.ToInt32(value)); } catch (System.Exception excep) { excep.ToString(); }
 			}
 		}
 	}

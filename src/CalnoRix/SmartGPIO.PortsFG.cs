@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
+using CalnoRixLoader;
 
 namespace CalnoRix
 {
@@ -21,9 +22,9 @@ namespace CalnoRix
 				try
 				{
 					portFPin4Direction = value;
-					if (Convert.ToInt32(loadResult) != 0)
+					if (loadResult != NativeLoader.LoadResult.Success)
 					{
-						PORTFDIRS = (Convert.ToInt32(portFPin7Direction) == 0 ? 0 : 1) << 7 | (Convert.ToInt32(portFPin6Direction) == 0 ? 0 : 1) << 6 | (Convert.ToInt32(portFPin5Direction) == 0 ? 0 : 1) << 5 | (Convert.ToInt32(portFPin4Direction) == 0 ? 0 : 1) << 4 | (Convert.ToInt32(portFPin3Direction) == 0 ? 0 : 1) << 3 | (Convert.ToInt32(portFPin2Direction) == 0 ? 0 : 1) << 2 | (Convert.ToInt32(portFPin1Direction) == 0 ? 0 : 1) << 1 | (Convert.ToInt32(portFPin0Direction) == 0 ? 0 : 1);
+						PORTFDIRS = (portFPin7Direction == 0 ? 0 : 1) << 7 | (portFPin6Direction == 0 ? 0 : 1) << 6 | (portFPin5Direction == 0 ? 0 : 1) << 5 | (portFPin4Direction == 0 ? 0 : 1) << 4 | (portFPin3Direction == 0 ? 0 : 1) << 3 | (portFPin2Direction == 0 ? 0 : 1) << 2 | (portFPin1Direction == 0 ? 0 : 1) << 1 | (portFPin0Direction == 0 ? 0 : 1);
 					}
 					SetPortFBitCfg(4, (int)portFPin4Direction);
 				}
@@ -43,9 +44,9 @@ namespace CalnoRix
 				try
 				{
 					portFPin5Direction = value;
-					if (Convert.ToInt32(loadResult) != 0)
+					if (loadResult != NativeLoader.LoadResult.Success)
 					{
-						PORTFDIRS = (Convert.ToInt32(portFPin7Direction) == 0 ? 0 : 1) << 7 | (Convert.ToInt32(portFPin6Direction) == 0 ? 0 : 1) << 6 | (Convert.ToInt32(portFPin5Direction) == 0 ? 0 : 1) << 5 | (Convert.ToInt32(portFPin4Direction) == 0 ? 0 : 1) << 4 | (Convert.ToInt32(portFPin3Direction) == 0 ? 0 : 1) << 3 | (Convert.ToInt32(portFPin2Direction) == 0 ? 0 : 1) << 2 | (Convert.ToInt32(portFPin1Direction) == 0 ? 0 : 1) << 1 | (Convert.ToInt32(portFPin0Direction) == 0 ? 0 : 1);
+						PORTFDIRS = (portFPin7Direction == 0 ? 0 : 1) << 7 | (portFPin6Direction == 0 ? 0 : 1) << 6 | (portFPin5Direction == 0 ? 0 : 1) << 5 | (portFPin4Direction == 0 ? 0 : 1) << 4 | (portFPin3Direction == 0 ? 0 : 1) << 3 | (portFPin2Direction == 0 ? 0 : 1) << 2 | (portFPin1Direction == 0 ? 0 : 1) << 1 | (portFPin0Direction == 0 ? 0 : 1);
 					}
 					SetPortFBitCfg(5, Convert.ToInt32(portFPin5Direction));
 				}
@@ -65,9 +66,9 @@ namespace CalnoRix
 				try
 				{
 					portFPin6Direction = value;
-					if (Convert.ToInt32(loadResult) != 0)
+					if (loadResult != NativeLoader.LoadResult.Success)
 					{
-						PORTFDIRS = (Convert.ToInt32(portFPin7Direction) == 0 ? 0 : 1) << 7 | (Convert.ToInt32(portFPin6Direction) == 0 ? 0 : 1) << 6 | (Convert.ToInt32(portFPin5Direction) == 0 ? 0 : 1) << 5 | (Convert.ToInt32(portFPin4Direction) == 0 ? 0 : 1) << 4 | (Convert.ToInt32(portFPin3Direction) == 0 ? 0 : 1) << 3 | (Convert.ToInt32(portFPin2Direction) == 0 ? 0 : 1) << 2 | (Convert.ToInt32(portFPin1Direction) == 0 ? 0 : 1) << 1 | (Convert.ToInt32(portFPin0Direction) == 0 ? 0 : 1);
+						PORTFDIRS = (portFPin7Direction == 0 ? 0 : 1) << 7 | (portFPin6Direction == 0 ? 0 : 1) << 6 | (portFPin5Direction == 0 ? 0 : 1) << 5 | (portFPin4Direction == 0 ? 0 : 1) << 4 | (portFPin3Direction == 0 ? 0 : 1) << 3 | (portFPin2Direction == 0 ? 0 : 1) << 2 | (portFPin1Direction == 0 ? 0 : 1) << 1 | (portFPin0Direction == 0 ? 0 : 1);
 					}
 					SetPortFBitCfg(6, (int)portFPin6Direction);
 				}
@@ -87,9 +88,9 @@ namespace CalnoRix
 				try
 				{
 					portFPin7Direction = value;
-					if (Convert.ToInt32(loadResult) != 0)
+					if (loadResult != NativeLoader.LoadResult.Success)
 					{
-						PORTFDIRS = (Convert.ToInt32(portFPin7Direction) == 0 ? 0 : 1) << 7 | (Convert.ToInt32(portFPin6Direction) == 0 ? 0 : 1) << 6 | (Convert.ToInt32(portFPin5Direction) == 0 ? 0 : 1) << 5 | (Convert.ToInt32(portFPin4Direction) == 0 ? 0 : 1) << 4 | (Convert.ToInt32(portFPin3Direction) == 0 ? 0 : 1) << 3 | (Convert.ToInt32(portFPin2Direction) == 0 ? 0 : 1) << 2 | (Convert.ToInt32(portFPin1Direction) == 0 ? 0 : 1) << 1 | (Convert.ToInt32(portFPin0Direction) == 0 ? 0 : 1);
+						PORTFDIRS = (portFPin7Direction == 0 ? 0 : 1) << 7 | (portFPin6Direction == 0 ? 0 : 1) << 6 | (portFPin5Direction == 0 ? 0 : 1) << 5 | (portFPin4Direction == 0 ? 0 : 1) << 4 | (portFPin3Direction == 0 ? 0 : 1) << 3 | (portFPin2Direction == 0 ? 0 : 1) << 2 | (portFPin1Direction == 0 ? 0 : 1) << 1 | (portFPin0Direction == 0 ? 0 : 1);
 					}
 					SetPortFBitCfg(7, Convert.ToInt32(portFPin7Direction));
 				}
@@ -379,13 +380,13 @@ namespace CalnoRix
 		public int PORTGDIRS
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return portFMask; }
+			get { return portGDirections; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				try
 				{
-					portFMask = value;
+					portGDirections = value;
 					SetPortGCfg(value);
 				}
 				catch (Exception e)
@@ -405,9 +406,9 @@ namespace CalnoRix
 				try
 				{
 					portGPin0Direction = value;
-					if (Convert.ToInt32(loadResult) != 0)
+					if (loadResult != NativeLoader.LoadResult.Success)
 					{
-						PORTGDIRS = (Convert.ToInt32(portGPin7Direction) == 0 ? 0 : 1) << 7 | (Convert.ToInt32(portGPin6Direction) == 0 ? 0 : 1) << 6 | (Convert.ToInt32(portGPin5Direction) == 0 ? 0 : 1) << 5 | (Convert.ToInt32(portGPin4Direction) == 0 ? 0 : 1) << 4 | (Convert.ToInt32(portGPin3Direction) == 0 ? 0 : 1) << 3 | (Convert.ToInt32(portGPin2Direction) == 0 ? 0 : 1) << 2 | (Convert.ToInt32(portGPin1Direction) == 0 ? 0 : 1) << 1 | (Convert.ToInt32(portGPin0Direction) == 0 ? 0 : 1);
+						PORTGDIRS = (portGPin7Direction == 0 ? 0 : 1) << 7 | (portGPin6Direction == 0 ? 0 : 1) << 6 | (portGPin5Direction == 0 ? 0 : 1) << 5 | (portGPin4Direction == 0 ? 0 : 1) << 4 | (portGPin3Direction == 0 ? 0 : 1) << 3 | (portGPin2Direction == 0 ? 0 : 1) << 2 | (portGPin1Direction == 0 ? 0 : 1) << 1 | (portGPin0Direction == 0 ? 0 : 1);
 					}
 					SetPortGBitCfg(0, Convert.ToInt32(portGPin0Direction));
 				}
@@ -427,9 +428,9 @@ namespace CalnoRix
 				try
 				{
 					portGPin1Direction = value;
-					if (Convert.ToInt32(loadResult) != 0)
+					if (loadResult != NativeLoader.LoadResult.Success)
 					{
-						PORTGDIRS = (Convert.ToInt32(portGPin7Direction) == 0 ? 0 : 1) << 7 | (Convert.ToInt32(portGPin6Direction) == 0 ? 0 : 1) << 6 | (Convert.ToInt32(portGPin5Direction) == 0 ? 0 : 1) << 5 | (Convert.ToInt32(portGPin4Direction) == 0 ? 0 : 1) << 4 | (Convert.ToInt32(portGPin3Direction) == 0 ? 0 : 1) << 3 | (Convert.ToInt32(portGPin2Direction) == 0 ? 0 : 1) << 2 | (Convert.ToInt32(portGPin1Direction) == 0 ? 0 : 1) << 1 | (Convert.ToInt32(portGPin0Direction) == 0 ? 0 : 1);
+						PORTGDIRS = (portGPin7Direction == 0 ? 0 : 1) << 7 | (portGPin6Direction == 0 ? 0 : 1) << 6 | (portGPin5Direction == 0 ? 0 : 1) << 5 | (portGPin4Direction == 0 ? 0 : 1) << 4 | (portGPin3Direction == 0 ? 0 : 1) << 3 | (portGPin2Direction == 0 ? 0 : 1) << 2 | (portGPin1Direction == 0 ? 0 : 1) << 1 | (portGPin0Direction == 0 ? 0 : 1);
 					}
 					SetPortGBitCfg(1, Convert.ToInt32(portGPin1Direction));
 				}
@@ -449,9 +450,9 @@ namespace CalnoRix
 				try
 				{
 					portGPin2Direction = value;
-					if (Convert.ToInt32(loadResult) != 0)
+					if (loadResult != NativeLoader.LoadResult.Success)
 					{
-						PORTGDIRS = (Convert.ToInt32(portGPin7Direction) == 0 ? 0 : 1) << 7 | (Convert.ToInt32(portGPin6Direction) == 0 ? 0 : 1) << 6 | (Convert.ToInt32(portGPin5Direction) == 0 ? 0 : 1) << 5 | (Convert.ToInt32(portGPin4Direction) == 0 ? 0 : 1) << 4 | (Convert.ToInt32(portGPin3Direction) == 0 ? 0 : 1) << 3 | (Convert.ToInt32(portGPin2Direction) == 0 ? 0 : 1) << 2 | (Convert.ToInt32(portGPin1Direction) == 0 ? 0 : 1) << 1 | (Convert.ToInt32(portGPin0Direction) == 0 ? 0 : 1);
+						PORTGDIRS = (portGPin7Direction == 0 ? 0 : 1) << 7 | (portGPin6Direction == 0 ? 0 : 1) << 6 | (portGPin5Direction == 0 ? 0 : 1) << 5 | (portGPin4Direction == 0 ? 0 : 1) << 4 | (portGPin3Direction == 0 ? 0 : 1) << 3 | (portGPin2Direction == 0 ? 0 : 1) << 2 | (portGPin1Direction == 0 ? 0 : 1) << 1 | (portGPin0Direction == 0 ? 0 : 1);
 					}
 					SetPortGBitCfg(2, Convert.ToInt32(portGPin2Direction));
 				}
@@ -471,9 +472,9 @@ namespace CalnoRix
 				try
 				{
 					portGPin3Direction = value;
-					if (Convert.ToInt32(loadResult) != 0)
+					if (loadResult != NativeLoader.LoadResult.Success)
 					{
-						PORTGDIRS = (Convert.ToInt32(portGPin7Direction) == 0 ? 0 : 1) << 7 | (Convert.ToInt32(portGPin6Direction) == 0 ? 0 : 1) << 6 | (Convert.ToInt32(portGPin5Direction) == 0 ? 0 : 1) << 5 | (Convert.ToInt32(portGPin4Direction) == 0 ? 0 : 1) << 4 | (Convert.ToInt32(portGPin3Direction) == 0 ? 0 : 1) << 3 | (Convert.ToInt32(portGPin2Direction) == 0 ? 0 : 1) << 2 | (Convert.ToInt32(portGPin1Direction) == 0 ? 0 : 1) << 1 | (Convert.ToInt32(portGPin0Direction) == 0 ? 0 : 1);
+						PORTGDIRS = (portGPin7Direction == 0 ? 0 : 1) << 7 | (portGPin6Direction == 0 ? 0 : 1) << 6 | (portGPin5Direction == 0 ? 0 : 1) << 5 | (portGPin4Direction == 0 ? 0 : 1) << 4 | (portGPin3Direction == 0 ? 0 : 1) << 3 | (portGPin2Direction == 0 ? 0 : 1) << 2 | (portGPin1Direction == 0 ? 0 : 1) << 1 | (portGPin0Direction == 0 ? 0 : 1);
 					}
 					SetPortGBitCfg(3, Convert.ToInt32(portGPin3Direction));
 				}
@@ -493,9 +494,9 @@ namespace CalnoRix
 				try
 				{
 					portGPin4Direction = value;
-					if (Convert.ToInt32(loadResult) != 0)
+					if (loadResult != NativeLoader.LoadResult.Success)
 					{
-						PORTGDIRS = (Convert.ToInt32(portGPin7Direction) == 0 ? 0 : 1) << 7 | (Convert.ToInt32(portGPin6Direction) == 0 ? 0 : 1) << 6 | (Convert.ToInt32(portGPin5Direction) == 0 ? 0 : 1) << 5 | (Convert.ToInt32(portGPin4Direction) == 0 ? 0 : 1) << 4 | (Convert.ToInt32(portGPin3Direction) == 0 ? 0 : 1) << 3 | (Convert.ToInt32(portGPin2Direction) == 0 ? 0 : 1) << 2 | (Convert.ToInt32(portGPin1Direction) == 0 ? 0 : 1) << 1 | (Convert.ToInt32(portGPin0Direction) == 0 ? 0 : 1);
+						PORTGDIRS = (portGPin7Direction == 0 ? 0 : 1) << 7 | (portGPin6Direction == 0 ? 0 : 1) << 6 | (portGPin5Direction == 0 ? 0 : 1) << 5 | (portGPin4Direction == 0 ? 0 : 1) << 4 | (portGPin3Direction == 0 ? 0 : 1) << 3 | (portGPin2Direction == 0 ? 0 : 1) << 2 | (portGPin1Direction == 0 ? 0 : 1) << 1 | (portGPin0Direction == 0 ? 0 : 1);
 					}
 					SetPortGBitCfg(4, Convert.ToInt32(portGPin4Direction));
 				}
@@ -515,9 +516,9 @@ namespace CalnoRix
 				try
 				{
 					portGPin5Direction = value;
-					if (Convert.ToInt32(loadResult) != 0)
+					if (loadResult != NativeLoader.LoadResult.Success)
 					{
-						PORTGDIRS = (Convert.ToInt32(portGPin7Direction) == 0 ? 0 : 1) << 7 | (Convert.ToInt32(portGPin6Direction) == 0 ? 0 : 1) << 6 | (Convert.ToInt32(portGPin5Direction) == 0 ? 0 : 1) << 5 | (Convert.ToInt32(portGPin4Direction) == 0 ? 0 : 1) << 4 | (Convert.ToInt32(portGPin3Direction) == 0 ? 0 : 1) << 3 | (Convert.ToInt32(portGPin2Direction) == 0 ? 0 : 1) << 2 | (Convert.ToInt32(portGPin1Direction) == 0 ? 0 : 1) << 1 | (Convert.ToInt32(portGPin0Direction) == 0 ? 0 : 1);
+						PORTGDIRS = (portGPin7Direction == 0 ? 0 : 1) << 7 | (portGPin6Direction == 0 ? 0 : 1) << 6 | (portGPin5Direction == 0 ? 0 : 1) << 5 | (portGPin4Direction == 0 ? 0 : 1) << 4 | (portGPin3Direction == 0 ? 0 : 1) << 3 | (portGPin2Direction == 0 ? 0 : 1) << 2 | (portGPin1Direction == 0 ? 0 : 1) << 1 | (portGPin0Direction == 0 ? 0 : 1);
 					}
 					SetPortGBitCfg(5, Convert.ToInt32(portGPin5Direction));
 				}
@@ -537,9 +538,9 @@ namespace CalnoRix
 				try
 				{
 					portGPin6Direction = value;
-					if (Convert.ToInt32(loadResult) != 0)
+					if (loadResult != NativeLoader.LoadResult.Success)
 					{
-						PORTGDIRS = (Convert.ToInt32(portGPin7Direction) == 0 ? 0 : 1) << 7 | (Convert.ToInt32(portGPin6Direction) == 0 ? 0 : 1) << 6 | (Convert.ToInt32(portGPin5Direction) == 0 ? 0 : 1) << 5 | (Convert.ToInt32(portGPin4Direction) == 0 ? 0 : 1) << 4 | (Convert.ToInt32(portGPin3Direction) == 0 ? 0 : 1) << 3 | (Convert.ToInt32(portGPin2Direction) == 0 ? 0 : 1) << 2 | (Convert.ToInt32(portGPin1Direction) == 0 ? 0 : 1) << 1 | (Convert.ToInt32(portGPin0Direction) == 0 ? 0 : 1);
+						PORTGDIRS = (portGPin7Direction == 0 ? 0 : 1) << 7 | (portGPin6Direction == 0 ? 0 : 1) << 6 | (portGPin5Direction == 0 ? 0 : 1) << 5 | (portGPin4Direction == 0 ? 0 : 1) << 4 | (portGPin3Direction == 0 ? 0 : 1) << 3 | (portGPin2Direction == 0 ? 0 : 1) << 2 | (portGPin1Direction == 0 ? 0 : 1) << 1 | (portGPin0Direction == 0 ? 0 : 1);
 					}
 					SetPortGBitCfg(6, Convert.ToInt32(portGPin6Direction));
 				}
@@ -559,9 +560,9 @@ namespace CalnoRix
 				try
 				{
 					portGPin7Direction = value;
-					if (Convert.ToInt32(loadResult) != 0)
+					if (loadResult != NativeLoader.LoadResult.Success)
 					{
-						PORTGDIRS = (Convert.ToInt32(portGPin7Direction) == 0 ? 0 : 1) << 7 | (Convert.ToInt32(portGPin6Direction) == 0 ? 0 : 1) << 6 | (Convert.ToInt32(portGPin5Direction) == 0 ? 0 : 1) << 5 | (Convert.ToInt32(portGPin4Direction) == 0 ? 0 : 1) << 4 | (Convert.ToInt32(portGPin3Direction) == 0 ? 0 : 1) << 3 | (Convert.ToInt32(portGPin2Direction) == 0 ? 0 : 1) << 2 | (Convert.ToInt32(portGPin1Direction) == 0 ? 0 : 1) << 1 | (Convert.ToInt32(portGPin0Direction) == 0 ? 0 : 1);
+						PORTGDIRS = (portGPin7Direction == 0 ? 0 : 1) << 7 | (portGPin6Direction == 0 ? 0 : 1) << 6 | (portGPin5Direction == 0 ? 0 : 1) << 5 | (portGPin4Direction == 0 ? 0 : 1) << 4 | (portGPin3Direction == 0 ? 0 : 1) << 3 | (portGPin2Direction == 0 ? 0 : 1) << 2 | (portGPin1Direction == 0 ? 0 : 1) << 1 | (portGPin0Direction == 0 ? 0 : 1);
 					}
 					SetPortGBitCfg(7, Convert.ToInt32(portGPin7Direction));
 				}

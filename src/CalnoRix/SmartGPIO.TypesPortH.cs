@@ -111,11 +111,11 @@ namespace CalnoRix
 
         private struct MsgQueueOptions
         {
-            public UInt32 SetupTime;
-            public UInt32 HoldTime;
-            public UInt32 MessageLimit;
-            public UInt32 RecoveryTime;
-            public UInt32 TimeoutValue;
+            public UInt32 dwSize;
+            public UInt32 dwFlags;
+            public UInt32 dwMaxMessages;
+            public UInt32 cbMaxMessage;
+            public UInt32 bReadAccess;
         }
 
         [
@@ -123,14 +123,14 @@ namespace CalnoRix
         ]
         private class MsgQueueInfo
         {
-            public UInt32 Length;
-            public UInt32 Version;
-            public UInt32 Flags;
-            public UInt32 Reserved;
-            public UInt32 Timeout;
-            public UInt32 Attributes;
-            public UInt16 Channel;
-            public UInt16 Port;
+            public UInt32 dwSize;
+            public UInt32 dwFlags;
+            public UInt32 dwMaxMessages;
+            public UInt32 cbMaxMessage;
+            public UInt32 dwCurrentMessages;
+            public UInt32 dwMaxQueueMessages;
+            public UInt16 wNumReaders;
+            public UInt16 wNumWriters;
         }
         #endregion
         #endregion
@@ -138,14 +138,14 @@ namespace CalnoRix
         #region Initialization
         static SmartGPIO()
         {
-            portAWatchSignal = new AutoResetEvent(false);
-            dataReadyEvent = new AutoResetEvent(false);
-            portAWatchEvent = new AutoResetEvent(false);
-            portBWatchEvent = new AutoResetEvent(false);
-            portCWatchEvent = new AutoResetEvent(false);
-            portDWatchEvent = new AutoResetEvent(false);
-            portEWatchEvent = new AutoResetEvent(false);
-            portHWatchEvent = new AutoResetEvent(false);
+            portAWatchStopped = new AutoResetEvent(false);
+            portBWatchStopped = new AutoResetEvent(false);
+            portCWatchStopped = new AutoResetEvent(false);
+            portDWatchStopped = new AutoResetEvent(false);
+            portEWatchStopped = new AutoResetEvent(false);
+            portFWatchStopped = new AutoResetEvent(false);
+            portGWatchStopped = new AutoResetEvent(false);
+            portHWatchStopped = new AutoResetEvent(false);
         }
 
         /// <summary>
@@ -168,21 +168,21 @@ namespace CalnoRix
         #endregion
 
         #region Port watch
-        private void PortAWatchLoop() { WatchLoop(() => portAWatchRunning, () => portADataCaptureHandler != null, portAHandle, GetPortAData, ref portAWatchCount, portAControl, RaisePortAData, DispatchPortAData, portAWatchSignal); }
+        private void PortAWatchLoop() { WatchLoop(() => portAWatchStopping, () => portADataCaptureHandler != null, portAHandle, GetPortAData, ref portAWatchData, portAControl, RaisePortAData, DispatchPortAData, portAWatchStopped); }
 
-        private void PortBWatchLoop() { WatchLoop(() => portBWatchRunning, () => portBDataCaptureHandler != null, portBHandle, GetPortBData, ref portBWatchCount, portBControl, RaisePortBData, DispatchPortBData, dataReadyEvent); }
+        private void PortBWatchLoop() { WatchLoop(() => portBWatchStopping, () => portBDataCaptureHandler != null, portBHandle, GetPortBData, ref portBWatchData, portBControl, RaisePortBData, DispatchPortBData, portBWatchStopped); }
 
-        private void PortCWatchLoop() { WatchLoop(() => portCWatchRunning, () => portCDataCaptureHandler != null, portCHandle, GetPortCData, ref portCWatchCount, portCControl, RaisePortCData, DispatchPortCData, portAWatchEvent); }
+        private void PortCWatchLoop() { WatchLoop(() => portCWatchStopping, () => portCDataCaptureHandler != null, portCHandle, GetPortCData, ref portCWatchData, portCControl, RaisePortCData, DispatchPortCData, portCWatchStopped); }
 
-        private void PortDWatchLoop() { WatchLoop(() => portDWatchRunning, () => portDDataCaptureHandler != null, portDHandle, GetPortDData, ref portDWatchCount, portDControl, RaisePortDData, DispatchPortDData, portBWatchEvent); }
+        private void PortDWatchLoop() { WatchLoop(() => portDWatchStopping, () => portDDataCaptureHandler != null, portDHandle, GetPortDData, ref portDWatchData, portDControl, RaisePortDData, DispatchPortDData, portDWatchStopped); }
 
-        private void PortEWatchLoop() { WatchLoop(() => portEWatchRunning, () => portEDataCaptureHandler != null, portEHandle, GetPortEData, ref portEWatchCount, portEControl, RaisePortEData, DispatchPortEData, portCWatchEvent); }
+        private void PortEWatchLoop() { WatchLoop(() => portEWatchStopping, () => portEDataCaptureHandler != null, portEHandle, GetPortEData, ref portEWatchData, portEControl, RaisePortEData, DispatchPortEData, portEWatchStopped); }
 
-        private void PortFWatchLoop() { WatchLoop(() => portFWatchRunning, () => portFDataCaptureHandler != null, portFHandle, GetPortFData, ref portFWatchCount, portFControl, RaisePortFData, DispatchPortFData, portDWatchEvent); }
+        private void PortFWatchLoop() { WatchLoop(() => portFWatchStopping, () => portFDataCaptureHandler != null, portFHandle, GetPortFData, ref portFWatchData, portFControl, RaisePortFData, DispatchPortFData, portFWatchStopped); }
 
-        private void PortGWatchLoop() { WatchLoop(() => portGWatchRunning, () => portGDataCaptureHandler != null, portGHandle, GetPortGData, ref portGWatchCount, portGControl, RaisePortGData, DispatchPortGData, portEWatchEvent); }
+        private void PortGWatchLoop() { WatchLoop(() => portGWatchStopping, () => portGDataCaptureHandler != null, portGHandle, GetPortGData, ref portGWatchData, portGControl, RaisePortGData, DispatchPortGData, portGWatchStopped); }
 
-        private void PortHWatchLoop() { WatchLoop(() => portHWatchRunning, () => portHDataCaptureHandler != null, portHHandle, GetPortHData, ref portHWatchCount, portHControl, RaisePortHData, DispatchPortHData, portHWatchEvent); }
+        private void PortHWatchLoop() { WatchLoop(() => portHWatchStopping, () => portHDataCaptureHandler != null, portHHandle, GetPortHData, ref portHWatchData, portHControl, RaisePortHData, DispatchPortHData, portHWatchStopped); }
 
         /// <summary>
         /// Watch thread body, until the port's stop flag is set: with a capture handler and an open
@@ -359,13 +359,13 @@ namespace CalnoRix
         public int PORTHDIRS
         {
             get {
-                return (portGMask);
+                return (portHDirections);
             }
             set
             {
                 try
                 {
-                    portGMask = value;
+                    portHDirections = value;
                     SetPortHCfg(value);
                 }
                 catch (Exception ex)
@@ -383,21 +383,21 @@ namespace CalnoRix
         public PORTDIRS PORTHDIR0
         {
             get {
-                return pin0Direction;
+                return portHPin0Direction;
             }
             set
             {
                 try
                 {
-                    pin0Direction = value;
+                    portHPin0Direction = value;
                     if (loadResult != NativeLoader.LoadResult.Success)
                     {
-                        PORTHDIRS = (pin3Direction==PORTDIRS.OUTPUT?1:0) << 3 |
-                                    (pin2Direction==PORTDIRS.OUTPUT?1:0) << 2 |
-                                    (pin1Direction==PORTDIRS.OUTPUT?1:0) << 1 |
-                                    (pin0Direction==PORTDIRS.OUTPUT?1:0);
+                        PORTHDIRS = (portHPin3Direction==PORTDIRS.OUTPUT?1:0) << 3 |
+                                    (portHPin2Direction==PORTDIRS.OUTPUT?1:0) << 2 |
+                                    (portHPin1Direction==PORTDIRS.OUTPUT?1:0) << 1 |
+                                    (portHPin0Direction==PORTDIRS.OUTPUT?1:0);
                     }
-                    SetPortHBitCfg(0, Convert.ToInt32(pin0Direction));
+                    SetPortHBitCfg(0, Convert.ToInt32(portHPin0Direction));
                 }
                 catch (Exception ex)
                 {
@@ -413,21 +413,21 @@ namespace CalnoRix
         public PORTDIRS PORTHDIR1
         {
             get {
-                return pin1Direction;
+                return portHPin1Direction;
             }
             set
             {
                 try
                 {
-                    pin1Direction = value;
+                    portHPin1Direction = value;
                     if (loadResult != NativeLoader.LoadResult.Success)
                     {
-                        PORTHDIRS = (pin3Direction == PORTDIRS.OUTPUT ? 1 : 0) << 3 |
-                                    (pin2Direction == PORTDIRS.OUTPUT ? 1 : 0) << 2 |
-                                    (pin1Direction == PORTDIRS.OUTPUT ? 1 : 0) << 1 |
-                                    (pin0Direction == PORTDIRS.OUTPUT ? 1 : 0);
+                        PORTHDIRS = (portHPin3Direction == PORTDIRS.OUTPUT ? 1 : 0) << 3 |
+                                    (portHPin2Direction == PORTDIRS.OUTPUT ? 1 : 0) << 2 |
+                                    (portHPin1Direction == PORTDIRS.OUTPUT ? 1 : 0) << 1 |
+                                    (portHPin0Direction == PORTDIRS.OUTPUT ? 1 : 0);
                     }
-                    SetPortHBitCfg(1, Convert.ToInt32(pin1Direction));
+                    SetPortHBitCfg(1, Convert.ToInt32(portHPin1Direction));
                 }
                 catch (Exception ex)
                 {
@@ -443,21 +443,21 @@ namespace CalnoRix
         public PORTDIRS PORTHDIR2
         {
             get {
-                return pin2Direction;
+                return portHPin2Direction;
             }
             set
             {
                 try
                 {
-                    pin2Direction = value;
+                    portHPin2Direction = value;
                     if (loadResult != NativeLoader.LoadResult.Success)
                     {
-                        PORTHDIRS = (pin3Direction == PORTDIRS.OUTPUT ? 1 : 0) << 3 |
-                                    (pin2Direction == PORTDIRS.OUTPUT ? 1 : 0) << 2 |
-                                    (pin1Direction == PORTDIRS.OUTPUT ? 1 : 0) << 1 |
-                                    (pin0Direction == PORTDIRS.OUTPUT ? 1 : 0);
+                        PORTHDIRS = (portHPin3Direction == PORTDIRS.OUTPUT ? 1 : 0) << 3 |
+                                    (portHPin2Direction == PORTDIRS.OUTPUT ? 1 : 0) << 2 |
+                                    (portHPin1Direction == PORTDIRS.OUTPUT ? 1 : 0) << 1 |
+                                    (portHPin0Direction == PORTDIRS.OUTPUT ? 1 : 0);
                     }
-                    SetPortHBitCfg(2, Convert.ToInt32(pin2Direction));
+                    SetPortHBitCfg(2, Convert.ToInt32(portHPin2Direction));
                 }
                 catch (Exception ex)
                 {
@@ -473,21 +473,21 @@ namespace CalnoRix
         public PORTDIRS PORTHDIR3
         {
             get {
-                return pin3Direction;
+                return portHPin3Direction;
             }
             set
             {
                 try
                 {
-                    pin3Direction = value;
+                    portHPin3Direction = value;
                     if (loadResult != NativeLoader.LoadResult.Success)
                     {
-                        PORTHDIRS = (pin3Direction == PORTDIRS.OUTPUT ? 1 : 0) << 3 |
-                                    (pin2Direction == PORTDIRS.OUTPUT ? 1 : 0) << 2 |
-                                    (pin1Direction == PORTDIRS.OUTPUT ? 1 : 0) << 1 |
-                                    (pin0Direction == PORTDIRS.OUTPUT ? 1 : 0);
+                        PORTHDIRS = (portHPin3Direction == PORTDIRS.OUTPUT ? 1 : 0) << 3 |
+                                    (portHPin2Direction == PORTDIRS.OUTPUT ? 1 : 0) << 2 |
+                                    (portHPin1Direction == PORTDIRS.OUTPUT ? 1 : 0) << 1 |
+                                    (portHPin0Direction == PORTDIRS.OUTPUT ? 1 : 0);
                     }
-                    SetPortHBitCfg(3, Convert.ToInt32(pin3Direction));
+                    SetPortHBitCfg(3, Convert.ToInt32(portHPin3Direction));
                 }
                 catch (Exception ex)
                 {

@@ -199,18 +199,18 @@ namespace CalnoRix {
                 PortAWatchStartEx();
             }
             portAThread = new Thread(new ThreadStart(PortAWatchLoop));
-            portAWatchCount = GetPortAData();
-            portAStateCode = portAWatchCount;
+            portAWatchData = GetPortAData();
+            portADetectionData = portAWatchData;
             if (portADataCaptureHandler != null) {
                 MsgQueueOptions options = default(MsgQueueOptions);
-                options.SetupTime = (uint)Marshal.SizeOf(options);
-                options.HoldTime = 1u;
-                options.MessageLimit = 1000000u;
-                options.RecoveryTime = 1u;
-                options.TimeoutValue = 1u;
+                options.dwSize = (uint)Marshal.SizeOf(options);
+                options.dwFlags = 1u;
+                options.dwMaxMessages = 1000000u;
+                options.cbMaxMessage = 1u;
+                options.bReadAccess = 1u;
                 portAHandle = CreateMsgQueue("CalnoRix_SmartGPIOFastA", ref options);
             }
-            portAWatchRunning = false;
+            portAWatchStopping = false;
             portAThread.Start();
         }
 
@@ -225,18 +225,18 @@ namespace CalnoRix {
                 PortBWatchStartEx();
             }
             portBThread = new Thread(new ThreadStart(PortBWatchLoop));
-            portBWatchCount = GetPortBData();
-            portBStateCode = portBWatchCount;
+            portBWatchData = GetPortBData();
+            portBDetectionData = portBWatchData;
             if (portBDataCaptureHandler != null) {
                 MsgQueueOptions options = default(MsgQueueOptions);
-                options.SetupTime = (uint)Marshal.SizeOf(options);
-                options.HoldTime = 1u;
-                options.MessageLimit = 1000000u;
-                options.RecoveryTime = 1u;
-                options.TimeoutValue = 1u;
+                options.dwSize = (uint)Marshal.SizeOf(options);
+                options.dwFlags = 1u;
+                options.dwMaxMessages = 1000000u;
+                options.cbMaxMessage = 1u;
+                options.bReadAccess = 1u;
                 portBHandle = CreateMsgQueue("CalnoRix_SmartGPIOFastB", ref options);
             }
-            portBWatchRunning = false;
+            portBWatchStopping = false;
             portBThread.Start();
         }
 
@@ -251,18 +251,18 @@ namespace CalnoRix {
                 PortCWatchStartEx();
             }
             portCThread = new Thread(new ThreadStart(PortCWatchLoop));
-            portCWatchCount = GetPortCData();
-            portCStateCode = portCWatchCount;
+            portCWatchData = GetPortCData();
+            portCDetectionData = portCWatchData;
             if (portCDataCaptureHandler != null) {
                 MsgQueueOptions options = default(MsgQueueOptions);
-                options.SetupTime = (uint)Marshal.SizeOf(options);
-                options.HoldTime = 1u;
-                options.MessageLimit = 1000000u;
-                options.RecoveryTime = 1u;
-                options.TimeoutValue = 1u;
+                options.dwSize = (uint)Marshal.SizeOf(options);
+                options.dwFlags = 1u;
+                options.dwMaxMessages = 1000000u;
+                options.cbMaxMessage = 1u;
+                options.bReadAccess = 1u;
                 portCHandle = CreateMsgQueue("CalnoRix_SmartGPIOFastC", ref options);
             }
-            portCWatchRunning = false;
+            portCWatchStopping = false;
             portCThread.Start();
         }
 
@@ -277,18 +277,18 @@ namespace CalnoRix {
                 PortDWatchStartEx();
             }
             portDThread = new Thread(new ThreadStart(PortDWatchLoop));
-            portDWatchCount = GetPortDData();
-            portDStateCode = portDWatchCount;
+            portDWatchData = GetPortDData();
+            portDDetectionData = portDWatchData;
             if (portDDataCaptureHandler != null) {
                 MsgQueueOptions options = default(MsgQueueOptions);
-                options.SetupTime = (uint)Marshal.SizeOf(options);
-                options.HoldTime = 1u;
-                options.MessageLimit = 1000000u;
-                options.RecoveryTime = 1u;
-                options.TimeoutValue = 1u;
+                options.dwSize = (uint)Marshal.SizeOf(options);
+                options.dwFlags = 1u;
+                options.dwMaxMessages = 1000000u;
+                options.cbMaxMessage = 1u;
+                options.bReadAccess = 1u;
                 portDHandle = CreateMsgQueue("CalnoRix_SmartGPIOFastD", ref options);
             }
-            portDWatchRunning = false;
+            portDWatchStopping = false;
             portDThread.Start();
         }
 
@@ -303,18 +303,18 @@ namespace CalnoRix {
                 PortEWatchStartEx();
             }
             portEThread = new Thread(new ThreadStart(PortEWatchLoop));
-            portEWatchCount = GetPortEData();
-            portEStateCode = portEWatchCount;
+            portEWatchData = GetPortEData();
+            portEDetectionData = portEWatchData;
             if (portEDataCaptureHandler != null) {
                 MsgQueueOptions options = default(MsgQueueOptions);
-                options.SetupTime = (uint)Marshal.SizeOf(options);
-                options.HoldTime = 1u;
-                options.MessageLimit = 1000000u;
-                options.RecoveryTime = 1u;
-                options.TimeoutValue = 1u;
+                options.dwSize = (uint)Marshal.SizeOf(options);
+                options.dwFlags = 1u;
+                options.dwMaxMessages = 1000000u;
+                options.cbMaxMessage = 1u;
+                options.bReadAccess = 1u;
                 portEHandle = CreateMsgQueue("CalnoRix_SmartGPIOFastE", ref options);
             }
-            portEWatchRunning = false;
+            portEWatchStopping = false;
             portEThread.Start();
         }
 
@@ -329,18 +329,18 @@ namespace CalnoRix {
                 PortFWatchStartEx();
             }
             portFThread = new Thread(new ThreadStart(PortFWatchLoop));
-            portFWatchCount = GetPortFData();
-            portFStateCode = portFWatchCount;
+            portFWatchData = GetPortFData();
+            portFDetectionData = portFWatchData;
             if (portFDataCaptureHandler != null) {
                 MsgQueueOptions options = default(MsgQueueOptions);
-                options.SetupTime = (uint)Marshal.SizeOf(options);
-                options.HoldTime = 1u;
-                options.MessageLimit = 1000000u;
-                options.RecoveryTime = 1u;
-                options.TimeoutValue = 1u;
+                options.dwSize = (uint)Marshal.SizeOf(options);
+                options.dwFlags = 1u;
+                options.dwMaxMessages = 1000000u;
+                options.cbMaxMessage = 1u;
+                options.bReadAccess = 1u;
                 portFHandle = CreateMsgQueue("CalnoRix_SmartGPIOFastF", ref options);
             }
-            portFWatchRunning = false;
+            portFWatchStopping = false;
             portFThread.Start();
         }
 
@@ -355,18 +355,18 @@ namespace CalnoRix {
                 PortGWatchStartEx();
             }
             portGThread = new Thread(new ThreadStart(PortGWatchLoop));
-            portGWatchCount = GetPortGData();
-            portGStateCode = portGWatchCount;
+            portGWatchData = GetPortGData();
+            portGDetectionData = portGWatchData;
             if (portGDataCaptureHandler != null) {
                 MsgQueueOptions options = default(MsgQueueOptions);
-                options.SetupTime = (uint)Marshal.SizeOf(options);
-                options.HoldTime = 1u;
-                options.MessageLimit = 1000000u;
-                options.RecoveryTime = 1u;
-                options.TimeoutValue = 1u;
+                options.dwSize = (uint)Marshal.SizeOf(options);
+                options.dwFlags = 1u;
+                options.dwMaxMessages = 1000000u;
+                options.cbMaxMessage = 1u;
+                options.bReadAccess = 1u;
                 portGHandle = CreateMsgQueue("CalnoRix_SmartGPIOFastG", ref options);
             }
-            portGWatchRunning = false;
+            portGWatchStopping = false;
             portGThread.Start();
         }
 
@@ -381,18 +381,18 @@ namespace CalnoRix {
                 PortHWatchStartEx();
             }
             portHThread = new Thread(new ThreadStart(PortHWatchLoop));
-            portHWatchCount = GetPortHData();
-            portHStateCode = portHWatchCount;
+            portHWatchData = GetPortHData();
+            portHDetectionData = portHWatchData;
             if (portHDataCaptureHandler != null) {
                 MsgQueueOptions options = default(MsgQueueOptions);
-                options.SetupTime = (uint)Marshal.SizeOf(options);
-                options.HoldTime = 1u;
-                options.MessageLimit = 1000000u;
-                options.RecoveryTime = 1u;
-                options.TimeoutValue = 1u;
+                options.dwSize = (uint)Marshal.SizeOf(options);
+                options.dwFlags = 1u;
+                options.dwMaxMessages = 1000000u;
+                options.cbMaxMessage = 1u;
+                options.bReadAccess = 1u;
                 portHHandle = CreateMsgQueue("CalnoRix_SmartGPIOFastH", ref options);
             }
-            portHWatchRunning = false;
+            portHWatchStopping = false;
             portHThread.Start();
         }
 
@@ -400,18 +400,18 @@ namespace CalnoRix {
             if (isDisposed) {
                 return;
             }
-            portAWatchRunning = true;
+            portAWatchStopping = true;
             Application.DoEvents();
             try {
                 try {
                     if (portAThread != null) {
                         while (!portAThread.Join(10)) Application.DoEvents();
-                        if (portAWatchSignal.WaitOne(5000, true)) {
-                            portAWatchRunning = false;
+                        if (portAWatchStopped.WaitOne(5000, true)) {
+                            portAWatchStopping = false;
                         }
                     }
                 } catch (Exception) {
-                    portAWatchRunning = false;
+                    portAWatchStopping = false;
                 }
             } finally {
                 if (portAHandle != IntPtr.Zero) {

@@ -11,7 +11,7 @@ namespace CalnoRix
             if (isDisposed)
                 return;
 
-            portBWatchRunning = true;
+            portBWatchStopping = true;
             System.Windows.Forms.Application.DoEvents();
 
             try
@@ -19,10 +19,10 @@ namespace CalnoRix
                 if (portBThread != null)
                 {
                     while (!portBThread.Join(10)) System.Windows.Forms.Application.DoEvents();
-                    if (dataReadyEvent.WaitOne(5000, true)) portBWatchRunning = false;
+                    if (portBWatchStopped.WaitOne(5000, true)) portBWatchStopping = false;
                 }
             }
-            catch (Exception) { portBWatchRunning = false; }
+            catch (Exception) { portBWatchStopping = false; }
             finally
             {
                 if (portBHandle != IntPtr.Zero)
@@ -40,7 +40,7 @@ namespace CalnoRix
             if (isDisposed)
                 return;
 
-            portCWatchRunning = true;
+            portCWatchStopping = true;
             System.Windows.Forms.Application.DoEvents();
 
             try
@@ -48,10 +48,10 @@ namespace CalnoRix
                 if (portCThread != null)
                 {
                     while (!portCThread.Join(10)) System.Windows.Forms.Application.DoEvents();
-                    if (portAWatchEvent.WaitOne(5000, true)) portCWatchRunning = false;
+                    if (portCWatchStopped.WaitOne(5000, true)) portCWatchStopping = false;
                 }
             }
-            catch (Exception) { portCWatchRunning = false; }
+            catch (Exception) { portCWatchStopping = false; }
             finally
             {
                 if (portCHandle != IntPtr.Zero)
@@ -69,7 +69,7 @@ namespace CalnoRix
             if (isDisposed)
                 return;
 
-            portDWatchRunning = true;
+            portDWatchStopping = true;
             System.Windows.Forms.Application.DoEvents();
 
             try
@@ -77,10 +77,10 @@ namespace CalnoRix
                 if (portDThread != null)
                 {
                     while (!portDThread.Join(10)) System.Windows.Forms.Application.DoEvents();
-                    if (portBWatchEvent.WaitOne(5000, true)) portDWatchRunning = false;
+                    if (portDWatchStopped.WaitOne(5000, true)) portDWatchStopping = false;
                 }
             }
-            catch (Exception) { portDWatchRunning = false; }
+            catch (Exception) { portDWatchStopping = false; }
             finally
             {
                 if (portDHandle != IntPtr.Zero)
@@ -98,7 +98,7 @@ namespace CalnoRix
             if (isDisposed)
                 return;
 
-            portEWatchRunning = true;
+            portEWatchStopping = true;
             System.Windows.Forms.Application.DoEvents();
 
             try
@@ -106,10 +106,10 @@ namespace CalnoRix
                 if (portEThread != null)
                 {
                     while (!portEThread.Join(10)) System.Windows.Forms.Application.DoEvents();
-                    if (portCWatchEvent.WaitOne(5000, true)) portEWatchRunning = false;
+                    if (portEWatchStopped.WaitOne(5000, true)) portEWatchStopping = false;
                 }
             }
-            catch (Exception) { portEWatchRunning = false; }
+            catch (Exception) { portEWatchStopping = false; }
             finally
             {
                 if (portEHandle != IntPtr.Zero)
@@ -127,7 +127,7 @@ namespace CalnoRix
             if (isDisposed)
                 return;
 
-            portFWatchRunning = true;
+            portFWatchStopping = true;
             System.Windows.Forms.Application.DoEvents();
 
             try
@@ -135,10 +135,10 @@ namespace CalnoRix
                 if (portFThread != null)
                 {
                     while (!portFThread.Join(10)) System.Windows.Forms.Application.DoEvents();
-                    if (portDWatchEvent.WaitOne(5000, true)) portFWatchRunning = false;
+                    if (portFWatchStopped.WaitOne(5000, true)) portFWatchStopping = false;
                 }
             }
-            catch (Exception) { portFWatchRunning = false; }
+            catch (Exception) { portFWatchStopping = false; }
             finally
             {
                 if (portFHandle != IntPtr.Zero)
@@ -156,7 +156,7 @@ namespace CalnoRix
             if (isDisposed)
                 return;
 
-            portGWatchRunning = true;
+            portGWatchStopping = true;
             System.Windows.Forms.Application.DoEvents();
 
             try
@@ -164,10 +164,10 @@ namespace CalnoRix
                 if (portGThread != null)
                 {
                     while (!portGThread.Join(10)) System.Windows.Forms.Application.DoEvents();
-                    if (portEWatchEvent.WaitOne(5000, true)) portGWatchRunning = false;
+                    if (portGWatchStopped.WaitOne(5000, true)) portGWatchStopping = false;
                 }
             }
-            catch (Exception) { portGWatchRunning = false; }
+            catch (Exception) { portGWatchStopping = false; }
             finally
             {
                 if (portGHandle != IntPtr.Zero)
@@ -185,7 +185,7 @@ namespace CalnoRix
             if (isDisposed)
                 return;
 
-            portHWatchRunning = true;
+            portHWatchStopping = true;
             System.Windows.Forms.Application.DoEvents();
 
             try
@@ -193,10 +193,10 @@ namespace CalnoRix
                 if (portHThread != null)
                 {
                     while (!portHThread.Join(10)) System.Windows.Forms.Application.DoEvents();
-                    if (portHWatchEvent.WaitOne(5000, true)) portHWatchRunning = false;
+                    if (portHWatchStopped.WaitOne(5000, true)) portHWatchStopping = false;
                 }
             }
-            catch (Exception) { portHWatchRunning = false; }
+            catch (Exception) { portHWatchStopping = false; }
             finally
             {
                 if (portHHandle != IntPtr.Zero)
@@ -214,28 +214,28 @@ namespace CalnoRix
             switch (ePortID)
             {
                 case PORTID.PORTA:
-                    portAStateCode = GetPortAData();
+                    portADetectionData = GetPortAData();
                     break;
                 case PORTID.PORTB:
-                    portBStateCode = GetPortBData();
+                    portBDetectionData = GetPortBData();
                     break;
                 case PORTID.PORTC:
-                    portCStateCode = GetPortCData();
+                    portCDetectionData = GetPortCData();
                     break;
                 case PORTID.PORTD:
-                    portDStateCode = GetPortDData();
+                    portDDetectionData = GetPortDData();
                     break;
                 case PORTID.PORTE:
-                    portEStateCode = GetPortEData();
+                    portEDetectionData = GetPortEData();
                     break;
                 case PORTID.PORTF:
-                    portFStateCode = GetPortFData();
+                    portFDetectionData = GetPortFData();
                     break;
                 case PORTID.PORTG:
-                    portGStateCode = GetPortGData();
+                    portGDetectionData = GetPortGData();
                     break;
                 case PORTID.PORTH:
-                    portHStateCode = GetPortHData();
+                    portHDetectionData = GetPortHData();
                     break;
             }
         }
@@ -246,21 +246,21 @@ namespace CalnoRix
             switch (ePortID)
             {
                 case PORTID.PORTA:
-                    return portAStateCode;
+                    return portADetectionData;
                 case PORTID.PORTB:
-                    return portBStateCode;
+                    return portBDetectionData;
                 case PORTID.PORTC:
-                    return portCStateCode;
+                    return portCDetectionData;
                 case PORTID.PORTD:
-                    return portDStateCode;
+                    return portDDetectionData;
                 case PORTID.PORTE:
-                    return portEStateCode;
+                    return portEDetectionData;
                 case PORTID.PORTF:
-                    return portFStateCode;
+                    return portFDetectionData;
                 case PORTID.PORTG:
-                    return portGStateCode;
+                    return portGDetectionData;
                 case PORTID.PORTH:
-                    return portHStateCode;
+                    return portHDetectionData;
                 default:
                     return 0;
             }
@@ -272,28 +272,28 @@ namespace CalnoRix
             switch (ePortID)
             {
                 case PORTID.PORTA:
-                    portAStateCode = iValue;
+                    portADetectionData = iValue;
                     break;
                 case PORTID.PORTB:
-                    portBStateCode = iValue;
+                    portBDetectionData = iValue;
                     break;
                 case PORTID.PORTC:
-                    portCStateCode = iValue;
+                    portCDetectionData = iValue;
                     break;
                 case PORTID.PORTD:
-                    portDStateCode = iValue;
+                    portDDetectionData = iValue;
                     break;
                 case PORTID.PORTE:
-                    portEStateCode = iValue;
+                    portEDetectionData = iValue;
                     break;
                 case PORTID.PORTF:
-                    portFStateCode = iValue;
+                    portFDetectionData = iValue;
                     break;
                 case PORTID.PORTG:
-                    portGStateCode = iValue;
+                    portGDetectionData = iValue;
                     break;
                 case PORTID.PORTH:
-                    portHStateCode = iValue;
+                    portHDetectionData = iValue;
                     break;
             }
         }

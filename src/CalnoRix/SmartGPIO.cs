@@ -16,25 +16,25 @@ namespace CalnoRix
     /// </summary>
     public partial class SmartGPIO : Component
     {
-        private static AutoResetEvent portAWatchSignal;
-        private static AutoResetEvent dataReadyEvent;
-        private static AutoResetEvent portAWatchEvent;
+        private static AutoResetEvent portAWatchStopped;
+        private static AutoResetEvent portBWatchStopped;
+        private static AutoResetEvent portCWatchStopped;
 
-        private static AutoResetEvent portBWatchEvent;
+        private static AutoResetEvent portDWatchStopped;
 
-        private static AutoResetEvent portCWatchEvent;
-        private static AutoResetEvent portDWatchEvent;
-        private static AutoResetEvent portEWatchEvent;
-        private static AutoResetEvent portHWatchEvent;
+        private static AutoResetEvent portEWatchStopped;
+        private static AutoResetEvent portFWatchStopped;
+        private static AutoResetEvent portGWatchStopped;
+        private static AutoResetEvent portHWatchStopped;
 
-        private static int portAWatchCount;
-        private static int portBWatchCount;
-        private static int portCWatchCount;
-        private static int portDWatchCount;
-        private static int portEWatchCount;
-        private static int portFWatchCount;
-        private static int portGWatchCount;
-        private static int portHWatchCount;
+        private static int portAWatchData;
+        private static int portBWatchData;
+        private static int portCWatchData;
+        private static int portDWatchData;
+        private static int portEWatchData;
+        private static int portFWatchData;
+        private static int portGWatchData;
+        private static int portHWatchData;
 
         private Thread portAThread; //Thread PortA
         private Thread portBThread; //Thread PortB
@@ -126,14 +126,14 @@ namespace CalnoRix
             remove { portADataCaptureHandler -= value; }
         }
 
-        private static bool portAWatchRunning; //DIPortAWatchState
-        private static bool portBWatchRunning; //DIPortBWatchState
-        private static bool portCWatchRunning; //DIPortCWatchState
-        private static bool portDWatchRunning; //DIPortDWatchState
-        private static bool portEWatchRunning; //DIPortEWatchState
-        private static bool portFWatchRunning; //DIPortFWatchState
-        private static bool portGWatchRunning; //DIPortGWatchState
-        private static bool portHWatchRunning; //DIPortHWatchState
+        private static bool portAWatchStopping;
+        private static bool portBWatchStopping;
+        private static bool portCWatchStopping;
+        private static bool portDWatchStopping;
+        private static bool portEWatchStopping;
+        private static bool portFWatchStopping;
+        private static bool portGWatchStopping;
+        private static bool portHWatchStopping;
 
         private Control portAControl;
         private Control portBControl;
@@ -153,14 +153,14 @@ namespace CalnoRix
         private PortDataEventHandler portGDataCaptureHandler;
         private PortDataEventHandler portHDataCaptureHandler;
 
-        private static int portAStateCode;
-        private static int portBStateCode;
-        private static int portCStateCode;
-        private static int portDStateCode;
-        private static int portEStateCode;
-        private static int portFStateCode;
-        private static int portGStateCode;
-        private static int portHStateCode;
+        private static int portADetectionData;
+        private static int portBDetectionData;
+        private static int portCDetectionData;
+        private static int portDDetectionData;
+        private static int portEDetectionData;
+        private static int portFDetectionData;
+        private static int portGDetectionData;
+        private static int portHDetectionData;
 
         private IntPtr portAHandle;
 
@@ -173,7 +173,7 @@ namespace CalnoRix
         private IntPtr portGHandle;
         private IntPtr portHHandle;
 
-        private int watchCycle;
+        private int portADirections;
 
         private PORTDIRS portAPin0Direction;
         private PORTDIRS portAPin1Direction;
@@ -184,7 +184,7 @@ namespace CalnoRix
         private PORTDIRS portAPin6Direction;
         private PORTDIRS portAPin7Direction;
 
-        private int portAMask;
+        private int portBDirections;
 
         private PORTDIRS portBPin0Direction; //Port direction of ch1
         private PORTDIRS portBPin1Direction; //Port direction of ch2
@@ -194,7 +194,7 @@ namespace CalnoRix
         private PORTDIRS portBPin5Direction; //Port direction of ch6
         private PORTDIRS portBPin6Direction; //Port direction of ch7
         private PORTDIRS portBPin7Direction; //Port direction of ch8
-        private int portBMask;
+        private int portCDirections;
 
         private PORTDIRS portCPin0Direction; //Port direction of ch1
         private PORTDIRS portCPin1Direction; //Port direction of ch2
@@ -204,7 +204,7 @@ namespace CalnoRix
         private PORTDIRS portCPin5Direction; //Port direction of ch6
         private PORTDIRS portCPin6Direction; //Port direction of ch7
         private PORTDIRS portCPin7Direction; //Port direction of ch8
-        private int portCMask;
+        private int portDDirections;
 
         private PORTDIRS portDPin0Direction; //Port direction of ch1
         private PORTDIRS portDPin1Direction; //Port direction of ch2
@@ -214,7 +214,7 @@ namespace CalnoRix
         private PORTDIRS portDPin5Direction; //Port direction of ch6
         private PORTDIRS portDPin6Direction; //Port direction of ch7
         private PORTDIRS portDPin7Direction; //Port direction of ch8
-        private int portDMask;
+        private int portEDirections;
 
         private PORTDIRS portEPin0Direction; //Port direction of ch1
         private PORTDIRS portEPin1Direction; //Port direction of ch2
@@ -224,7 +224,7 @@ namespace CalnoRix
         private PORTDIRS portEPin5Direction; //Port direction of ch6
         private PORTDIRS portEPin6Direction; //Port direction of ch7
         private PORTDIRS portEPin7Direction; //Port direction of ch8
-        private int portEMask;
+        private int portFDirections;
 
         private PORTDIRS portFPin0Direction; //Port direction of ch1
         private PORTDIRS portFPin1Direction; //Port direction of ch2
@@ -234,7 +234,7 @@ namespace CalnoRix
         private PORTDIRS portFPin5Direction; //Port direction of ch6
         private PORTDIRS portFPin6Direction; //Port direction of ch7
         private PORTDIRS portFPin7Direction; //Port direction of ch8
-        private int portFMask;
+        private int portGDirections;
 
         private PORTDIRS portGPin0Direction; //Port direction of ch1
         private PORTDIRS portGPin1Direction; //Port direction of ch2
@@ -244,12 +244,12 @@ namespace CalnoRix
         private PORTDIRS portGPin5Direction; //Port direction of ch6
         private PORTDIRS portGPin6Direction; //Port direction of ch7
         private PORTDIRS portGPin7Direction; //Port direction of ch8
-        private int portGMask;
+        private int portHDirections;
 
-        private PORTDIRS pin0Direction; //Port direction of ch1
-        private PORTDIRS pin1Direction; //Port direction of ch2
-        private PORTDIRS pin2Direction; //Port direction of ch3
-        private PORTDIRS pin3Direction; //Port direction of ch4
+        private PORTDIRS portHPin0Direction; //Port direction of ch1
+        private PORTDIRS portHPin1Direction; //Port direction of ch2
+        private PORTDIRS portHPin2Direction; //Port direction of ch3
+        private PORTDIRS portHPin3Direction; //Port direction of ch4
         private IContainer components;
 
         ~SmartGPIO()
