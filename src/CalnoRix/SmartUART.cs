@@ -55,7 +55,7 @@ namespace CalnoRix
         
         /// <summary>
         /// Received frame payloads without delimiters, filled by the reader thread and drained by
-        /// FrameReadBytes; every enqueue here is paired with one into _QueueReceiveFrameTimer and
+        /// FrameReadBytes; every enqueue here is paired with one into _QueueReceiveFrameDelimited and
         /// every dequeue likewise, so both queues keep the same count and order.
         /// </summary>
         private Queue<byte[]> _QueueReceiveFrameCompletion;		
@@ -63,7 +63,7 @@ namespace CalnoRix
 		/// Copies of the same frames with the delimiter bytes put back (STX and ETX, or ETX alone);
 		/// FrameReadBytes dequeues these only to keep the two queues aligned and then drops them.
 		/// </summary>
-		private Queue<byte[]> _QueueReceiveFrameTimer;
+		private Queue<byte[]> _QueueReceiveFrameDelimited;
        
         /// <summary>
         /// Signalled by a reader thread when it leaves on a read timeout while stopReadByte is set;
@@ -147,7 +147,7 @@ namespace CalnoRix
             InitializeComponent();
             serialPort = new SerialPort();
             _QueueReceiveFrameCompletion = new Queue<byte[]>();
-            _QueueReceiveFrameTimer = new Queue<byte[]>();
+            _QueueReceiveFrameDelimited = new Queue<byte[]>();
             waitHandle = new AutoResetEvent(false);
             crc16 = new Checksum16.Crc16Calculator();
             crc32 = new Checksum32.Crc32Calculator();
@@ -395,15 +395,15 @@ namespace CalnoRix
         { 
             Byte[] byAsciiCheckSum = new byte[2];
 
-            String checSum = null;
+            String checkSum = null;
 
             byte byCheckSum = GetCheckSum8Gen(rawData, iStart, iLen);
                 
             // Two uppercase hex digits, e.g. a sum of 0x3A becomes "3A" and then the bytes 0x33
             // 0x41; this is the form written into frames and expected in received ones.
-            checSum = string.Format("{0:X2}", byCheckSum);
+            checkSum = string.Format("{0:X2}", byCheckSum);
                
-            byAsciiCheckSum = System.Text.Encoding.ASCII.GetBytes(checSum);
+            byAsciiCheckSum = System.Text.Encoding.ASCII.GetBytes(checkSum);
 
             return byAsciiCheckSum;
         }
@@ -429,14 +429,14 @@ namespace CalnoRix
         {
             Byte[] byAsciiCheckSum = new byte[4];
 
-            string checSum = null;
+            string checkSum = null;
 
             ushort usCheckSum = GetCheckSum16Gen(rawData, iStart, iLen);
                 
             // Four uppercase hex digits with leading zeros, e.g. 0x2AD4 becomes "2AD4".
-            checSum = string.Format("{0:X4}", usCheckSum);
+            checkSum = string.Format("{0:X4}", usCheckSum);
                 
-            byAsciiCheckSum = System.Text.Encoding.ASCII.GetBytes(checSum);
+            byAsciiCheckSum = System.Text.Encoding.ASCII.GetBytes(checkSum);
 
             return byAsciiCheckSum;
         }
@@ -465,9 +465,9 @@ namespace CalnoRix
 
             // iStart and iLen go straight to ComputeCrc16, so their meaning follows that method.
             usCheckSum = crc16.ComputeCrc16(rawData, iStart, iLen);
-            string checSum = string.Format("{0:X4}", usCheckSum);
+            string checkSum = string.Format("{0:X4}", usCheckSum);
 
-            byAsciiCheckSum = System.Text.Encoding.ASCII.GetBytes(checSum);
+            byAsciiCheckSum = System.Text.Encoding.ASCII.GetBytes(checkSum);
 
             return byAsciiCheckSum;
 
@@ -500,9 +500,9 @@ namespace CalnoRix
             // the other check code methods.
             usCheckSum = crc32.UpdateCrc32(0, rawData, iStart, iLen - iStart);
             // Eight uppercase hex digits with leading zeros.
-            string checSum = string.Format("{0:X8}", usCheckSum);
+            string checkSum = string.Format("{0:X8}", usCheckSum);
 
-            byAsciiCheckSum = System.Text.Encoding.ASCII.GetBytes(checSum);
+            byAsciiCheckSum = System.Text.Encoding.ASCII.GetBytes(checkSum);
 
             return byAsciiCheckSum;
 
@@ -531,7 +531,7 @@ namespace CalnoRix
         /// </summary>
         public void FrameWriteBytes(Byte[] bytesWrite)
         {             
-            Byte[] bytesASCSize = null;
+            Byte[] bytesASCCheckSum16 = null;
             Byte[] bytesASCCRC = null;
             Byte[] bytesASCCheckSum8 = null;
             Byte[] bytesCRC32 = null;
@@ -548,18 +548,18 @@ namespace CalnoRix
             {
                 case ERRORCHECK.CHECKSUM16:
 
-                    bytesASCSize = new byte[4];
+                    bytesASCCheckSum16 = new byte[4];
 
                     // The check code is computed over the caller's payload only, before any
                     // delimiter is added; offsets narrow the range to [head, Length - tail), e.g.
                     // a 10-byte payload with offsets 1 and 2 covers indexes 1 to 7.
                     if (headErrorCodeOffset == 0 && tailErrorCodeOffset == 0)
                     {
-                        bytesASCSize = GetASCCheckSum16Gen(bytesWrite);
+                        bytesASCCheckSum16 = GetASCCheckSum16Gen(bytesWrite);
                     }
                     else
                     {
-                        bytesASCSize = GetASCCheckSum16Gen(bytesWrite, headErrorCodeOffset, bytesWrite.Length - tailErrorCodeOffset);
+                        bytesASCCheckSum16 = GetASCCheckSum16Gen(bytesWrite, headErrorCodeOffset, bytesWrite.Length - tailErrorCodeOffset);
                     }
 
                     if (errorCodeLocation == ERRORCODELOCATION.HEADER)
@@ -569,7 +569,7 @@ namespace CalnoRix
                         // A, 1.
                         for (int i = 3; i >= 0; i--)
                         {
-                            bytesSend = InsertByte(bytesSend, 0, bytesASCSize[i]);
+                            bytesSend = InsertByte(bytesSend, 0, bytesASCCheckSum16[i]);
                         }
                     }
                     else
@@ -577,7 +577,7 @@ namespace CalnoRix
                         // For TAIL the characters are appended in order after the payload.
                         for (int i = 0; i <= 3; i++)
                         {
-                            bytesSend = InsertByte(bytesSend, GetLength(bytesSend), bytesASCSize[i]);
+                            bytesSend = InsertByte(bytesSend, GetLength(bytesSend), bytesASCCheckSum16[i]);
                         }
                     }
 
@@ -727,10 +727,10 @@ namespace CalnoRix
 		/// </summary>
 		public void FrameWriteStrASCToChar(string strSend)
 		{
-			char[] seperator = new char[2];
+			char[] separator = new char[2];
 
-			seperator[0] = ' ';
-			seperator[1] = ',';
+			separator[0] = ' ';
+			separator[1] = ',';
 
 			// An empty string sends nothing, not even an empty frame.
 			if(strSend.Length == 0)
@@ -741,7 +741,7 @@ namespace CalnoRix
 			// Each token separated by a space or comma is a decimal byte value, e.g. "2 65 3"
 			// becomes {2, 65, 3}; two separators in a row give an empty token, which
 			// Convert.ToByte rejects with FormatException, as it does values above 255.
-			string[] splitStrBytes = strSend.Split(seperator);
+			string[] splitStrBytes = strSend.Split(separator);
 			Byte[] byASCSendChar = new Byte[splitStrBytes.Length]; 
 
 			for(int i=0; i < splitStrBytes.Length; i++)
@@ -757,10 +757,10 @@ namespace CalnoRix
 		/// </summary>
 		public void RAWWriteStrASCToChar(string strSend)
 		{
-			char[] seperator = new char[2];
+			char[] separator = new char[2];
 
-			seperator[0] = ' ';
-			seperator[1] = ',';
+			separator[0] = ' ';
+			separator[1] = ',';
 
 			if(strSend.Length == 0)
 			{
@@ -769,7 +769,7 @@ namespace CalnoRix
 
 			// Same parsing as FrameWriteStrASCToChar, but the bytes go out without framing or a
 			// check code.
-			string[] splitStrBytes = strSend.Split(seperator);
+			string[] splitStrBytes = strSend.Split(separator);
 			Byte[] byASCSendChar = new Byte[splitStrBytes.Length]; 
 
 			for(int i=0; i < splitStrBytes.Length; i++)
@@ -862,7 +862,7 @@ namespace CalnoRix
 		/// </summary>
 		public byte[] RAWReadBytes(ref Boolean bAvailable)
         {
-            int iReadOfset = 0;
+            int iReadOffset = 0;
             Byte[] byReadbyte;
 
             bAvailable = false;
@@ -879,11 +879,11 @@ namespace CalnoRix
             try
             {
                 // Reads one byte at a time until frameBufferSize bytes arrive or a gap longer than
-                // ReadTimeout raises TimeoutException, which ends the loop with iReadOfset holding
+                // ReadTimeout raises TimeoutException, which ends the loop with iReadOffset holding
                 // the count read.
-                for (iReadOfset = 0; iReadOfset < frameBufferSize; iReadOfset++)
+                for (iReadOffset = 0; iReadOffset < frameBufferSize; iReadOffset++)
                 {
-                    bBuffer[iReadOfset] = (byte)serialPort.ReadByte();
+                    bBuffer[iReadOffset] = (byte)serialPort.ReadByte();
                 }
             }
             catch (System.TimeoutException ex)
@@ -892,15 +892,15 @@ namespace CalnoRix
             }
 
             // Nothing arrived before the first timeout: null, with bAvailable left false.
-            if (iReadOfset == 0)
+            if (iReadOffset == 0)
             {
                 return null;
             }
 
             // Returns only the bytes actually read, e.g. 3 bytes before a timeout give a 3-byte
             // array.
-            byReadbyte = new Byte[iReadOfset];
-            Array.Copy(bBuffer, byReadbyte, iReadOfset);
+            byReadbyte = new Byte[iReadOffset];
+            Array.Copy(bBuffer, byReadbyte, iReadOffset);
             bAvailable = true;
 
             return byReadbyte;
@@ -929,7 +929,7 @@ namespace CalnoRix
 
 				// Both queues are dequeued together so the delimiter-wrapped copy stays matched to
 				// its payload; that copy is discarded.
-				_QueueReceiveFrameTimer.Dequeue();
+				_QueueReceiveFrameDelimited.Dequeue();
 				bytesRead = _QueueReceiveFrameCompletion.Dequeue();
 			}
 
@@ -1033,21 +1033,21 @@ namespace CalnoRix
                     }
 
                 case ERRORCHECK.CRC16:
-                    Byte[] byASCCheckSum16CRC16 = new Byte[4];
+                    Byte[] byASCCRC16 = new Byte[4];
 
                     if (errorCodeLocation == ERRORCODELOCATION.HEADER)
                     {
                         if (headErrorCodeOffset == 0 && tailErrorCodeOffset == 0)
                         {
                             // CRC16 follows the CHECKSUM16 layout with four hex characters.
-                            byASCCheckSum16CRC16 = GetASCCRC16Gen(bytesRead, 4, bytesRead.Length);
+                            byASCCRC16 = GetASCCRC16Gen(bytesRead, 4, bytesRead.Length);
                         }
                         else
                         {
-                            byASCCheckSum16CRC16 = GetASCCRC16Gen(bytesRead, headErrorCodeOffset + 4, bytesRead.Length - tailErrorCodeOffset);
+                            byASCCRC16 = GetASCCRC16Gen(bytesRead, headErrorCodeOffset + 4, bytesRead.Length - tailErrorCodeOffset);
                         }
 
-                        if (CompareBytes(bytesRead, byASCCheckSum16CRC16, 0, 4))
+                        if (CompareBytes(bytesRead, byASCCRC16, 0, 4))
                         {
                             return FRAMEDATAREADSTATUS.VALIDDATA;
                         }
@@ -1057,14 +1057,14 @@ namespace CalnoRix
                     {
                         if (headErrorCodeOffset == 0 && tailErrorCodeOffset == 0)
                         {
-                            byASCCheckSum16CRC16 = GetASCCRC16Gen(bytesRead, 0, bytesRead.Length - 4);
+                            byASCCRC16 = GetASCCRC16Gen(bytesRead, 0, bytesRead.Length - 4);
                         }
                         else
                         {
-                            byASCCheckSum16CRC16 = GetASCCRC16Gen(bytesRead, headErrorCodeOffset, bytesRead.Length - (tailErrorCodeOffset+4));
+                            byASCCRC16 = GetASCCRC16Gen(bytesRead, headErrorCodeOffset, bytesRead.Length - (tailErrorCodeOffset+4));
                         }
  
-                        if (CompareBytes(bytesRead, byASCCheckSum16CRC16, bytesRead.Length - 4, 4))
+                        if (CompareBytes(bytesRead, byASCCRC16, bytesRead.Length - 4, 4))
                         {
                             return FRAMEDATAREADSTATUS.VALIDDATA;
                         }
@@ -1073,7 +1073,7 @@ namespace CalnoRix
 
                 case ERRORCHECK.CRC32:
 
-                    Byte[] byASCCheckSum16CRC32 = new Byte[8];
+                    Byte[] byASCCRC32 = new Byte[8];
 
                     if (errorCodeLocation == ERRORCODELOCATION.HEADER)
                     {
@@ -1081,14 +1081,14 @@ namespace CalnoRix
                         {
                             // CRC32 uses eight hex characters at the front or back, with the same
                             // offset rules.
-                            byASCCheckSum16CRC32 = GetASCCRC32Gen(bytesRead, 8, bytesRead.Length);
+                            byASCCRC32 = GetASCCRC32Gen(bytesRead, 8, bytesRead.Length);
                         }
                         else
                         {
-                            byASCCheckSum16CRC32 = GetASCCRC32Gen(bytesRead, headErrorCodeOffset + 8, bytesRead.Length - tailErrorCodeOffset);
+                            byASCCRC32 = GetASCCRC32Gen(bytesRead, headErrorCodeOffset + 8, bytesRead.Length - tailErrorCodeOffset);
                         }
 
-                        if (CompareBytes(bytesRead, byASCCheckSum16CRC32, 0, 8))
+                        if (CompareBytes(bytesRead, byASCCRC32, 0, 8))
                         {
                             return FRAMEDATAREADSTATUS.VALIDDATA;
                         }
@@ -1098,14 +1098,14 @@ namespace CalnoRix
                     {
                         if (headErrorCodeOffset == 0 && tailErrorCodeOffset == 0)
                         {
-                            byASCCheckSum16CRC32 = GetASCCRC32Gen(bytesRead, 0, bytesRead.Length - 8);
+                            byASCCRC32 = GetASCCRC32Gen(bytesRead, 0, bytesRead.Length - 8);
                         }
                         else
                         {
-                            byASCCheckSum16CRC32 = GetASCCRC32Gen(bytesRead, headErrorCodeOffset, bytesRead.Length - (tailErrorCodeOffset + 8));
+                            byASCCRC32 = GetASCCRC32Gen(bytesRead, headErrorCodeOffset, bytesRead.Length - (tailErrorCodeOffset + 8));
                         }
 
-                        if (CompareBytes(bytesRead, byASCCheckSum16CRC32, bytesRead.Length - 8, 8))
+                        if (CompareBytes(bytesRead, byASCCRC32, bytesRead.Length - 8, 8))
                         {
                             return FRAMEDATAREADSTATUS.VALIDDATA;
                         }
@@ -1287,7 +1287,7 @@ namespace CalnoRix
 			lock (_QueueReceiveFrameCompletion)
 			{
 				_QueueReceiveFrameCompletion.Clear();
-				_QueueReceiveFrameTimer.Clear();
+				_QueueReceiveFrameDelimited.Clear();
 			}
 		}
 
@@ -1382,7 +1382,7 @@ namespace CalnoRix
 						lock(_QueueReceiveFrameCompletion)
 						{
 							_QueueReceiveFrameCompletion.Enqueue(listReadBuf.ToArray());
-							_QueueReceiveFrameTimer.Enqueue(listReadBuf.ToArray());
+							_QueueReceiveFrameDelimited.Enqueue(listReadBuf.ToArray());
 						}
 						listReadBuf.Clear();
 
@@ -1423,7 +1423,7 @@ namespace CalnoRix
             int bytesBufIdx;
             ReceiveFrameHandler FireData;
             byte[] bytesDataBuf;
-            byte[] bytesTimer;
+            byte[] bytesDelimited;
             List<Byte> listOnlyReadBuf;
             int listIdx;
 
@@ -1481,19 +1481,19 @@ namespace CalnoRix
 												bytesBufIdx = frame.Length;
 
 												bytesDataBuf = new byte[bytesBufIdx];
-												bytesTimer = new byte[bytesBufIdx];
+												bytesDelimited = new byte[bytesBufIdx];
 
 												Array.Copy(frame, bytesDataBuf, bytesBufIdx);
-												Array.Copy(frame, bytesTimer, bytesBufIdx);								
+												Array.Copy(frame, bytesDelimited, bytesBufIdx);								
 
-												// The timer copy gets the single ETXCode appended,
+												// The delimited copy gets the single ETXCode appended,
 												// not the sequence.
-												bytesTimer = InsertByte(bytesTimer, GetLength(bytesTimer), frameETXCode);										
+												bytesDelimited = InsertByte(bytesDelimited, GetLength(bytesDelimited), frameETXCode);										
 
 												lock(_QueueReceiveFrameCompletion)
 												{
 													_QueueReceiveFrameCompletion.Enqueue(bytesDataBuf);
-													_QueueReceiveFrameTimer.Enqueue(bytesTimer);
+													_QueueReceiveFrameDelimited.Enqueue(bytesDelimited);
 												}
 
 												if(EvtReceiveFrameCompletion!=null)
@@ -1524,17 +1524,17 @@ namespace CalnoRix
 									}
 
 									bytesDataBuf = new byte[bytesBufIdx];
-									bytesTimer = new byte[bytesBufIdx];
+									bytesDelimited = new byte[bytesBufIdx];
 
 									Array.Copy(frame, bytesDataBuf, bytesBufIdx);
-									Array.Copy(frame, bytesTimer, bytesBufIdx);
+									Array.Copy(frame, bytesDelimited, bytesBufIdx);
 
-									bytesTimer = InsertByte(bytesTimer, GetLength(bytesTimer), frameETXCode);
+									bytesDelimited = InsertByte(bytesDelimited, GetLength(bytesDelimited), frameETXCode);
 
 									lock(_QueueReceiveFrameCompletion)
 									{
 										_QueueReceiveFrameCompletion.Enqueue(bytesDataBuf);
-										_QueueReceiveFrameTimer.Enqueue(bytesTimer);
+										_QueueReceiveFrameDelimited.Enqueue(bytesDelimited);
 									}
 
 									if(EvtReceiveFrameCompletion!=null)
@@ -1633,18 +1633,18 @@ namespace CalnoRix
 							}							
 
 							bytesDataBuf = new byte[bytesBufIdx];
-							bytesTimer = new byte[bytesBufIdx];
+							bytesDelimited = new byte[bytesBufIdx];
                             Array.Copy(frame, bytesDataBuf, bytesBufIdx);
-                            Array.Copy(frame, bytesTimer, bytesBufIdx);
+                            Array.Copy(frame, bytesDelimited, bytesBufIdx);
 
-							// The timer copy has STX put back in front and ETX at the end.
-							bytesTimer = InsertByte(bytesTimer, 0, frameSTXCode);
-							bytesTimer = InsertByte(bytesTimer, GetLength(bytesTimer), frameETXCode);
+							// The delimited copy has STX put back in front and ETX at the end.
+							bytesDelimited = InsertByte(bytesDelimited, 0, frameSTXCode);
+							bytesDelimited = InsertByte(bytesDelimited, GetLength(bytesDelimited), frameETXCode);
 
 							lock(_QueueReceiveFrameCompletion)
 							{
 								_QueueReceiveFrameCompletion.Enqueue(bytesDataBuf);
-								_QueueReceiveFrameTimer.Enqueue(bytesTimer);
+								_QueueReceiveFrameDelimited.Enqueue(bytesDelimited);
 							}
 
 							if(EvtReceiveFrameCompletion != null)
@@ -1676,11 +1676,11 @@ namespace CalnoRix
 		#endregion
 		#region PRIVATE - 배열 붙이기 및 비교 
 		/// <summary>
-		/// Returns a new array one longer than src with appendByte at index inserAfter and the rest
+		/// Returns a new array one longer than src with appendByte at index insertIndex and the rest
 		/// shifted right, so 0 prepends and src.Length appends, e.g. {1, 2} with index 1 and 9
 		/// gives {1, 9, 2}; an index beyond src.Length returns null.
 		/// </summary>
-		private byte[] InsertByte(byte[] src, int inserAfter, byte appendByte)
+		private byte[] InsertByte(byte[] src, int insertIndex, byte appendByte)
 		{
 			int len, i;
 			byte[] dest;
@@ -1688,19 +1688,19 @@ namespace CalnoRix
 			len = src.Length + 1;
 			dest = new byte[len];
 
-			if(src.Length < inserAfter)
+			if(src.Length < insertIndex)
 			{
 				return null;
 			}
 
-			for(i=0; i < inserAfter; i++)
+			for(i=0; i < insertIndex; i++)
 			{
 				dest[i] = src[i];
 			}
 				
 			dest[i] = appendByte;
 
-			for(i = inserAfter + 1; i < len; i++)
+			for(i = insertIndex + 1; i < len; i++)
 			{
 				dest[i] = src[i-1];
 			}
