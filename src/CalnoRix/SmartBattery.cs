@@ -136,19 +136,19 @@ namespace CalnoRix
 
 		public double 	GetBatteryVoltage()
 		{
-			if( loadResult == 0 )
+			if( loadResult == NativeLoader.LoadResult.Success )
 			{
-				double v = (double)0.00;
+				double v = 0.00;
 				GetBatteryVoltage1(ref v);
 				return v;
 			}
 			else
-				return (double)0.00;
+				return 0.00;
 		}
 
 		public int GetBatteryPercent()
 		{
-			if( loadResult == 0 )
+			if( loadResult == NativeLoader.LoadResult.Success )
 			{
 				return NativeGetBatteryPercent();
 			}

@@ -69,22 +69,22 @@ namespace CalnoRix
 		/// <param name="iOutData">출력하고자 하는 DAC값</param>
 		public void DAC_OutPut(int iOutData)
 		{
-			byte ucredChannel = 0;
-			byte ucredMSB = 0;
-			byte ucredLSB = 0;
+			byte ucChannel = 0;
+			byte ucMSB = 0;
+			byte ucLSB = 0;
 		
 			System.Threading.Thread.Sleep(0);
 			if(NativeLoader.LoadResult.IEC1000 != deviceId)
 				return;
 
-			ucredChannel = System.Convert.ToByte(channelSelect);
-			ucredMSB	= System.Convert.ToByte((iOutData&0xff00)>>8);
-			ucredLSB	= System.Convert.ToByte(iOutData&0xff);
+			ucChannel = System.Convert.ToByte(channelSelect);
+			ucMSB	= System.Convert.ToByte((iOutData&0xff00)>>8);
+			ucLSB	= System.Convert.ToByte(iOutData&0xff);
 
 			i2cDAC.Start_Signal();
-			i2cDAC.Write_Byte(ucredChannel);
-			i2cDAC.Write_Byte(ucredMSB);
-			i2cDAC.Write_Byte(ucredLSB);
+			i2cDAC.Write_Byte(ucChannel);
+			i2cDAC.Write_Byte(ucMSB);
+			i2cDAC.Write_Byte(ucLSB);
 			i2cDAC.Stop_Signal();
 		}
 

@@ -330,8 +330,8 @@ namespace CalnoRix
 			{
 				get
 				{
-					uint num = 0u;
-					ulong num2 = 0uL;
+					uint counter32 = 0u;
+					ulong counter64 = 0uL;
 					if (this.installCode != INSTALLCODE.SUCCESS)
 					{
 						return 0uL;
@@ -342,15 +342,15 @@ namespace CalnoRix
 					}
 					if (this.dataWidth == DATAWIDTH._32BIT)
 					{
-						if (InputCounterB2_ReadCounter32(1, ref num))
+						if (InputCounterB2_ReadCounter32(1, ref counter32))
 						{
-							return num;
+							return counter32;
 						}
 						throw new CheckSumErrorException("Counter CheckSum Error");
 					}
-					if (InputCounterB2_ReadCounter64(1, ref num2))
+					if (InputCounterB2_ReadCounter64(1, ref counter64))
 					{
-						return num2;
+						return counter64;
 					}
 					throw new CheckSumErrorException("Counter CheckSum Error");
 				}
@@ -360,8 +360,8 @@ namespace CalnoRix
 			{
 				get
 				{
-					uint num = 0u;
-					ulong num2 = 0uL;
+					uint counter32 = 0u;
+					ulong counter64 = 0uL;
 					if (this.installCode != INSTALLCODE.SUCCESS)
 					{
 						return 0uL;
@@ -372,15 +372,15 @@ namespace CalnoRix
 					}
 					if (this.dataWidth == DATAWIDTH._32BIT)
 					{
-						if (InputCounterB2_ReadCounter32(2, ref num))
+						if (InputCounterB2_ReadCounter32(2, ref counter32))
 						{
-							return num;
+							return counter32;
 						}
 						throw new CheckSumErrorException("Counter CheckSum Error");
 					}
-					if (InputCounterB2_ReadCounter64(2, ref num2))
+					if (InputCounterB2_ReadCounter64(2, ref counter64))
 					{
-						return num2;
+						return counter64;
 					}
 					throw new CheckSumErrorException("Counter CheckSum Error");
 				}
@@ -393,17 +393,17 @@ namespace CalnoRix
 					long result;
 					try
 					{
-						int num = 0;
+						int encoderCounter = 0;
 						if (this.portMode == PORTMODES.Used)
 						{
-							if (InputCounterB2_ReadEncoderCounter(1, ref num))
+							if (InputCounterB2_ReadEncoderCounter(1, ref encoderCounter))
 							{
-								result = (long)num;
+								result = encoderCounter;
 								return result;
 							}
 							throw new CheckSumErrorException("Encoder Counter CheckSum Error");
 						}
-						result = (long)num;
+						result = encoderCounter;
 					}
 					catch (Exception ex) when (!(ex is CheckSumErrorException))
 					{
@@ -647,8 +647,8 @@ namespace CalnoRix
 			{
 				get
 				{
-					uint num = 0u;
-					ulong num2 = 0uL;
+					uint counter32 = 0u;
+					ulong counter64 = 0uL;
 					if (this.installCode != INSTALLCODE.SUCCESS)
 					{
 						return 0uL;
@@ -659,15 +659,15 @@ namespace CalnoRix
 					}
 					if (this.dataWidth == DATAWIDTH._32BIT)
 					{
-						if (InputCounterB1_ReadCounter32(1, ref num))
+						if (InputCounterB1_ReadCounter32(1, ref counter32))
 						{
-							return num;
+							return counter32;
 						}
 						throw new CheckSumErrorException("Counter CheckSum Error");
 					}
-					if (InputCounterB1_ReadCounter64(1, ref num2))
+					if (InputCounterB1_ReadCounter64(1, ref counter64))
 					{
-						return num2;
+						return counter64;
 					}
 					throw new CheckSumErrorException("Counter CheckSum Error");
 				}
@@ -677,8 +677,8 @@ namespace CalnoRix
 			{
 				get
 				{
-					uint num = 0u;
-					ulong num2 = 0uL;
+					uint counter32 = 0u;
+					ulong counter64 = 0uL;
 					if (this.installCode != INSTALLCODE.SUCCESS)
 					{
 						return 0uL;
@@ -689,15 +689,15 @@ namespace CalnoRix
 					}
 					if (this.dataWidth == DATAWIDTH._32BIT)
 					{
-						if (InputCounterB1_ReadCounter32(2, ref num))
+						if (InputCounterB1_ReadCounter32(2, ref counter32))
 						{
-							return num;
+							return counter32;
 						}
 						throw new CheckSumErrorException("Counter CheckSum Error");
 					}
-					if (InputCounterB1_ReadCounter64(2, ref num2))
+					if (InputCounterB1_ReadCounter64(2, ref counter64))
 					{
-						return num2;
+						return counter64;
 					}
 					throw new CheckSumErrorException("Counter CheckSum Error");
 				}
@@ -710,17 +710,17 @@ namespace CalnoRix
 					long result;
 					try
 					{
-						int num = 0;
+						int encoderCounter = 0;
 						if (this.portMode == PORTMODES.Used)
 						{
-							if (InputCounterB1_ReadEncoderCounter(1, ref num))
+							if (InputCounterB1_ReadEncoderCounter(1, ref encoderCounter))
 							{
-								result = (long)num;
+								result = encoderCounter;
 								return result;
 							}
 							throw new CheckSumErrorException("Encoder Counter CheckSum Error");
 						}
-						result = (long)num;
+						result = encoderCounter;
 					}
 					catch (Exception ex) when (!(ex is CheckSumErrorException))
 					{
@@ -964,8 +964,8 @@ namespace CalnoRix
 			{
 				get
 				{
-					uint num = 0u;
-					ulong num2 = 0uL;
+					uint counter32 = 0u;
+					ulong counter64 = 0uL;
 					if (this.installCode != INSTALLCODE.SUCCESS)
 					{
 						return 0uL;
@@ -976,15 +976,15 @@ namespace CalnoRix
 					}
 					if (this.dataWidth == DATAWIDTH._32BIT)
 					{
-						if (InputCounterA1_ReadCounter32(1, ref num))
+						if (InputCounterA1_ReadCounter32(1, ref counter32))
 						{
-							return num;
+							return counter32;
 						}
 						throw new CheckSumErrorException("Counter CheckSum Error");
 					}
-					if (InputCounterA1_ReadCounter64(1, ref num2))
+					if (InputCounterA1_ReadCounter64(1, ref counter64))
 					{
-						return num2;
+						return counter64;
 					}
 					throw new CheckSumErrorException("Counter CheckSum Error");
 				}
@@ -994,8 +994,8 @@ namespace CalnoRix
 			{
 				get
 				{
-					uint num = 0u;
-					ulong num2 = 0uL;
+					uint counter32 = 0u;
+					ulong counter64 = 0uL;
 					if (this.installCode != INSTALLCODE.SUCCESS)
 					{
 						return 0uL;
@@ -1006,15 +1006,15 @@ namespace CalnoRix
 					}
 					if (this.dataWidth == DATAWIDTH._32BIT)
 					{
-						if (InputCounterA1_ReadCounter32(2, ref num))
+						if (InputCounterA1_ReadCounter32(2, ref counter32))
 						{
-							return num;
+							return counter32;
 						}
 						throw new CheckSumErrorException("Counter CheckSum Error");
 					}
-					if (InputCounterA1_ReadCounter64(2, ref num2))
+					if (InputCounterA1_ReadCounter64(2, ref counter64))
 					{
-						return num2;
+						return counter64;
 					}
 					throw new CheckSumErrorException("Counter CheckSum Error");
 				}
@@ -1027,17 +1027,17 @@ namespace CalnoRix
 					long result;
 					try
 					{
-						int num = 0;
+						int encoderCounter = 0;
 						if (this.portMode == PORTMODES.Used)
 						{
-							if (InputCounterA1_ReadEncoderCounter(1, ref num))
+							if (InputCounterA1_ReadEncoderCounter(1, ref encoderCounter))
 							{
-								result = (long)num;
+								result = encoderCounter;
 								return result;
 							}
 							throw new CheckSumErrorException("Encoder Counter CheckSum Error");
 						}
-						result = (long)num;
+						result = encoderCounter;
 					}
 					catch (Exception ex) when (!(ex is CheckSumErrorException))
 					{
@@ -1281,8 +1281,8 @@ namespace CalnoRix
 			{
 				get
 				{
-					uint num = 0u;
-					ulong num2 = 0uL;
+					uint counter32 = 0u;
+					ulong counter64 = 0uL;
 					if (this.installCode != INSTALLCODE.SUCCESS)
 					{
 						return 0uL;
@@ -1293,15 +1293,15 @@ namespace CalnoRix
 					}
 					if (this.dataWidth == DATAWIDTH._32BIT)
 					{
-						if (InputCounterA2_ReadCounter32(1, ref num))
+						if (InputCounterA2_ReadCounter32(1, ref counter32))
 						{
-							return num;
+							return counter32;
 						}
 						throw new CheckSumErrorException("Counter CheckSum Error");
 					}
-					if (InputCounterA2_ReadCounter64(1, ref num2))
+					if (InputCounterA2_ReadCounter64(1, ref counter64))
 					{
-						return num2;
+						return counter64;
 					}
 					throw new CheckSumErrorException("Counter CheckSum Error");
 				}
@@ -1311,8 +1311,8 @@ namespace CalnoRix
 			{
 				get
 				{
-					uint num = 0u;
-					ulong num2 = 0uL;
+					uint counter32 = 0u;
+					ulong counter64 = 0uL;
 					if (this.installCode != INSTALLCODE.SUCCESS)
 					{
 						return 0uL;
@@ -1323,15 +1323,15 @@ namespace CalnoRix
 					}
 					if (this.dataWidth == DATAWIDTH._32BIT)
 					{
-						if (InputCounterA2_ReadCounter32(2, ref num))
+						if (InputCounterA2_ReadCounter32(2, ref counter32))
 						{
-							return num;
+							return counter32;
 						}
 						throw new CheckSumErrorException("Counter CheckSum Error");
 					}
-					if (InputCounterA2_ReadCounter64(2, ref num2))
+					if (InputCounterA2_ReadCounter64(2, ref counter64))
 					{
-						return num2;
+						return counter64;
 					}
 					throw new CheckSumErrorException("Counter CheckSum Error");
 				}
@@ -1344,17 +1344,17 @@ namespace CalnoRix
 					long result;
 					try
 					{
-						int num = 0;
+						int encoderCounter = 0;
 						if (this.portMode == PORTMODES.Used)
 						{
-							if (InputCounterA2_ReadEncoderCounter(1, ref num))
+							if (InputCounterA2_ReadEncoderCounter(1, ref encoderCounter))
 							{
-								result = (long)num;
+								result = encoderCounter;
 								return result;
 							}
 							throw new CheckSumErrorException("Encoder Counter CheckSum Error");
 						}
-						result = (long)num;
+						result = encoderCounter;
 					}
 					catch (Exception ex) when (!(ex is CheckSumErrorException))
 					{

@@ -68,7 +68,7 @@ namespace CalnoRix
 
 		public bool Play()
 		{
-			if( loadResult == 0 )
+			if( loadResult == NativeLoader.LoadResult.Success )
 			{
 				return Play_Sound();
 			}
@@ -78,7 +78,7 @@ namespace CalnoRix
 		
 		public bool Stop()
 		{
-			if( loadResult == 0 )
+			if( loadResult == NativeLoader.LoadResult.Success )
 			{
 				try
 				{
@@ -96,7 +96,7 @@ namespace CalnoRix
 		
 		public void Pause()
 		{
-			if( loadResult == 0 )
+			if( loadResult == NativeLoader.LoadResult.Success )
 			{
 				try
 				{
@@ -120,7 +120,7 @@ namespace CalnoRix
 				sPlayFilePath = value;
 				try 
 				{
-					if( loadResult == 0 )
+					if( loadResult == NativeLoader.LoadResult.Success )
 					{
 						SetPlayFilePath(sPlayFilePath);
 					}
@@ -149,7 +149,7 @@ namespace CalnoRix
 					return;
 				}
 
-				if( loadResult == 0 )
+				if( loadResult == NativeLoader.LoadResult.Success )
 				{
 					try 
 					{
@@ -162,7 +162,7 @@ namespace CalnoRix
 			}
 			get
 			{	
-				if( loadResult == 0 )
+				if( loadResult == NativeLoader.LoadResult.Success )
 				{
 					try {
 						ulVolume = GetVolume();
@@ -215,7 +215,7 @@ namespace CalnoRix
 
 		public bool IsPlay()
 		{
-			if( loadResult == 0 )
+			if( loadResult == NativeLoader.LoadResult.Success )
 			{
 				try
 				{

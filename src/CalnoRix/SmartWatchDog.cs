@@ -16,9 +16,9 @@ namespace CalnoRix
 	{
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.Timer SysTimer1;
-		private long	WatchDog = 0;
+		private long	watchDogCount = 0;
 		private long	mlRebootInterval = 0;
-		private Thread	aThread;
+		private Thread	watchDogThread;
 		private bool	bExitThread = false;
 		private static AutoResetEvent EventThreadEnd;
 		private bool	bDebug = false;
@@ -113,32 +113,32 @@ namespace CalnoRix
 				Microsoft.Win32.Registry.SetValue("HKEY_LOCAL_MACHINE\\SYSTEM\\HWatchdogTimer", "Enable", 0);
 			}
 
-			RegFlushKey((uint)0x80000002);
+			RegFlushKey(0x80000002);
 		}
 
 		public void Start()
 		{
-			if( loadResult == 0 ) 
+			if( loadResult == NativeLoader.LoadResult.Success ) 
 			{
 				// for Timer
 				bExitThread = false;
-				WatchDog = 0;
+				watchDogCount = 0;
 				SysTimer1.Interval=450;
 				SysTimer1.Enabled = true;
 
 				// for Thread
 				EventThreadEnd.Reset();
-				aThread = new Thread(new ThreadStart(ThreadBodyFunc));
-				aThread.Start();
+				watchDogThread = new Thread(new ThreadStart(ThreadBodyFunc));
+				watchDogThread.Start();
 			}
 		}
 		
 		public void Stop()
 		{	
-			if( loadResult == 0 )	
+			if( loadResult == NativeLoader.LoadResult.Success )	
 			{
 				bExitThread = true;	//	씁스레드 종료
-				if( aThread != null && aThread.IsAlive )
+				if( watchDogThread != null && watchDogThread.IsAlive )
 					EventThreadEnd.WaitOne();
 				SysTimer1.Enabled = false;
 			}
@@ -180,7 +180,7 @@ namespace CalnoRix
 				while( true )
 				{
 					// 스레드 워치독은 1000ms 사이클로 발생된다.
-					if(WatchDog++ > mlRebootInterval)		// 타임 오버시
+					if(watchDogCount++ > mlRebootInterval)		// 타임 오버시
 					{
 						if(OnTimeOutEvent != null)
 							OnTimeOutEvent(null, new EventArgs());
@@ -230,12 +230,12 @@ namespace CalnoRix
 
 		private void SysTimer1_Tick(object sender, System.EventArgs e)
 		{
-			WatchDog=0;
+			watchDogCount=0;
 		}
 
 		private void RebootSystem()
 		{
-			if( loadResult != 0 )
+			if( loadResult != NativeLoader.LoadResult.Success )
 				return;
 
 			// Reboot Timeover	

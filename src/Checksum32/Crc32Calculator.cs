@@ -25,13 +25,13 @@ internal class Crc32Calculator
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public uint UpdateCrc32(uint crc, byte[] data, int offset, int count)
 	{
-		uint num = ~crc;
+		uint crcRegister = ~crc;
 		int end = count + offset;
 		for (int i = offset; i < end; i++)
 		{
-			num = num / 256 & 0xFFFFFF ^ crcTable[(int)((num ^ data[i]) & 0xFFu)];
+			crcRegister = crcRegister / 256 & 0xFFFFFF ^ crcTable[(crcRegister ^ data[i]) & 0xFFu];
 		}
-		return ~num;
+		return ~crcRegister;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
