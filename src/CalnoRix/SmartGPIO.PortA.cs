@@ -258,7 +258,7 @@ namespace CalnoRix
         {
             if (loadResult != NativeLoader.LoadResult.Success)
             {
-                PORTADIRS = (portAPin7Direction == 0 ? 0 : 1) << 7 | (portAPin6Direction == 0 ? 0 : 1) << 6 | (portAPin5Direction == 0 ? 0 : 1) << 5 | (portAPin4Direction == 0 ? 0 : 1) << 4 | (portAPin3Direction == 0 ? 0 : 1) << 3 | (portAPin2Direction == 0 ? 0 : 1) << 2 | (portAPin1Direction == 0 ? 0 : 1) << 1 | (portAPin0Direction == 0 ? 0 : 1);
+                PORTADIRS = (portAPin7Direction == PORTDIRS.INPUT ? 0 : 1) << 7 | (portAPin6Direction == PORTDIRS.INPUT ? 0 : 1) << 6 | (portAPin5Direction == PORTDIRS.INPUT ? 0 : 1) << 5 | (portAPin4Direction == PORTDIRS.INPUT ? 0 : 1) << 4 | (portAPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3 | (portAPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2 | (portAPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1 | (portAPin0Direction == PORTDIRS.INPUT ? 0 : 1);
             }
         }
 
@@ -270,7 +270,7 @@ namespace CalnoRix
         {
             if (loadResult != NativeLoader.LoadResult.Success)
             {
-                PORTBDIRS = (portBPin7Direction == 0 ? 0 : 1) << 7 | (portBPin6Direction == 0 ? 0 : 1) << 6 | (portBPin5Direction == 0 ? 0 : 1) << 5 | (portBPin4Direction == 0 ? 0 : 1) << 4 | (portBPin3Direction == 0 ? 0 : 1) << 3 | (portBPin2Direction == 0 ? 0 : 1) << 2 | (portBPin1Direction == 0 ? 0 : 1) << 1 | (portBPin0Direction == 0 ? 0 : 1);
+                PORTBDIRS = (portBPin7Direction == PORTDIRS.INPUT ? 0 : 1) << 7 | (portBPin6Direction == PORTDIRS.INPUT ? 0 : 1) << 6 | (portBPin5Direction == PORTDIRS.INPUT ? 0 : 1) << 5 | (portBPin4Direction == PORTDIRS.INPUT ? 0 : 1) << 4 | (portBPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3 | (portBPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2 | (portBPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1 | (portBPin0Direction == PORTDIRS.INPUT ? 0 : 1);
             }
         }
 
@@ -282,7 +282,7 @@ namespace CalnoRix
         {
             if (loadResult != NativeLoader.LoadResult.Success)
             {
-                PORTCDIRS = (portCPin7Direction == 0 ? 0 : 1) << 7 | (portCPin6Direction == 0 ? 0 : 1) << 6 | (portCPin5Direction == 0 ? 0 : 1) << 5 | (portCPin4Direction == 0 ? 0 : 1) << 4 | (portCPin3Direction == 0 ? 0 : 1) << 3 | (portCPin2Direction == 0 ? 0 : 1) << 2 | (portCPin1Direction == 0 ? 0 : 1) << 1 | (portCPin0Direction == 0 ? 0 : 1);
+                PORTCDIRS = (portCPin7Direction == PORTDIRS.INPUT ? 0 : 1) << 7 | (portCPin6Direction == PORTDIRS.INPUT ? 0 : 1) << 6 | (portCPin5Direction == PORTDIRS.INPUT ? 0 : 1) << 5 | (portCPin4Direction == PORTDIRS.INPUT ? 0 : 1) << 4 | (portCPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3 | (portCPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2 | (portCPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1 | (portCPin0Direction == PORTDIRS.INPUT ? 0 : 1);
             }
         }
 
@@ -294,7 +294,7 @@ namespace CalnoRix
         {
             if (loadResult != NativeLoader.LoadResult.Success)
             {
-                PORTDDIRS = (portDPin7Direction == 0 ? 0 : 1) << 7 | (portDPin6Direction == 0 ? 0 : 1) << 6 | (portDPin5Direction == 0 ? 0 : 1) << 5 | (portDPin4Direction == 0 ? 0 : 1) << 4 | (portDPin3Direction == 0 ? 0 : 1) << 3 | (portDPin2Direction == 0 ? 0 : 1) << 2 | (portDPin1Direction == 0 ? 0 : 1) << 1 | (portDPin0Direction == 0 ? 0 : 1);
+                PORTDDIRS = (portDPin7Direction == PORTDIRS.INPUT ? 0 : 1) << 7 | (portDPin6Direction == PORTDIRS.INPUT ? 0 : 1) << 6 | (portDPin5Direction == PORTDIRS.INPUT ? 0 : 1) << 5 | (portDPin4Direction == PORTDIRS.INPUT ? 0 : 1) << 4 | (portDPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3 | (portDPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2 | (portDPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1 | (portDPin0Direction == PORTDIRS.INPUT ? 0 : 1);
             }
         }
 
@@ -306,7 +306,7 @@ namespace CalnoRix
         {
             if (loadResult != NativeLoader.LoadResult.Success)
             {
-                PORTEDIRS = (portEPin7Direction == 0 ? 0 : 1) << 7 | (portEPin6Direction == 0 ? 0 : 1) << 6 | (portEPin5Direction == 0 ? 0 : 1) << 5 | (portEPin4Direction == 0 ? 0 : 1) << 4 | (portEPin3Direction == 0 ? 0 : 1) << 3 | (portEPin2Direction == 0 ? 0 : 1) << 2 | (portEPin1Direction == 0 ? 0 : 1) << 1 | (portEPin0Direction == 0 ? 0 : 1);
+                PORTEDIRS = (portEPin7Direction == PORTDIRS.INPUT ? 0 : 1) << 7 | (portEPin6Direction == PORTDIRS.INPUT ? 0 : 1) << 6 | (portEPin5Direction == PORTDIRS.INPUT ? 0 : 1) << 5 | (portEPin4Direction == PORTDIRS.INPUT ? 0 : 1) << 4 | (portEPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3 | (portEPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2 | (portEPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1 | (portEPin0Direction == PORTDIRS.INPUT ? 0 : 1);
             }
         }
 
@@ -318,7 +318,7 @@ namespace CalnoRix
         {
             if (loadResult != NativeLoader.LoadResult.Success)
             {
-                PORTFDIRS = (portFPin7Direction == 0 ? 0 : 1) << 7 | (portFPin6Direction == 0 ? 0 : 1) << 6 | (portFPin5Direction == 0 ? 0 : 1) << 5 | (portFPin4Direction == 0 ? 0 : 1) << 4 | (portFPin3Direction == 0 ? 0 : 1) << 3 | (portFPin2Direction == 0 ? 0 : 1) << 2 | (portFPin1Direction == 0 ? 0 : 1) << 1 | (portFPin0Direction == 0 ? 0 : 1);
+                PORTFDIRS = (portFPin7Direction == PORTDIRS.INPUT ? 0 : 1) << 7 | (portFPin6Direction == PORTDIRS.INPUT ? 0 : 1) << 6 | (portFPin5Direction == PORTDIRS.INPUT ? 0 : 1) << 5 | (portFPin4Direction == PORTDIRS.INPUT ? 0 : 1) << 4 | (portFPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3 | (portFPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2 | (portFPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1 | (portFPin0Direction == PORTDIRS.INPUT ? 0 : 1);
             }
         }
 
@@ -330,7 +330,7 @@ namespace CalnoRix
         {
             if (loadResult != NativeLoader.LoadResult.Success)
             {
-                PORTGDIRS = (portGPin7Direction == 0 ? 0 : 1) << 7 | (portGPin6Direction == 0 ? 0 : 1) << 6 | (portGPin5Direction == 0 ? 0 : 1) << 5 | (portGPin4Direction == 0 ? 0 : 1) << 4 | (portGPin3Direction == 0 ? 0 : 1) << 3 | (portGPin2Direction == 0 ? 0 : 1) << 2 | (portGPin1Direction == 0 ? 0 : 1) << 1 | (portGPin0Direction == 0 ? 0 : 1);
+                PORTGDIRS = (portGPin7Direction == PORTDIRS.INPUT ? 0 : 1) << 7 | (portGPin6Direction == PORTDIRS.INPUT ? 0 : 1) << 6 | (portGPin5Direction == PORTDIRS.INPUT ? 0 : 1) << 5 | (portGPin4Direction == PORTDIRS.INPUT ? 0 : 1) << 4 | (portGPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3 | (portGPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2 | (portGPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1 | (portGPin0Direction == PORTDIRS.INPUT ? 0 : 1);
             }
         }
 
@@ -342,7 +342,7 @@ namespace CalnoRix
         {
             if (loadResult != NativeLoader.LoadResult.Success)
             {
-                PORTHDIRS = (portHPin3Direction == 0 ? 0 : 1) << 3 | (portHPin2Direction == 0 ? 0 : 1) << 2 | (portHPin1Direction == 0 ? 0 : 1) << 1 | (portHPin0Direction == 0 ? 0 : 1);
+                PORTHDIRS = (portHPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3 | (portHPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2 | (portHPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1 | (portHPin0Direction == PORTDIRS.INPUT ? 0 : 1);
             }
         }
         #endregion
@@ -417,7 +417,7 @@ namespace CalnoRix
 
                     if (loadResult != NativeLoader.LoadResult.Success)
                     {
-                        PORTADIRS = (portAPin7Direction == 0 ? 0 : 1) << 7 | (portAPin6Direction == 0 ? 0 : 1) << 6 | (portAPin5Direction == 0 ? 0 : 1) << 5 | (portAPin4Direction == 0 ? 0 : 1) << 4 | (portAPin3Direction == 0 ? 0 : 1) << 3 | (portAPin2Direction == 0 ? 0 : 1) << 2 | (portAPin1Direction == 0 ? 0 : 1) << 1 | (portAPin0Direction == 0 ? 0 : 1);
+                        PORTADIRS = (portAPin7Direction == PORTDIRS.INPUT ? 0 : 1) << 7 | (portAPin6Direction == PORTDIRS.INPUT ? 0 : 1) << 6 | (portAPin5Direction == PORTDIRS.INPUT ? 0 : 1) << 5 | (portAPin4Direction == PORTDIRS.INPUT ? 0 : 1) << 4 | (portAPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3 | (portAPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2 | (portAPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1 | (portAPin0Direction == PORTDIRS.INPUT ? 0 : 1);
                     }
 
                     SetPortABitCfg((int)SmartGPIO.Pin.Pin0, Convert.ToInt32(portAPin0Direction));
@@ -458,7 +458,7 @@ namespace CalnoRix
 
                     if (loadResult != NativeLoader.LoadResult.Success)
                     {
-                        PORTADIRS = (portAPin7Direction == 0 ? 0 : 1) << 7 | (portAPin6Direction == 0 ? 0 : 1) << 6 | (portAPin5Direction == 0 ? 0 : 1) << 5 | (portAPin4Direction == 0 ? 0 : 1) << 4 | (portAPin3Direction == 0 ? 0 : 1) << 3 | (portAPin2Direction == 0 ? 0 : 1) << 2 | (portAPin1Direction == 0 ? 0 : 1) << 1 | (portAPin0Direction == 0 ? 0 : 1);
+                        PORTADIRS = (portAPin7Direction == PORTDIRS.INPUT ? 0 : 1) << 7 | (portAPin6Direction == PORTDIRS.INPUT ? 0 : 1) << 6 | (portAPin5Direction == PORTDIRS.INPUT ? 0 : 1) << 5 | (portAPin4Direction == PORTDIRS.INPUT ? 0 : 1) << 4 | (portAPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3 | (portAPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2 | (portAPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1 | (portAPin0Direction == PORTDIRS.INPUT ? 0 : 1);
                     }
 
                     SetPortABitCfg((int)SmartGPIO.Pin.Pin1, Convert.ToInt32(portAPin1Direction));
@@ -499,7 +499,7 @@ namespace CalnoRix
 
                     if (loadResult != NativeLoader.LoadResult.Success)
                     {
-                        PORTADIRS = (portAPin7Direction == 0 ? 0 : 1) << 7 | (portAPin6Direction == 0 ? 0 : 1) << 6 | (portAPin5Direction == 0 ? 0 : 1) << 5 | (portAPin4Direction == 0 ? 0 : 1) << 4 | (portAPin3Direction == 0 ? 0 : 1) << 3 | (portAPin2Direction == 0 ? 0 : 1) << 2 | (portAPin1Direction == 0 ? 0 : 1) << 1 | (portAPin0Direction == 0 ? 0 : 1);
+                        PORTADIRS = (portAPin7Direction == PORTDIRS.INPUT ? 0 : 1) << 7 | (portAPin6Direction == PORTDIRS.INPUT ? 0 : 1) << 6 | (portAPin5Direction == PORTDIRS.INPUT ? 0 : 1) << 5 | (portAPin4Direction == PORTDIRS.INPUT ? 0 : 1) << 4 | (portAPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3 | (portAPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2 | (portAPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1 | (portAPin0Direction == PORTDIRS.INPUT ? 0 : 1);
                     }
 
                     SetPortABitCfg((int)SmartGPIO.Pin.Pin2, Convert.ToInt32(portAPin2Direction));
@@ -540,7 +540,7 @@ namespace CalnoRix
 
                     if (loadResult != NativeLoader.LoadResult.Success)
                     {
-                        PORTADIRS = (portAPin7Direction == 0 ? 0 : 1) << 7 | (portAPin6Direction == 0 ? 0 : 1) << 6 | (portAPin5Direction == 0 ? 0 : 1) << 5 | (portAPin4Direction == 0 ? 0 : 1) << 4 | (portAPin3Direction == 0 ? 0 : 1) << 3 | (portAPin2Direction == 0 ? 0 : 1) << 2 | (portAPin1Direction == 0 ? 0 : 1) << 1 | (portAPin0Direction == 0 ? 0 : 1);
+                        PORTADIRS = (portAPin7Direction == PORTDIRS.INPUT ? 0 : 1) << 7 | (portAPin6Direction == PORTDIRS.INPUT ? 0 : 1) << 6 | (portAPin5Direction == PORTDIRS.INPUT ? 0 : 1) << 5 | (portAPin4Direction == PORTDIRS.INPUT ? 0 : 1) << 4 | (portAPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3 | (portAPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2 | (portAPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1 | (portAPin0Direction == PORTDIRS.INPUT ? 0 : 1);
                     }
 
                     SetPortABitCfg((int)SmartGPIO.Pin.Pin3, Convert.ToInt32(portAPin3Direction));
@@ -581,7 +581,7 @@ namespace CalnoRix
 
                     if (loadResult != NativeLoader.LoadResult.Success)
                     {
-                        PORTADIRS = (portAPin7Direction == 0 ? 0 : 1) << 7 | (portAPin6Direction == 0 ? 0 : 1) << 6 | (portAPin5Direction == 0 ? 0 : 1) << 5 | (portAPin4Direction == 0 ? 0 : 1) << 4 | (portAPin3Direction == 0 ? 0 : 1) << 3 | (portAPin2Direction == 0 ? 0 : 1) << 2 | (portAPin1Direction == 0 ? 0 : 1) << 1 | (portAPin0Direction == 0 ? 0 : 1);
+                        PORTADIRS = (portAPin7Direction == PORTDIRS.INPUT ? 0 : 1) << 7 | (portAPin6Direction == PORTDIRS.INPUT ? 0 : 1) << 6 | (portAPin5Direction == PORTDIRS.INPUT ? 0 : 1) << 5 | (portAPin4Direction == PORTDIRS.INPUT ? 0 : 1) << 4 | (portAPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3 | (portAPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2 | (portAPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1 | (portAPin0Direction == PORTDIRS.INPUT ? 0 : 1);
                     }
 
                     SetPortABitCfg((int)SmartGPIO.Pin.Pin4, Convert.ToInt32(portAPin4Direction));
@@ -622,7 +622,7 @@ namespace CalnoRix
 
                     if (loadResult != NativeLoader.LoadResult.Success)
                     {
-                        PORTADIRS = (portAPin7Direction == 0 ? 0 : 1) << 7 | (portAPin6Direction == 0 ? 0 : 1) << 6 | (portAPin5Direction == 0 ? 0 : 1) << 5 | (portAPin4Direction == 0 ? 0 : 1) << 4 | (portAPin3Direction == 0 ? 0 : 1) << 3 | (portAPin2Direction == 0 ? 0 : 1) << 2 | (portAPin1Direction == 0 ? 0 : 1) << 1 | (portAPin0Direction == 0 ? 0 : 1);
+                        PORTADIRS = (portAPin7Direction == PORTDIRS.INPUT ? 0 : 1) << 7 | (portAPin6Direction == PORTDIRS.INPUT ? 0 : 1) << 6 | (portAPin5Direction == PORTDIRS.INPUT ? 0 : 1) << 5 | (portAPin4Direction == PORTDIRS.INPUT ? 0 : 1) << 4 | (portAPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3 | (portAPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2 | (portAPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1 | (portAPin0Direction == PORTDIRS.INPUT ? 0 : 1);
                     }
 
                     SetPortABitCfg((int)SmartGPIO.Pin.Pin5, Convert.ToInt32(portAPin5Direction));
@@ -663,7 +663,7 @@ namespace CalnoRix
 
                     if (loadResult != NativeLoader.LoadResult.Success)
                     {
-                        PORTADIRS = (portAPin7Direction == 0 ? 0 : 1) << 7 | (portAPin6Direction == 0 ? 0 : 1) << 6 | (portAPin5Direction == 0 ? 0 : 1) << 5 | (portAPin4Direction == 0 ? 0 : 1) << 4 | (portAPin3Direction == 0 ? 0 : 1) << 3 | (portAPin2Direction == 0 ? 0 : 1) << 2 | (portAPin1Direction == 0 ? 0 : 1) << 1 | (portAPin0Direction == 0 ? 0 : 1);
+                        PORTADIRS = (portAPin7Direction == PORTDIRS.INPUT ? 0 : 1) << 7 | (portAPin6Direction == PORTDIRS.INPUT ? 0 : 1) << 6 | (portAPin5Direction == PORTDIRS.INPUT ? 0 : 1) << 5 | (portAPin4Direction == PORTDIRS.INPUT ? 0 : 1) << 4 | (portAPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3 | (portAPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2 | (portAPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1 | (portAPin0Direction == PORTDIRS.INPUT ? 0 : 1);
                     }
 
                     SetPortABitCfg((int)SmartGPIO.Pin.Pin6, Convert.ToInt32(portAPin6Direction));
@@ -704,7 +704,7 @@ namespace CalnoRix
 
                     if (loadResult != NativeLoader.LoadResult.Success)
                     {
-                        PORTADIRS = (portAPin7Direction == 0 ? 0 : 1) << 7 | (portAPin6Direction == 0 ? 0 : 1) << 6 | (portAPin5Direction == 0 ? 0 : 1) << 5 | (portAPin4Direction == 0 ? 0 : 1) << 4 | (portAPin3Direction == 0 ? 0 : 1) << 3 | (portAPin2Direction == 0 ? 0 : 1) << 2 | (portAPin1Direction == 0 ? 0 : 1) << 1 | (portAPin0Direction == 0 ? 0 : 1);
+                        PORTADIRS = (portAPin7Direction == PORTDIRS.INPUT ? 0 : 1) << 7 | (portAPin6Direction == PORTDIRS.INPUT ? 0 : 1) << 6 | (portAPin5Direction == PORTDIRS.INPUT ? 0 : 1) << 5 | (portAPin4Direction == PORTDIRS.INPUT ? 0 : 1) << 4 | (portAPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3 | (portAPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2 | (portAPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1 | (portAPin0Direction == PORTDIRS.INPUT ? 0 : 1);
                     }
 
                     SetPortABitCfg((int)SmartGPIO.Pin.Pin7, Convert.ToInt32(portAPin7Direction));

@@ -109,14 +109,14 @@ namespace CalnoRix
 						// Each pin contributes bit n as 1 when its direction enum
 						// is nonzero. Example: pins 0 and 7 nonzero and the rest zero give 1<<7 |
 						// 1 = 0x81 = 129, which PORTBDIRS caches and passes to SetPortBCfg.
-						PORTBDIRS=((portBPin7Direction==0)?0:1)<<7 | 
-							((portBPin6Direction==0)?0:1)<<6 | 
-							((portBPin5Direction==0)?0:1)<<5 | 
-							((portBPin4Direction==0)?0:1)<<4 | 
-							((portBPin3Direction==0)?0:1)<<3 | 
-							((portBPin2Direction==0)?0:1)<<2 | 
-							((portBPin1Direction==0)?0:1)<<1 | 
-							((portBPin0Direction==0)?0:1);
+						PORTBDIRS=((portBPin7Direction==PORTDIRS.INPUT)?0:1)<<7 | 
+							((portBPin6Direction==PORTDIRS.INPUT)?0:1)<<6 | 
+							((portBPin5Direction==PORTDIRS.INPUT)?0:1)<<5 | 
+							((portBPin4Direction==PORTDIRS.INPUT)?0:1)<<4 | 
+							((portBPin3Direction==PORTDIRS.INPUT)?0:1)<<3 | 
+							((portBPin2Direction==PORTDIRS.INPUT)?0:1)<<2 | 
+							((portBPin1Direction==PORTDIRS.INPUT)?0:1)<<1 | 
+							((portBPin0Direction==PORTDIRS.INPUT)?0:1);
 					}
 					// Runs in both modes, and after the whole-port write when syncing. Because
 					// PORTBDIRS catches its own exceptions, a failing port write does not stop
@@ -151,14 +151,14 @@ namespace CalnoRix
 					{
 						// The mask comes from the eight cached pin fields, not from the
 						// controller, so pins configured by any other route are not picked up.
-						PORTBDIRS=((portBPin7Direction==0)?0:1)<<7 | 
-							((portBPin6Direction==0)?0:1)<<6 | 
-							((portBPin5Direction==0)?0:1)<<5 | 
-							((portBPin4Direction==0)?0:1)<<4 | 
-							((portBPin3Direction==0)?0:1)<<3 | 
-							((portBPin2Direction==0)?0:1)<<2 | 
-							((portBPin1Direction==0)?0:1)<<1 | 
-							((portBPin0Direction==0)?0:1);
+						PORTBDIRS=((portBPin7Direction==PORTDIRS.INPUT)?0:1)<<7 | 
+							((portBPin6Direction==PORTDIRS.INPUT)?0:1)<<6 | 
+							((portBPin5Direction==PORTDIRS.INPUT)?0:1)<<5 | 
+							((portBPin4Direction==PORTDIRS.INPUT)?0:1)<<4 | 
+							((portBPin3Direction==PORTDIRS.INPUT)?0:1)<<3 | 
+							((portBPin2Direction==PORTDIRS.INPUT)?0:1)<<2 | 
+							((portBPin1Direction==PORTDIRS.INPUT)?0:1)<<1 | 
+							((portBPin0Direction==PORTDIRS.INPUT)?0:1);
 					}
 					// Writes only pin 1's configuration, using the enum's numeric value.
 					SetPortBBitCfg(1,Convert.ToInt32(portBPin1Direction));
@@ -187,14 +187,14 @@ namespace CalnoRix
 					portBPin2Direction=value;
 					if(loadResult != NativeLoader.LoadResult.Success)
 					{
-						PORTBDIRS=((portBPin7Direction==0)?0:1)<<7 | 
-							((portBPin6Direction==0)?0:1)<<6 |
-							((portBPin5Direction==0)?0:1)<<5 | 
-							((portBPin4Direction==0)?0:1)<<4 | 
-							((portBPin3Direction==0)?0:1)<<3 | 
-							((portBPin2Direction==0)?0:1)<<2 | 
-							((portBPin1Direction==0)?0:1)<<1 | 
-							((portBPin0Direction==0)?0:1);
+						PORTBDIRS=((portBPin7Direction==PORTDIRS.INPUT)?0:1)<<7 | 
+							((portBPin6Direction==PORTDIRS.INPUT)?0:1)<<6 |
+							((portBPin5Direction==PORTDIRS.INPUT)?0:1)<<5 | 
+							((portBPin4Direction==PORTDIRS.INPUT)?0:1)<<4 | 
+							((portBPin3Direction==PORTDIRS.INPUT)?0:1)<<3 | 
+							((portBPin2Direction==PORTDIRS.INPUT)?0:1)<<2 | 
+							((portBPin1Direction==PORTDIRS.INPUT)?0:1)<<1 | 
+							((portBPin0Direction==PORTDIRS.INPUT)?0:1);
 					}
 					// A failure here is swallowed after the field has changed, so the getter and
 					// the controller may then disagree for this pin.
@@ -226,14 +226,14 @@ namespace CalnoRix
 					portBPin3Direction=value;
 					if(loadResult != NativeLoader.LoadResult.Success)
 					{
-						PORTBDIRS=((portBPin7Direction==0)?0:1)<<7 | 
-							((portBPin6Direction==0)?0:1)<<6 |
-							((portBPin5Direction==0)?0:1)<<5 | 
-							((portBPin4Direction==0)?0:1)<<4 | 
-							((portBPin3Direction==0)?0:1)<<3 | 
-							((portBPin2Direction==0)?0:1)<<2 | 
-							((portBPin1Direction==0)?0:1)<<1 | 
-							((portBPin0Direction==0)?0:1);
+						PORTBDIRS=((portBPin7Direction==PORTDIRS.INPUT)?0:1)<<7 | 
+							((portBPin6Direction==PORTDIRS.INPUT)?0:1)<<6 |
+							((portBPin5Direction==PORTDIRS.INPUT)?0:1)<<5 | 
+							((portBPin4Direction==PORTDIRS.INPUT)?0:1)<<4 | 
+							((portBPin3Direction==PORTDIRS.INPUT)?0:1)<<3 | 
+							((portBPin2Direction==PORTDIRS.INPUT)?0:1)<<2 | 
+							((portBPin1Direction==PORTDIRS.INPUT)?0:1)<<1 | 
+							((portBPin0Direction==PORTDIRS.INPUT)?0:1);
 					}
 					// Writes pin 3's direction on its own; in sync mode the same value has already
 					// gone out as bit 3 of the full mask.
@@ -266,14 +266,14 @@ namespace CalnoRix
 					{
 						// Assigned through the PORTBDIRS property rather than its field, so the
 						// port-wide SetPortBCfg write happens as well as the cache update.
-						PORTBDIRS=((portBPin7Direction==0)?0:1)<<7 | 
-							((portBPin6Direction==0)?0:1)<<6 |
-							((portBPin5Direction==0)?0:1)<<5 | 
-							((portBPin4Direction==0)?0:1)<<4 | 
-							((portBPin3Direction==0)?0:1)<<3 | 
-							((portBPin2Direction==0)?0:1)<<2 | 
-							((portBPin1Direction==0)?0:1)<<1 | 
-							((portBPin0Direction==0)?0:1);
+						PORTBDIRS=((portBPin7Direction==PORTDIRS.INPUT)?0:1)<<7 | 
+							((portBPin6Direction==PORTDIRS.INPUT)?0:1)<<6 |
+							((portBPin5Direction==PORTDIRS.INPUT)?0:1)<<5 | 
+							((portBPin4Direction==PORTDIRS.INPUT)?0:1)<<4 | 
+							((portBPin3Direction==PORTDIRS.INPUT)?0:1)<<3 | 
+							((portBPin2Direction==PORTDIRS.INPUT)?0:1)<<2 | 
+							((portBPin1Direction==PORTDIRS.INPUT)?0:1)<<1 | 
+							((portBPin0Direction==PORTDIRS.INPUT)?0:1);
 					}
 					SetPortBBitCfg(4,Convert.ToInt32(portBPin4Direction));
 				}
@@ -302,14 +302,14 @@ namespace CalnoRix
 					portBPin5Direction=value;
 					if(loadResult != NativeLoader.LoadResult.Success)
 					{
-						PORTBDIRS=((portBPin7Direction==0)?0:1)<<7 | 
-							((portBPin6Direction==0)?0:1)<<6 | 
-							((portBPin5Direction==0)?0:1)<<5 | 
-							((portBPin4Direction==0)?0:1)<<4 | 
-							((portBPin3Direction==0)?0:1)<<3 | 
-							((portBPin2Direction==0)?0:1)<<2 | 
-							((portBPin1Direction==0)?0:1)<<1 | 
-							((portBPin0Direction==0)?0:1);
+						PORTBDIRS=((portBPin7Direction==PORTDIRS.INPUT)?0:1)<<7 | 
+							((portBPin6Direction==PORTDIRS.INPUT)?0:1)<<6 | 
+							((portBPin5Direction==PORTDIRS.INPUT)?0:1)<<5 | 
+							((portBPin4Direction==PORTDIRS.INPUT)?0:1)<<4 | 
+							((portBPin3Direction==PORTDIRS.INPUT)?0:1)<<3 | 
+							((portBPin2Direction==PORTDIRS.INPUT)?0:1)<<2 | 
+							((portBPin1Direction==PORTDIRS.INPUT)?0:1)<<1 | 
+							((portBPin0Direction==PORTDIRS.INPUT)?0:1);
 					}
 					// Writes pin 5's configuration on its own, after any whole-port write.
 					SetPortBBitCfg(5,Convert.ToInt32(portBPin5Direction));
@@ -338,14 +338,14 @@ namespace CalnoRix
 					portBPin6Direction=value;
 					if(loadResult != NativeLoader.LoadResult.Success)
 					{
-						PORTBDIRS=((portBPin7Direction==0)?0:1)<<7 | 
-							((portBPin6Direction==0)?0:1)<<6 | 
-							((portBPin5Direction==0)?0:1)<<5 | 
-							((portBPin4Direction==0)?0:1)<<4 | 
-							((portBPin3Direction==0)?0:1)<<3 | 
-							((portBPin2Direction==0)?0:1)<<2 | 
-							((portBPin1Direction==0)?0:1)<<1 | 
-							((portBPin0Direction==0)?0:1);
+						PORTBDIRS=((portBPin7Direction==PORTDIRS.INPUT)?0:1)<<7 | 
+							((portBPin6Direction==PORTDIRS.INPUT)?0:1)<<6 | 
+							((portBPin5Direction==PORTDIRS.INPUT)?0:1)<<5 | 
+							((portBPin4Direction==PORTDIRS.INPUT)?0:1)<<4 | 
+							((portBPin3Direction==PORTDIRS.INPUT)?0:1)<<3 | 
+							((portBPin2Direction==PORTDIRS.INPUT)?0:1)<<2 | 
+							((portBPin1Direction==PORTDIRS.INPUT)?0:1)<<1 | 
+							((portBPin0Direction==PORTDIRS.INPUT)?0:1);
 					}
 					// In sync mode, pin 6's direction therefore reaches the controller twice: once
 					// in the full mask and once here.
@@ -377,14 +377,14 @@ namespace CalnoRix
 					{
 						// Every term is 0 or 1 shifted by 0 to 7, so the rebuilt mask always lies
 						// in 0..255. With all eight pins nonzero, it is 255.
-						PORTBDIRS=((portBPin7Direction==0)?0:1)<<7 | 
-							((portBPin6Direction==0)?0:1)<<6 | 
-							((portBPin5Direction==0)?0:1)<<5 | 
-							((portBPin4Direction==0)?0:1)<<4 | 
-							((portBPin3Direction==0)?0:1)<<3 | 
-							((portBPin2Direction==0)?0:1)<<2 | 
-							((portBPin1Direction==0)?0:1)<<1 | 
-							((portBPin0Direction==0)?0:1);
+						PORTBDIRS=((portBPin7Direction==PORTDIRS.INPUT)?0:1)<<7 | 
+							((portBPin6Direction==PORTDIRS.INPUT)?0:1)<<6 | 
+							((portBPin5Direction==PORTDIRS.INPUT)?0:1)<<5 | 
+							((portBPin4Direction==PORTDIRS.INPUT)?0:1)<<4 | 
+							((portBPin3Direction==PORTDIRS.INPUT)?0:1)<<3 | 
+							((portBPin2Direction==PORTDIRS.INPUT)?0:1)<<2 | 
+							((portBPin1Direction==PORTDIRS.INPUT)?0:1)<<1 | 
+							((portBPin0Direction==PORTDIRS.INPUT)?0:1);
 					}
 					// Writes the top pin's configuration on its own with the enum's numeric value.
 					SetPortBBitCfg(7,Convert.ToInt32(portBPin7Direction));
@@ -747,14 +747,14 @@ namespace CalnoRix
 						// Built the same way as the port B mask but from the portCPin fields.
 						// Example: only pins 2 and 3 nonzero give 4 | 8 = 12, which PORTCDIRS
 						// caches and sends to SetPortCCfg.
-						PORTCDIRS=((portCPin7Direction==0)?0:1)<<7 | 
-							((portCPin6Direction==0)?0:1)<<6 | 
-							((portCPin5Direction==0)?0:1)<<5 | 
-							((portCPin4Direction==0)?0:1)<<4 | 
-							((portCPin3Direction==0)?0:1)<<3 | 
-							((portCPin2Direction==0)?0:1)<<2 | 
-							((portCPin1Direction==0)?0:1)<<1 | 
-							((portCPin0Direction==0)?0:1);
+						PORTCDIRS=((portCPin7Direction==PORTDIRS.INPUT)?0:1)<<7 | 
+							((portCPin6Direction==PORTDIRS.INPUT)?0:1)<<6 | 
+							((portCPin5Direction==PORTDIRS.INPUT)?0:1)<<5 | 
+							((portCPin4Direction==PORTDIRS.INPUT)?0:1)<<4 | 
+							((portCPin3Direction==PORTDIRS.INPUT)?0:1)<<3 | 
+							((portCPin2Direction==PORTDIRS.INPUT)?0:1)<<2 | 
+							((portCPin1Direction==PORTDIRS.INPUT)?0:1)<<1 | 
+							((portCPin0Direction==PORTDIRS.INPUT)?0:1);
 					}
 					// Runs whatever the sync mode; a failure in the whole-port write has already
 					// been caught inside PORTCDIRS.
@@ -785,14 +785,14 @@ namespace CalnoRix
 					portCPin1Direction=value;
 					if(loadResult != NativeLoader.LoadResult.Success)
 					{
-						PORTCDIRS=((portCPin7Direction==0)?0:1)<<7 | 
-							((portCPin6Direction==0)?0:1)<<6 | 
-							((portCPin5Direction==0)?0:1)<<5 | 
-							((portCPin4Direction==0)?0:1)<<4 | 
-							((portCPin3Direction==0)?0:1)<<3 | 
-							((portCPin2Direction==0)?0:1)<<2 | 
-							((portCPin1Direction==0)?0:1)<<1 | 
-							((portCPin0Direction==0)?0:1);
+						PORTCDIRS=((portCPin7Direction==PORTDIRS.INPUT)?0:1)<<7 | 
+							((portCPin6Direction==PORTDIRS.INPUT)?0:1)<<6 | 
+							((portCPin5Direction==PORTDIRS.INPUT)?0:1)<<5 | 
+							((portCPin4Direction==PORTDIRS.INPUT)?0:1)<<4 | 
+							((portCPin3Direction==PORTDIRS.INPUT)?0:1)<<3 | 
+							((portCPin2Direction==PORTDIRS.INPUT)?0:1)<<2 | 
+							((portCPin1Direction==PORTDIRS.INPUT)?0:1)<<1 | 
+							((portCPin0Direction==PORTDIRS.INPUT)?0:1);
 					}
 					// Writes pin 1's configuration on its own.
 					SetPortCBitCfg(1,Convert.ToInt32(portCPin1Direction));
@@ -821,14 +821,14 @@ namespace CalnoRix
 					portCPin2Direction=value;
 					if(loadResult != NativeLoader.LoadResult.Success)
 					{
-						PORTCDIRS=((portCPin7Direction==0)?0:1)<<7 | 
-							((portCPin6Direction==0)?0:1)<<6 |
-							((portCPin5Direction==0)?0:1)<<5 | 
-							((portCPin4Direction==0)?0:1)<<4 | 
-							((portCPin3Direction==0)?0:1)<<3 | 
-							((portCPin2Direction==0)?0:1)<<2 | 
-							((portCPin1Direction==0)?0:1)<<1 | 
-							((portCPin0Direction==0)?0:1);
+						PORTCDIRS=((portCPin7Direction==PORTDIRS.INPUT)?0:1)<<7 | 
+							((portCPin6Direction==PORTDIRS.INPUT)?0:1)<<6 |
+							((portCPin5Direction==PORTDIRS.INPUT)?0:1)<<5 | 
+							((portCPin4Direction==PORTDIRS.INPUT)?0:1)<<4 | 
+							((portCPin3Direction==PORTDIRS.INPUT)?0:1)<<3 | 
+							((portCPin2Direction==PORTDIRS.INPUT)?0:1)<<2 | 
+							((portCPin1Direction==PORTDIRS.INPUT)?0:1)<<1 | 
+							((portCPin0Direction==PORTDIRS.INPUT)?0:1);
 					}
 					// Writes pin 2's configuration with the enum's numeric value.
 					SetPortCBitCfg(2,Convert.ToInt32(portCPin2Direction));
@@ -858,14 +858,14 @@ namespace CalnoRix
 					portCPin3Direction=value;
 					if(loadResult != NativeLoader.LoadResult.Success)
 					{
-						PORTCDIRS=((portCPin7Direction==0)?0:1)<<7 | 
-							((portCPin6Direction==0)?0:1)<<6 |
-							((portCPin5Direction==0)?0:1)<<5 | 
-							((portCPin4Direction==0)?0:1)<<4 | 
-							((portCPin3Direction==0)?0:1)<<3 | 
-							((portCPin2Direction==0)?0:1)<<2 | 
-							((portCPin1Direction==0)?0:1)<<1 | 
-							((portCPin0Direction==0)?0:1);
+						PORTCDIRS=((portCPin7Direction==PORTDIRS.INPUT)?0:1)<<7 | 
+							((portCPin6Direction==PORTDIRS.INPUT)?0:1)<<6 |
+							((portCPin5Direction==PORTDIRS.INPUT)?0:1)<<5 | 
+							((portCPin4Direction==PORTDIRS.INPUT)?0:1)<<4 | 
+							((portCPin3Direction==PORTDIRS.INPUT)?0:1)<<3 | 
+							((portCPin2Direction==PORTDIRS.INPUT)?0:1)<<2 | 
+							((portCPin1Direction==PORTDIRS.INPUT)?0:1)<<1 | 
+							((portCPin0Direction==PORTDIRS.INPUT)?0:1);
 					}
 					// Writes pin 3's configuration on its own.
 					SetPortCBitCfg(3,Convert.ToInt32(portCPin3Direction));
@@ -896,14 +896,14 @@ namespace CalnoRix
 					{
 						// Pins 5 to 7 still contribute from their cached fields, so the mask
 						// covers the whole port.
-						PORTCDIRS=((portCPin7Direction==0)?0:1)<<7 | 
-							((portCPin6Direction==0)?0:1)<<6 |
-							((portCPin5Direction==0)?0:1)<<5 | 
-							((portCPin4Direction==0)?0:1)<<4 | 
-							((portCPin3Direction==0)?0:1)<<3 | 
-							((portCPin2Direction==0)?0:1)<<2 | 
-							((portCPin1Direction==0)?0:1)<<1 | 
-							((portCPin0Direction==0)?0:1);
+						PORTCDIRS=((portCPin7Direction==PORTDIRS.INPUT)?0:1)<<7 | 
+							((portCPin6Direction==PORTDIRS.INPUT)?0:1)<<6 |
+							((portCPin5Direction==PORTDIRS.INPUT)?0:1)<<5 | 
+							((portCPin4Direction==PORTDIRS.INPUT)?0:1)<<4 | 
+							((portCPin3Direction==PORTDIRS.INPUT)?0:1)<<3 | 
+							((portCPin2Direction==PORTDIRS.INPUT)?0:1)<<2 | 
+							((portCPin1Direction==PORTDIRS.INPUT)?0:1)<<1 | 
+							((portCPin0Direction==PORTDIRS.INPUT)?0:1);
 					}
 					// Writes pin 4's configuration after any whole-port write.
 					SetPortCBitCfg(4,Convert.ToInt32(portCPin4Direction));

@@ -108,7 +108,7 @@ namespace CalnoRix
 					this.portEPin0Direction = value;
 					if (this.loadResult != NativeLoader.LoadResult.Success)
 					{
-						this.PORTEDIRS = ((this.portEPin7Direction == 0) ? 0 : 1) << 7 | ((this.portEPin6Direction == 0) ? 0 : 1) << 6 | ((this.portEPin5Direction == 0) ? 0 : 1) << 5 | ((this.portEPin4Direction == 0) ? 0 : 1) << 4 | ((this.portEPin3Direction == 0) ? 0 : 1) << 3 | ((this.portEPin2Direction == 0) ? 0 : 1) << 2 | ((this.portEPin1Direction == 0) ? 0 : 1) << 1 | ((this.portEPin0Direction == 0) ? 0 : 1);
+						this.PORTEDIRS = ((this.portEPin7Direction == PORTDIRS.INPUT) ? 0 : 1) << 7 | ((this.portEPin6Direction == PORTDIRS.INPUT) ? 0 : 1) << 6 | ((this.portEPin5Direction == PORTDIRS.INPUT) ? 0 : 1) << 5 | ((this.portEPin4Direction == PORTDIRS.INPUT) ? 0 : 1) << 4 | ((this.portEPin3Direction == PORTDIRS.INPUT) ? 0 : 1) << 3 | ((this.portEPin2Direction == PORTDIRS.INPUT) ? 0 : 1) << 2 | ((this.portEPin1Direction == PORTDIRS.INPUT) ? 0 : 1) << 1 | ((this.portEPin0Direction == PORTDIRS.INPUT) ? 0 : 1);
 					}
 					SetPortEBitCfg(0, System.Convert.ToInt32(this.portEPin0Direction));
 				}
@@ -134,7 +134,7 @@ namespace CalnoRix
 					this.portEPin1Direction = value;
 					if (this.loadResult != NativeLoader.LoadResult.Success)
 					{
-						this.PORTEDIRS = ((this.portEPin7Direction == 0) ? 0 : 1) << 7 | ((this.portEPin6Direction == 0) ? 0 : 1) << 6 | ((this.portEPin5Direction == 0) ? 0 : 1) << 5 | ((this.portEPin4Direction == 0) ? 0 : 1) << 4 | ((this.portEPin3Direction == 0) ? 0 : 1) << 3 | ((this.portEPin2Direction == 0) ? 0 : 1) << 2 | ((this.portEPin1Direction == 0) ? 0 : 1) << 1 | ((this.portEPin0Direction == 0) ? 0 : 1);
+						this.PORTEDIRS = ((this.portEPin7Direction == PORTDIRS.INPUT) ? 0 : 1) << 7 | ((this.portEPin6Direction == PORTDIRS.INPUT) ? 0 : 1) << 6 | ((this.portEPin5Direction == PORTDIRS.INPUT) ? 0 : 1) << 5 | ((this.portEPin4Direction == PORTDIRS.INPUT) ? 0 : 1) << 4 | ((this.portEPin3Direction == PORTDIRS.INPUT) ? 0 : 1) << 3 | ((this.portEPin2Direction == PORTDIRS.INPUT) ? 0 : 1) << 2 | ((this.portEPin1Direction == PORTDIRS.INPUT) ? 0 : 1) << 1 | ((this.portEPin0Direction == PORTDIRS.INPUT) ? 0 : 1);
 					}
 					SetPortEBitCfg(1, System.Convert.ToInt32(this.portEPin1Direction));
 				}
@@ -160,7 +160,7 @@ namespace CalnoRix
 					this.portEPin2Direction = value;
 					if (this.loadResult != NativeLoader.LoadResult.Success)
 					{
-						this.PORTEDIRS = ((this.portEPin7Direction == 0) ? 0 : 1) << 7 | ((this.portEPin6Direction == 0) ? 0 : 1) << 6 | ((this.portEPin5Direction == 0) ? 0 : 1) << 5 | ((this.portEPin4Direction == 0) ? 0 : 1) << 4 | ((this.portEPin3Direction == 0) ? 0 : 1) << 3 | ((this.portEPin2Direction == 0) ? 0 : 1) << 2 | ((this.portEPin1Direction == 0) ? 0 : 1) << 1 | ((this.portEPin0Direction == 0) ? 0 : 1);
+						this.PORTEDIRS = ((this.portEPin7Direction == PORTDIRS.INPUT) ? 0 : 1) << 7 | ((this.portEPin6Direction == PORTDIRS.INPUT) ? 0 : 1) << 6 | ((this.portEPin5Direction == PORTDIRS.INPUT) ? 0 : 1) << 5 | ((this.portEPin4Direction == PORTDIRS.INPUT) ? 0 : 1) << 4 | ((this.portEPin3Direction == PORTDIRS.INPUT) ? 0 : 1) << 3 | ((this.portEPin2Direction == PORTDIRS.INPUT) ? 0 : 1) << 2 | ((this.portEPin1Direction == PORTDIRS.INPUT) ? 0 : 1) << 1 | ((this.portEPin0Direction == PORTDIRS.INPUT) ? 0 : 1);
 					}
 					SetPortEBitCfg(2, System.Convert.ToInt32(this.portEPin2Direction));
 				}
@@ -186,7 +186,7 @@ namespace CalnoRix
 					this.portEPin3Direction = value;
 					if (this.loadResult != NativeLoader.LoadResult.Success)
 					{
-						this.PORTEDIRS = ((this.portEPin7Direction == 0) ? 0 : 1) << 7 | ((this.portEPin6Direction == 0) ? 0 : 1) << 6 | ((this.portEPin5Direction == 0) ? 0 : 1) << 5 | ((this.portEPin4Direction == 0) ? 0 : 1) << 4 | ((this.portEPin3Direction == 0) ? 0 : 1) << 3 | ((this.portEPin2Direction == 0) ? 0 : 1) << 2 | ((this.portEPin1Direction == 0) ? 0 : 1) << 1 | ((this.portEPin0Direction == 0) ? 0 : 1);
+						this.PORTEDIRS = ((this.portEPin7Direction == PORTDIRS.INPUT) ? 0 : 1) << 7 | ((this.portEPin6Direction == PORTDIRS.INPUT) ? 0 : 1) << 6 | ((this.portEPin5Direction == PORTDIRS.INPUT) ? 0 : 1) << 5 | ((this.portEPin4Direction == PORTDIRS.INPUT) ? 0 : 1) << 4 | ((this.portEPin3Direction == PORTDIRS.INPUT) ? 0 : 1) << 3 | ((this.portEPin2Direction == PORTDIRS.INPUT) ? 0 : 1) << 2 | ((this.portEPin1Direction == PORTDIRS.INPUT) ? 0 : 1) << 1 | ((this.portEPin0Direction == PORTDIRS.INPUT) ? 0 : 1);
 					}
 					SetPortEBitCfg(3, System.Convert.ToInt32(this.portEPin3Direction));
 				}
@@ -212,7 +212,7 @@ namespace CalnoRix
 					this.portEPin4Direction = value;
 					if (this.loadResult != NativeLoader.LoadResult.Success)
 					{
-						this.PORTEDIRS = ((this.portEPin7Direction == 0) ? 0 : 1) << 7 | ((this.portEPin6Direction == 0) ? 0 : 1) << 6 | ((this.portEPin5Direction == 0) ? 0 : 1) << 5 | ((this.portEPin4Direction == 0) ? 0 : 1) << 4 | ((this.portEPin3Direction == 0) ? 0 : 1) << 3 | ((this.portEPin2Direction == 0) ? 0 : 1) << 2 | ((this.portEPin1Direction == 0) ? 0 : 1) << 1 | ((this.portEPin0Direction == 0) ? 0 : 1);
+						this.PORTEDIRS = ((this.portEPin7Direction == PORTDIRS.INPUT) ? 0 : 1) << 7 | ((this.portEPin6Direction == PORTDIRS.INPUT) ? 0 : 1) << 6 | ((this.portEPin5Direction == PORTDIRS.INPUT) ? 0 : 1) << 5 | ((this.portEPin4Direction == PORTDIRS.INPUT) ? 0 : 1) << 4 | ((this.portEPin3Direction == PORTDIRS.INPUT) ? 0 : 1) << 3 | ((this.portEPin2Direction == PORTDIRS.INPUT) ? 0 : 1) << 2 | ((this.portEPin1Direction == PORTDIRS.INPUT) ? 0 : 1) << 1 | ((this.portEPin0Direction == PORTDIRS.INPUT) ? 0 : 1);
 					}
 					SetPortEBitCfg(4, System.Convert.ToInt32(this.portEPin4Direction));
 				}
@@ -238,7 +238,7 @@ namespace CalnoRix
 					this.portEPin5Direction = value;
 					if (this.loadResult != NativeLoader.LoadResult.Success)
 					{
-						this.PORTEDIRS = ((this.portEPin7Direction == 0) ? 0 : 1) << 7 | ((this.portEPin6Direction == 0) ? 0 : 1) << 6 | ((this.portEPin5Direction == 0) ? 0 : 1) << 5 | ((this.portEPin4Direction == 0) ? 0 : 1) << 4 | ((this.portEPin3Direction == 0) ? 0 : 1) << 3 | ((this.portEPin2Direction == 0) ? 0 : 1) << 2 | ((this.portEPin1Direction == 0) ? 0 : 1) << 1 | ((this.portEPin0Direction == 0) ? 0 : 1);
+						this.PORTEDIRS = ((this.portEPin7Direction == PORTDIRS.INPUT) ? 0 : 1) << 7 | ((this.portEPin6Direction == PORTDIRS.INPUT) ? 0 : 1) << 6 | ((this.portEPin5Direction == PORTDIRS.INPUT) ? 0 : 1) << 5 | ((this.portEPin4Direction == PORTDIRS.INPUT) ? 0 : 1) << 4 | ((this.portEPin3Direction == PORTDIRS.INPUT) ? 0 : 1) << 3 | ((this.portEPin2Direction == PORTDIRS.INPUT) ? 0 : 1) << 2 | ((this.portEPin1Direction == PORTDIRS.INPUT) ? 0 : 1) << 1 | ((this.portEPin0Direction == PORTDIRS.INPUT) ? 0 : 1);
 					}
 					SetPortEBitCfg(5, System.Convert.ToInt32(this.portEPin5Direction));
 				}
@@ -264,7 +264,7 @@ namespace CalnoRix
 					this.portEPin6Direction = value;
 					if (this.loadResult != NativeLoader.LoadResult.Success)
 					{
-						this.PORTEDIRS = ((this.portEPin7Direction == 0) ? 0 : 1) << 7 | ((this.portEPin6Direction == 0) ? 0 : 1) << 6 | ((this.portEPin5Direction == 0) ? 0 : 1) << 5 | ((this.portEPin4Direction == 0) ? 0 : 1) << 4 | ((this.portEPin3Direction == 0) ? 0 : 1) << 3 | ((this.portEPin2Direction == 0) ? 0 : 1) << 2 | ((this.portEPin1Direction == 0) ? 0 : 1) << 1 | ((this.portEPin0Direction == 0) ? 0 : 1);
+						this.PORTEDIRS = ((this.portEPin7Direction == PORTDIRS.INPUT) ? 0 : 1) << 7 | ((this.portEPin6Direction == PORTDIRS.INPUT) ? 0 : 1) << 6 | ((this.portEPin5Direction == PORTDIRS.INPUT) ? 0 : 1) << 5 | ((this.portEPin4Direction == PORTDIRS.INPUT) ? 0 : 1) << 4 | ((this.portEPin3Direction == PORTDIRS.INPUT) ? 0 : 1) << 3 | ((this.portEPin2Direction == PORTDIRS.INPUT) ? 0 : 1) << 2 | ((this.portEPin1Direction == PORTDIRS.INPUT) ? 0 : 1) << 1 | ((this.portEPin0Direction == PORTDIRS.INPUT) ? 0 : 1);
 					}
 					SetPortEBitCfg(6, System.Convert.ToInt32(this.portEPin6Direction));
 				}
@@ -290,7 +290,7 @@ namespace CalnoRix
 					this.portEPin7Direction = value;
 					if (this.loadResult != NativeLoader.LoadResult.Success)
 					{
-						this.PORTEDIRS = ((this.portEPin7Direction == 0) ? 0 : 1) << 7 | ((this.portEPin6Direction == 0) ? 0 : 1) << 6 | ((this.portEPin5Direction == 0) ? 0 : 1) << 5 | ((this.portEPin4Direction == 0) ? 0 : 1) << 4 | ((this.portEPin3Direction == 0) ? 0 : 1) << 3 | ((this.portEPin2Direction == 0) ? 0 : 1) << 2 | ((this.portEPin1Direction == 0) ? 0 : 1) << 1 | ((this.portEPin0Direction == 0) ? 0 : 1);
+						this.PORTEDIRS = ((this.portEPin7Direction == PORTDIRS.INPUT) ? 0 : 1) << 7 | ((this.portEPin6Direction == PORTDIRS.INPUT) ? 0 : 1) << 6 | ((this.portEPin5Direction == PORTDIRS.INPUT) ? 0 : 1) << 5 | ((this.portEPin4Direction == PORTDIRS.INPUT) ? 0 : 1) << 4 | ((this.portEPin3Direction == PORTDIRS.INPUT) ? 0 : 1) << 3 | ((this.portEPin2Direction == PORTDIRS.INPUT) ? 0 : 1) << 2 | ((this.portEPin1Direction == PORTDIRS.INPUT) ? 0 : 1) << 1 | ((this.portEPin0Direction == PORTDIRS.INPUT) ? 0 : 1);
 					}
 					SetPortEBitCfg(7, System.Convert.ToInt32(this.portEPin7Direction));
 				}
@@ -616,7 +616,7 @@ namespace CalnoRix
 					this.portFPin0Direction = value;
 					if (this.loadResult != NativeLoader.LoadResult.Success)
 					{
-						this.PORTFDIRS = ((this.portFPin7Direction == 0) ? 0 : 1) << 7 | ((this.portFPin6Direction == 0) ? 0 : 1) << 6 | ((this.portFPin5Direction == 0) ? 0 : 1) << 5 | ((this.portFPin4Direction == 0) ? 0 : 1) << 4 | ((this.portFPin3Direction == 0) ? 0 : 1) << 3 | ((this.portFPin2Direction == 0) ? 0 : 1) << 2 | ((this.portFPin1Direction == 0) ? 0 : 1) << 1 | ((this.portFPin0Direction == 0) ? 0 : 1);
+						this.PORTFDIRS = ((this.portFPin7Direction == PORTDIRS.INPUT) ? 0 : 1) << 7 | ((this.portFPin6Direction == PORTDIRS.INPUT) ? 0 : 1) << 6 | ((this.portFPin5Direction == PORTDIRS.INPUT) ? 0 : 1) << 5 | ((this.portFPin4Direction == PORTDIRS.INPUT) ? 0 : 1) << 4 | ((this.portFPin3Direction == PORTDIRS.INPUT) ? 0 : 1) << 3 | ((this.portFPin2Direction == PORTDIRS.INPUT) ? 0 : 1) << 2 | ((this.portFPin1Direction == PORTDIRS.INPUT) ? 0 : 1) << 1 | ((this.portFPin0Direction == PORTDIRS.INPUT) ? 0 : 1);
 					}
 					SetPortFBitCfg(0, System.Convert.ToInt32(this.portFPin0Direction));
 				}
@@ -642,7 +642,7 @@ namespace CalnoRix
 					this.portFPin1Direction = value;
 					if (this.loadResult != NativeLoader.LoadResult.Success)
 					{
-						this.PORTFDIRS = ((this.portFPin7Direction == 0) ? 0 : 1) << 7 | ((this.portFPin6Direction == 0) ? 0 : 1) << 6 | ((this.portFPin5Direction == 0) ? 0 : 1) << 5 | ((this.portFPin4Direction == 0) ? 0 : 1) << 4 | ((this.portFPin3Direction == 0) ? 0 : 1) << 3 | ((this.portFPin2Direction == 0) ? 0 : 1) << 2 | ((this.portFPin1Direction == 0) ? 0 : 1) << 1 | ((this.portFPin0Direction == 0) ? 0 : 1);
+						this.PORTFDIRS = ((this.portFPin7Direction == PORTDIRS.INPUT) ? 0 : 1) << 7 | ((this.portFPin6Direction == PORTDIRS.INPUT) ? 0 : 1) << 6 | ((this.portFPin5Direction == PORTDIRS.INPUT) ? 0 : 1) << 5 | ((this.portFPin4Direction == PORTDIRS.INPUT) ? 0 : 1) << 4 | ((this.portFPin3Direction == PORTDIRS.INPUT) ? 0 : 1) << 3 | ((this.portFPin2Direction == PORTDIRS.INPUT) ? 0 : 1) << 2 | ((this.portFPin1Direction == PORTDIRS.INPUT) ? 0 : 1) << 1 | ((this.portFPin0Direction == PORTDIRS.INPUT) ? 0 : 1);
 					}
 					SetPortFBitCfg(1, System.Convert.ToInt32(this.portFPin1Direction));
 				}
@@ -668,7 +668,7 @@ namespace CalnoRix
 					this.portFPin2Direction = value;
 					if (this.loadResult != NativeLoader.LoadResult.Success)
 					{
-						this.PORTFDIRS = ((this.portFPin7Direction == 0) ? 0 : 1) << 7 | ((this.portFPin6Direction == 0) ? 0 : 1) << 6 | ((this.portFPin5Direction == 0) ? 0 : 1) << 5 | ((this.portFPin4Direction == 0) ? 0 : 1) << 4 | ((this.portFPin3Direction == 0) ? 0 : 1) << 3 | ((this.portFPin2Direction == 0) ? 0 : 1) << 2 | ((this.portFPin1Direction == 0) ? 0 : 1) << 1 | ((this.portFPin0Direction == 0) ? 0 : 1);
+						this.PORTFDIRS = ((this.portFPin7Direction == PORTDIRS.INPUT) ? 0 : 1) << 7 | ((this.portFPin6Direction == PORTDIRS.INPUT) ? 0 : 1) << 6 | ((this.portFPin5Direction == PORTDIRS.INPUT) ? 0 : 1) << 5 | ((this.portFPin4Direction == PORTDIRS.INPUT) ? 0 : 1) << 4 | ((this.portFPin3Direction == PORTDIRS.INPUT) ? 0 : 1) << 3 | ((this.portFPin2Direction == PORTDIRS.INPUT) ? 0 : 1) << 2 | ((this.portFPin1Direction == PORTDIRS.INPUT) ? 0 : 1) << 1 | ((this.portFPin0Direction == PORTDIRS.INPUT) ? 0 : 1);
 					}
 					SetPortFBitCfg(2, System.Convert.ToInt32(this.portFPin2Direction));
 				}
@@ -694,7 +694,7 @@ namespace CalnoRix
 					this.portFPin3Direction = value;
 					if (this.loadResult != NativeLoader.LoadResult.Success)
 					{
-						this.PORTFDIRS = ((this.portFPin7Direction == 0) ? 0 : 1) << 7 | ((this.portFPin6Direction == 0) ? 0 : 1) << 6 | ((this.portFPin5Direction == 0) ? 0 : 1) << 5 | ((this.portFPin4Direction == 0) ? 0 : 1) << 4 | ((this.portFPin3Direction == 0) ? 0 : 1) << 3 | ((this.portFPin2Direction == 0) ? 0 : 1) << 2 | ((this.portFPin1Direction == 0) ? 0 : 1) << 1 | ((this.portFPin0Direction == 0) ? 0 : 1);
+						this.PORTFDIRS = ((this.portFPin7Direction == PORTDIRS.INPUT) ? 0 : 1) << 7 | ((this.portFPin6Direction == PORTDIRS.INPUT) ? 0 : 1) << 6 | ((this.portFPin5Direction == PORTDIRS.INPUT) ? 0 : 1) << 5 | ((this.portFPin4Direction == PORTDIRS.INPUT) ? 0 : 1) << 4 | ((this.portFPin3Direction == PORTDIRS.INPUT) ? 0 : 1) << 3 | ((this.portFPin2Direction == PORTDIRS.INPUT) ? 0 : 1) << 2 | ((this.portFPin1Direction == PORTDIRS.INPUT) ? 0 : 1) << 1 | ((this.portFPin0Direction == PORTDIRS.INPUT) ? 0 : 1);
 					}
 					SetPortFBitCfg(3, System.Convert.ToInt32(this.portFPin3Direction));
 				}

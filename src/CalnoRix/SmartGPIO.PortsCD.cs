@@ -38,7 +38,7 @@ namespace CalnoRix {
 					// nonzero direction, whatever its numeric value, adds a single bit. With
 					// loadResult at Success this step is skipped, and the whole-port value keeps its
 					// old contents.
-					if (loadResult != NativeLoader.LoadResult.Success) { PORTCDIRS = ((portCPin7Direction == 0 ? 0 : 1) << 7) | ((portCPin6Direction == 0 ? 0 : 1) << 6) | ((portCPin5Direction == 0 ? 0 : 1) << 5) | ((portCPin4Direction == 0 ? 0 : 1) << 4) | ((portCPin3Direction == 0 ? 0 : 1) << 3) | ((portCPin2Direction == 0 ? 0 : 1) << 2) | ((portCPin1Direction == 0 ? 0 : 1) << 1) | ((portCPin0Direction == 0 ? 0 : 1) << 0); }
+					if (loadResult != NativeLoader.LoadResult.Success) { PORTCDIRS = ((portCPin7Direction == PORTDIRS.INPUT ? 0 : 1) << 7) | ((portCPin6Direction == PORTDIRS.INPUT ? 0 : 1) << 6) | ((portCPin5Direction == PORTDIRS.INPUT ? 0 : 1) << 5) | ((portCPin4Direction == PORTDIRS.INPUT ? 0 : 1) << 4) | ((portCPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3) | ((portCPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2) | ((portCPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1) | ((portCPin0Direction == PORTDIRS.INPUT ? 0 : 1) << 0); }
 					// Passes pin index 5 and the direction's raw integer value, which is not
 					// reduced to 0 or 1 the way the packed value is.
 					SetPortCBitCfg(5, (int) portCPin5Direction);
@@ -56,7 +56,7 @@ namespace CalnoRix {
 			set {
 				try {
 					portCPin6Direction = value;
-					if (loadResult != NativeLoader.LoadResult.Success) { PORTCDIRS = ((portCPin7Direction == 0 ? 0 : 1) << 7) | ((portCPin6Direction == 0 ? 0 : 1) << 6) | ((portCPin5Direction == 0 ? 0 : 1) << 5) | ((portCPin4Direction == 0 ? 0 : 1) << 4) | ((portCPin3Direction == 0 ? 0 : 1) << 3) | ((portCPin2Direction == 0 ? 0 : 1) << 2) | ((portCPin1Direction == 0 ? 0 : 1) << 1) | ((portCPin0Direction == 0 ? 0 : 1) << 0); }
+					if (loadResult != NativeLoader.LoadResult.Success) { PORTCDIRS = ((portCPin7Direction == PORTDIRS.INPUT ? 0 : 1) << 7) | ((portCPin6Direction == PORTDIRS.INPUT ? 0 : 1) << 6) | ((portCPin5Direction == PORTDIRS.INPUT ? 0 : 1) << 5) | ((portCPin4Direction == PORTDIRS.INPUT ? 0 : 1) << 4) | ((portCPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3) | ((portCPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2) | ((portCPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1) | ((portCPin0Direction == PORTDIRS.INPUT ? 0 : 1) << 0); }
 					SetPortCBitCfg(6, (int) portCPin6Direction);
 				} catch (System.Exception excep) { excep.ToString(); }
 			}
@@ -72,7 +72,7 @@ namespace CalnoRix {
 			set {
 				try {
 					portCPin7Direction = value;
-					if (loadResult != NativeLoader.LoadResult.Success) { PORTCDIRS = ((portCPin7Direction == 0 ? 0 : 1) << 7) | ((portCPin6Direction == 0 ? 0 : 1) << 6) | ((portCPin5Direction == 0 ? 0 : 1) << 5) | ((portCPin4Direction == 0 ? 0 : 1) << 4) | ((portCPin3Direction == 0 ? 0 : 1) << 3) | ((portCPin2Direction == 0 ? 0 : 1) << 2) | ((portCPin1Direction == 0 ? 0 : 1) << 1) | ((portCPin0Direction == 0 ? 0 : 1) << 0); }
+					if (loadResult != NativeLoader.LoadResult.Success) { PORTCDIRS = ((portCPin7Direction == PORTDIRS.INPUT ? 0 : 1) << 7) | ((portCPin6Direction == PORTDIRS.INPUT ? 0 : 1) << 6) | ((portCPin5Direction == PORTDIRS.INPUT ? 0 : 1) << 5) | ((portCPin4Direction == PORTDIRS.INPUT ? 0 : 1) << 4) | ((portCPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3) | ((portCPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2) | ((portCPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1) | ((portCPin0Direction == PORTDIRS.INPUT ? 0 : 1) << 0); }
 					// Unlike pins 5 and 6, the direction is converted through ObjectToInt before
 					// being passed with index 7 to SetPortCBitCfg.
 					SetPortCBitCfg(7, ObjectToInt(portCPin7Direction));
@@ -241,7 +241,7 @@ namespace CalnoRix {
 					portDPin0Direction = value;
 					// Example: pin 0 nonzero with pins 1 to 7 at zero packs to 1. Making pin 7
 					// nonzero as well gives 1 + 128 = 129.
-					if (loadResult != NativeLoader.LoadResult.Success) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
+					if (loadResult != NativeLoader.LoadResult.Success) { PORTDDIRS = ((portDPin7Direction == PORTDIRS.INPUT ? 0 : 1) << 7) | ((portDPin6Direction == PORTDIRS.INPUT ? 0 : 1) << 6) | ((portDPin5Direction == PORTDIRS.INPUT ? 0 : 1) << 5) | ((portDPin4Direction == PORTDIRS.INPUT ? 0 : 1) << 4) | ((portDPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3) | ((portDPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2) | ((portDPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1) | ((portDPin0Direction == PORTDIRS.INPUT ? 0 : 1) << 0); }
 					// Runs even when loadResult is Success, so the single-bit configuration is
 					// always sent, whether or not the whole-port value was refreshed.
 					SetPortDBitCfg(0, (int) portDPin0Direction);
@@ -255,7 +255,7 @@ namespace CalnoRix {
 			set {
 				try {
 					portDPin1Direction = value;
-					if (loadResult != NativeLoader.LoadResult.Success) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
+					if (loadResult != NativeLoader.LoadResult.Success) { PORTDDIRS = ((portDPin7Direction == PORTDIRS.INPUT ? 0 : 1) << 7) | ((portDPin6Direction == PORTDIRS.INPUT ? 0 : 1) << 6) | ((portDPin5Direction == PORTDIRS.INPUT ? 0 : 1) << 5) | ((portDPin4Direction == PORTDIRS.INPUT ? 0 : 1) << 4) | ((portDPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3) | ((portDPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2) | ((portDPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1) | ((portDPin0Direction == PORTDIRS.INPUT ? 0 : 1) << 0); }
 					SetPortDBitCfg(1, (int) portDPin1Direction);
 				} catch (System.Exception excep) { excep.ToString(); }
 			}
@@ -267,7 +267,7 @@ namespace CalnoRix {
 			set {
 				try {
 					portDPin2Direction = value;
-					if (loadResult != NativeLoader.LoadResult.Success) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
+					if (loadResult != NativeLoader.LoadResult.Success) { PORTDDIRS = ((portDPin7Direction == PORTDIRS.INPUT ? 0 : 1) << 7) | ((portDPin6Direction == PORTDIRS.INPUT ? 0 : 1) << 6) | ((portDPin5Direction == PORTDIRS.INPUT ? 0 : 1) << 5) | ((portDPin4Direction == PORTDIRS.INPUT ? 0 : 1) << 4) | ((portDPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3) | ((portDPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2) | ((portDPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1) | ((portDPin0Direction == PORTDIRS.INPUT ? 0 : 1) << 0); }
 					SetPortDBitCfg(2, (int) portDPin2Direction);
 				} catch (System.Exception excep) { excep.ToString(); }
 			}
@@ -279,7 +279,7 @@ namespace CalnoRix {
 			set {
 				try {
 					portDPin3Direction = value;
-					if (loadResult != NativeLoader.LoadResult.Success) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
+					if (loadResult != NativeLoader.LoadResult.Success) { PORTDDIRS = ((portDPin7Direction == PORTDIRS.INPUT ? 0 : 1) << 7) | ((portDPin6Direction == PORTDIRS.INPUT ? 0 : 1) << 6) | ((portDPin5Direction == PORTDIRS.INPUT ? 0 : 1) << 5) | ((portDPin4Direction == PORTDIRS.INPUT ? 0 : 1) << 4) | ((portDPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3) | ((portDPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2) | ((portDPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1) | ((portDPin0Direction == PORTDIRS.INPUT ? 0 : 1) << 0); }
 					// Pins 3 and 6 convert their direction through ObjectToInt, while the other
 					// port D pins use Convert.ToInt32.
 					SetPortDBitCfg(3, ObjectToInt(portDPin3Direction));
@@ -293,7 +293,7 @@ namespace CalnoRix {
 			set {
 				try {
 					portDPin4Direction = value;
-					if (loadResult != NativeLoader.LoadResult.Success) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
+					if (loadResult != NativeLoader.LoadResult.Success) { PORTDDIRS = ((portDPin7Direction == PORTDIRS.INPUT ? 0 : 1) << 7) | ((portDPin6Direction == PORTDIRS.INPUT ? 0 : 1) << 6) | ((portDPin5Direction == PORTDIRS.INPUT ? 0 : 1) << 5) | ((portDPin4Direction == PORTDIRS.INPUT ? 0 : 1) << 4) | ((portDPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3) | ((portDPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2) | ((portDPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1) | ((portDPin0Direction == PORTDIRS.INPUT ? 0 : 1) << 0); }
 					SetPortDBitCfg(4, (int) portDPin4Direction);
 				} catch (System.Exception excep) { excep.ToString(); }
 			}
@@ -305,7 +305,7 @@ namespace CalnoRix {
 			set {
 				try {
 					portDPin5Direction = value;
-					if (loadResult != NativeLoader.LoadResult.Success) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
+					if (loadResult != NativeLoader.LoadResult.Success) { PORTDDIRS = ((portDPin7Direction == PORTDIRS.INPUT ? 0 : 1) << 7) | ((portDPin6Direction == PORTDIRS.INPUT ? 0 : 1) << 6) | ((portDPin5Direction == PORTDIRS.INPUT ? 0 : 1) << 5) | ((portDPin4Direction == PORTDIRS.INPUT ? 0 : 1) << 4) | ((portDPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3) | ((portDPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2) | ((portDPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1) | ((portDPin0Direction == PORTDIRS.INPUT ? 0 : 1) << 0); }
 					SetPortDBitCfg(5, (int) portDPin5Direction);
 				} catch (System.Exception excep) { excep.ToString(); }
 			}
@@ -317,7 +317,7 @@ namespace CalnoRix {
 			set {
 				try {
 					portDPin6Direction = value;
-					if (loadResult != NativeLoader.LoadResult.Success) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
+					if (loadResult != NativeLoader.LoadResult.Success) { PORTDDIRS = ((portDPin7Direction == PORTDIRS.INPUT ? 0 : 1) << 7) | ((portDPin6Direction == PORTDIRS.INPUT ? 0 : 1) << 6) | ((portDPin5Direction == PORTDIRS.INPUT ? 0 : 1) << 5) | ((portDPin4Direction == PORTDIRS.INPUT ? 0 : 1) << 4) | ((portDPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3) | ((portDPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2) | ((portDPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1) | ((portDPin0Direction == PORTDIRS.INPUT ? 0 : 1) << 0); }
 					SetPortDBitCfg(6, ObjectToInt(portDPin6Direction));
 				} catch (System.Exception excep) { excep.ToString(); }
 			}
@@ -329,7 +329,7 @@ namespace CalnoRix {
 			set {
 				try {
 					portDPin7Direction = value;
-					if (loadResult != NativeLoader.LoadResult.Success) { PORTDDIRS = ((portDPin7Direction == 0 ? 0 : 1) << 7) | ((portDPin6Direction == 0 ? 0 : 1) << 6) | ((portDPin5Direction == 0 ? 0 : 1) << 5) | ((portDPin4Direction == 0 ? 0 : 1) << 4) | ((portDPin3Direction == 0 ? 0 : 1) << 3) | ((portDPin2Direction == 0 ? 0 : 1) << 2) | ((portDPin1Direction == 0 ? 0 : 1) << 1) | ((portDPin0Direction == 0 ? 0 : 1) << 0); }
+					if (loadResult != NativeLoader.LoadResult.Success) { PORTDDIRS = ((portDPin7Direction == PORTDIRS.INPUT ? 0 : 1) << 7) | ((portDPin6Direction == PORTDIRS.INPUT ? 0 : 1) << 6) | ((portDPin5Direction == PORTDIRS.INPUT ? 0 : 1) << 5) | ((portDPin4Direction == PORTDIRS.INPUT ? 0 : 1) << 4) | ((portDPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3) | ((portDPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2) | ((portDPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1) | ((portDPin0Direction == PORTDIRS.INPUT ? 0 : 1) << 0); }
 					SetPortDBitCfg(7, (int) portDPin7Direction);
 				} catch (System.Exception excep) { excep.ToString(); }
 			}

@@ -24,7 +24,7 @@ namespace CalnoRix
 					portFPin4Direction = value;
 					if (loadResult != NativeLoader.LoadResult.Success)
 					{
-						PORTFDIRS = (portFPin7Direction == 0 ? 0 : 1) << 7 | (portFPin6Direction == 0 ? 0 : 1) << 6 | (portFPin5Direction == 0 ? 0 : 1) << 5 | (portFPin4Direction == 0 ? 0 : 1) << 4 | (portFPin3Direction == 0 ? 0 : 1) << 3 | (portFPin2Direction == 0 ? 0 : 1) << 2 | (portFPin1Direction == 0 ? 0 : 1) << 1 | (portFPin0Direction == 0 ? 0 : 1);
+						PORTFDIRS = (portFPin7Direction == PORTDIRS.INPUT ? 0 : 1) << 7 | (portFPin6Direction == PORTDIRS.INPUT ? 0 : 1) << 6 | (portFPin5Direction == PORTDIRS.INPUT ? 0 : 1) << 5 | (portFPin4Direction == PORTDIRS.INPUT ? 0 : 1) << 4 | (portFPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3 | (portFPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2 | (portFPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1 | (portFPin0Direction == PORTDIRS.INPUT ? 0 : 1);
 					}
 					SetPortFBitCfg(4, (int)portFPin4Direction);
 				}
@@ -46,7 +46,7 @@ namespace CalnoRix
 					portFPin5Direction = value;
 					if (loadResult != NativeLoader.LoadResult.Success)
 					{
-						PORTFDIRS = (portFPin7Direction == 0 ? 0 : 1) << 7 | (portFPin6Direction == 0 ? 0 : 1) << 6 | (portFPin5Direction == 0 ? 0 : 1) << 5 | (portFPin4Direction == 0 ? 0 : 1) << 4 | (portFPin3Direction == 0 ? 0 : 1) << 3 | (portFPin2Direction == 0 ? 0 : 1) << 2 | (portFPin1Direction == 0 ? 0 : 1) << 1 | (portFPin0Direction == 0 ? 0 : 1);
+						PORTFDIRS = (portFPin7Direction == PORTDIRS.INPUT ? 0 : 1) << 7 | (portFPin6Direction == PORTDIRS.INPUT ? 0 : 1) << 6 | (portFPin5Direction == PORTDIRS.INPUT ? 0 : 1) << 5 | (portFPin4Direction == PORTDIRS.INPUT ? 0 : 1) << 4 | (portFPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3 | (portFPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2 | (portFPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1 | (portFPin0Direction == PORTDIRS.INPUT ? 0 : 1);
 					}
 					SetPortFBitCfg(5, Convert.ToInt32(portFPin5Direction));
 				}
@@ -68,7 +68,7 @@ namespace CalnoRix
 					portFPin6Direction = value;
 					if (loadResult != NativeLoader.LoadResult.Success)
 					{
-						PORTFDIRS = (portFPin7Direction == 0 ? 0 : 1) << 7 | (portFPin6Direction == 0 ? 0 : 1) << 6 | (portFPin5Direction == 0 ? 0 : 1) << 5 | (portFPin4Direction == 0 ? 0 : 1) << 4 | (portFPin3Direction == 0 ? 0 : 1) << 3 | (portFPin2Direction == 0 ? 0 : 1) << 2 | (portFPin1Direction == 0 ? 0 : 1) << 1 | (portFPin0Direction == 0 ? 0 : 1);
+						PORTFDIRS = (portFPin7Direction == PORTDIRS.INPUT ? 0 : 1) << 7 | (portFPin6Direction == PORTDIRS.INPUT ? 0 : 1) << 6 | (portFPin5Direction == PORTDIRS.INPUT ? 0 : 1) << 5 | (portFPin4Direction == PORTDIRS.INPUT ? 0 : 1) << 4 | (portFPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3 | (portFPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2 | (portFPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1 | (portFPin0Direction == PORTDIRS.INPUT ? 0 : 1);
 					}
 					SetPortFBitCfg(6, (int)portFPin6Direction);
 				}
@@ -90,7 +90,7 @@ namespace CalnoRix
 					portFPin7Direction = value;
 					if (loadResult != NativeLoader.LoadResult.Success)
 					{
-						PORTFDIRS = (portFPin7Direction == 0 ? 0 : 1) << 7 | (portFPin6Direction == 0 ? 0 : 1) << 6 | (portFPin5Direction == 0 ? 0 : 1) << 5 | (portFPin4Direction == 0 ? 0 : 1) << 4 | (portFPin3Direction == 0 ? 0 : 1) << 3 | (portFPin2Direction == 0 ? 0 : 1) << 2 | (portFPin1Direction == 0 ? 0 : 1) << 1 | (portFPin0Direction == 0 ? 0 : 1);
+						PORTFDIRS = (portFPin7Direction == PORTDIRS.INPUT ? 0 : 1) << 7 | (portFPin6Direction == PORTDIRS.INPUT ? 0 : 1) << 6 | (portFPin5Direction == PORTDIRS.INPUT ? 0 : 1) << 5 | (portFPin4Direction == PORTDIRS.INPUT ? 0 : 1) << 4 | (portFPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3 | (portFPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2 | (portFPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1 | (portFPin0Direction == PORTDIRS.INPUT ? 0 : 1);
 					}
 					SetPortFBitCfg(7, Convert.ToInt32(portFPin7Direction));
 				}
@@ -408,7 +408,7 @@ namespace CalnoRix
 					portGPin0Direction = value;
 					if (loadResult != NativeLoader.LoadResult.Success)
 					{
-						PORTGDIRS = (portGPin7Direction == 0 ? 0 : 1) << 7 | (portGPin6Direction == 0 ? 0 : 1) << 6 | (portGPin5Direction == 0 ? 0 : 1) << 5 | (portGPin4Direction == 0 ? 0 : 1) << 4 | (portGPin3Direction == 0 ? 0 : 1) << 3 | (portGPin2Direction == 0 ? 0 : 1) << 2 | (portGPin1Direction == 0 ? 0 : 1) << 1 | (portGPin0Direction == 0 ? 0 : 1);
+						PORTGDIRS = (portGPin7Direction == PORTDIRS.INPUT ? 0 : 1) << 7 | (portGPin6Direction == PORTDIRS.INPUT ? 0 : 1) << 6 | (portGPin5Direction == PORTDIRS.INPUT ? 0 : 1) << 5 | (portGPin4Direction == PORTDIRS.INPUT ? 0 : 1) << 4 | (portGPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3 | (portGPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2 | (portGPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1 | (portGPin0Direction == PORTDIRS.INPUT ? 0 : 1);
 					}
 					SetPortGBitCfg(0, Convert.ToInt32(portGPin0Direction));
 				}
@@ -430,7 +430,7 @@ namespace CalnoRix
 					portGPin1Direction = value;
 					if (loadResult != NativeLoader.LoadResult.Success)
 					{
-						PORTGDIRS = (portGPin7Direction == 0 ? 0 : 1) << 7 | (portGPin6Direction == 0 ? 0 : 1) << 6 | (portGPin5Direction == 0 ? 0 : 1) << 5 | (portGPin4Direction == 0 ? 0 : 1) << 4 | (portGPin3Direction == 0 ? 0 : 1) << 3 | (portGPin2Direction == 0 ? 0 : 1) << 2 | (portGPin1Direction == 0 ? 0 : 1) << 1 | (portGPin0Direction == 0 ? 0 : 1);
+						PORTGDIRS = (portGPin7Direction == PORTDIRS.INPUT ? 0 : 1) << 7 | (portGPin6Direction == PORTDIRS.INPUT ? 0 : 1) << 6 | (portGPin5Direction == PORTDIRS.INPUT ? 0 : 1) << 5 | (portGPin4Direction == PORTDIRS.INPUT ? 0 : 1) << 4 | (portGPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3 | (portGPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2 | (portGPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1 | (portGPin0Direction == PORTDIRS.INPUT ? 0 : 1);
 					}
 					SetPortGBitCfg(1, Convert.ToInt32(portGPin1Direction));
 				}
@@ -452,7 +452,7 @@ namespace CalnoRix
 					portGPin2Direction = value;
 					if (loadResult != NativeLoader.LoadResult.Success)
 					{
-						PORTGDIRS = (portGPin7Direction == 0 ? 0 : 1) << 7 | (portGPin6Direction == 0 ? 0 : 1) << 6 | (portGPin5Direction == 0 ? 0 : 1) << 5 | (portGPin4Direction == 0 ? 0 : 1) << 4 | (portGPin3Direction == 0 ? 0 : 1) << 3 | (portGPin2Direction == 0 ? 0 : 1) << 2 | (portGPin1Direction == 0 ? 0 : 1) << 1 | (portGPin0Direction == 0 ? 0 : 1);
+						PORTGDIRS = (portGPin7Direction == PORTDIRS.INPUT ? 0 : 1) << 7 | (portGPin6Direction == PORTDIRS.INPUT ? 0 : 1) << 6 | (portGPin5Direction == PORTDIRS.INPUT ? 0 : 1) << 5 | (portGPin4Direction == PORTDIRS.INPUT ? 0 : 1) << 4 | (portGPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3 | (portGPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2 | (portGPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1 | (portGPin0Direction == PORTDIRS.INPUT ? 0 : 1);
 					}
 					SetPortGBitCfg(2, Convert.ToInt32(portGPin2Direction));
 				}
@@ -474,7 +474,7 @@ namespace CalnoRix
 					portGPin3Direction = value;
 					if (loadResult != NativeLoader.LoadResult.Success)
 					{
-						PORTGDIRS = (portGPin7Direction == 0 ? 0 : 1) << 7 | (portGPin6Direction == 0 ? 0 : 1) << 6 | (portGPin5Direction == 0 ? 0 : 1) << 5 | (portGPin4Direction == 0 ? 0 : 1) << 4 | (portGPin3Direction == 0 ? 0 : 1) << 3 | (portGPin2Direction == 0 ? 0 : 1) << 2 | (portGPin1Direction == 0 ? 0 : 1) << 1 | (portGPin0Direction == 0 ? 0 : 1);
+						PORTGDIRS = (portGPin7Direction == PORTDIRS.INPUT ? 0 : 1) << 7 | (portGPin6Direction == PORTDIRS.INPUT ? 0 : 1) << 6 | (portGPin5Direction == PORTDIRS.INPUT ? 0 : 1) << 5 | (portGPin4Direction == PORTDIRS.INPUT ? 0 : 1) << 4 | (portGPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3 | (portGPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2 | (portGPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1 | (portGPin0Direction == PORTDIRS.INPUT ? 0 : 1);
 					}
 					SetPortGBitCfg(3, Convert.ToInt32(portGPin3Direction));
 				}
@@ -496,7 +496,7 @@ namespace CalnoRix
 					portGPin4Direction = value;
 					if (loadResult != NativeLoader.LoadResult.Success)
 					{
-						PORTGDIRS = (portGPin7Direction == 0 ? 0 : 1) << 7 | (portGPin6Direction == 0 ? 0 : 1) << 6 | (portGPin5Direction == 0 ? 0 : 1) << 5 | (portGPin4Direction == 0 ? 0 : 1) << 4 | (portGPin3Direction == 0 ? 0 : 1) << 3 | (portGPin2Direction == 0 ? 0 : 1) << 2 | (portGPin1Direction == 0 ? 0 : 1) << 1 | (portGPin0Direction == 0 ? 0 : 1);
+						PORTGDIRS = (portGPin7Direction == PORTDIRS.INPUT ? 0 : 1) << 7 | (portGPin6Direction == PORTDIRS.INPUT ? 0 : 1) << 6 | (portGPin5Direction == PORTDIRS.INPUT ? 0 : 1) << 5 | (portGPin4Direction == PORTDIRS.INPUT ? 0 : 1) << 4 | (portGPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3 | (portGPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2 | (portGPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1 | (portGPin0Direction == PORTDIRS.INPUT ? 0 : 1);
 					}
 					SetPortGBitCfg(4, Convert.ToInt32(portGPin4Direction));
 				}
@@ -518,7 +518,7 @@ namespace CalnoRix
 					portGPin5Direction = value;
 					if (loadResult != NativeLoader.LoadResult.Success)
 					{
-						PORTGDIRS = (portGPin7Direction == 0 ? 0 : 1) << 7 | (portGPin6Direction == 0 ? 0 : 1) << 6 | (portGPin5Direction == 0 ? 0 : 1) << 5 | (portGPin4Direction == 0 ? 0 : 1) << 4 | (portGPin3Direction == 0 ? 0 : 1) << 3 | (portGPin2Direction == 0 ? 0 : 1) << 2 | (portGPin1Direction == 0 ? 0 : 1) << 1 | (portGPin0Direction == 0 ? 0 : 1);
+						PORTGDIRS = (portGPin7Direction == PORTDIRS.INPUT ? 0 : 1) << 7 | (portGPin6Direction == PORTDIRS.INPUT ? 0 : 1) << 6 | (portGPin5Direction == PORTDIRS.INPUT ? 0 : 1) << 5 | (portGPin4Direction == PORTDIRS.INPUT ? 0 : 1) << 4 | (portGPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3 | (portGPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2 | (portGPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1 | (portGPin0Direction == PORTDIRS.INPUT ? 0 : 1);
 					}
 					SetPortGBitCfg(5, Convert.ToInt32(portGPin5Direction));
 				}
@@ -540,7 +540,7 @@ namespace CalnoRix
 					portGPin6Direction = value;
 					if (loadResult != NativeLoader.LoadResult.Success)
 					{
-						PORTGDIRS = (portGPin7Direction == 0 ? 0 : 1) << 7 | (portGPin6Direction == 0 ? 0 : 1) << 6 | (portGPin5Direction == 0 ? 0 : 1) << 5 | (portGPin4Direction == 0 ? 0 : 1) << 4 | (portGPin3Direction == 0 ? 0 : 1) << 3 | (portGPin2Direction == 0 ? 0 : 1) << 2 | (portGPin1Direction == 0 ? 0 : 1) << 1 | (portGPin0Direction == 0 ? 0 : 1);
+						PORTGDIRS = (portGPin7Direction == PORTDIRS.INPUT ? 0 : 1) << 7 | (portGPin6Direction == PORTDIRS.INPUT ? 0 : 1) << 6 | (portGPin5Direction == PORTDIRS.INPUT ? 0 : 1) << 5 | (portGPin4Direction == PORTDIRS.INPUT ? 0 : 1) << 4 | (portGPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3 | (portGPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2 | (portGPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1 | (portGPin0Direction == PORTDIRS.INPUT ? 0 : 1);
 					}
 					SetPortGBitCfg(6, Convert.ToInt32(portGPin6Direction));
 				}
@@ -562,7 +562,7 @@ namespace CalnoRix
 					portGPin7Direction = value;
 					if (loadResult != NativeLoader.LoadResult.Success)
 					{
-						PORTGDIRS = (portGPin7Direction == 0 ? 0 : 1) << 7 | (portGPin6Direction == 0 ? 0 : 1) << 6 | (portGPin5Direction == 0 ? 0 : 1) << 5 | (portGPin4Direction == 0 ? 0 : 1) << 4 | (portGPin3Direction == 0 ? 0 : 1) << 3 | (portGPin2Direction == 0 ? 0 : 1) << 2 | (portGPin1Direction == 0 ? 0 : 1) << 1 | (portGPin0Direction == 0 ? 0 : 1);
+						PORTGDIRS = (portGPin7Direction == PORTDIRS.INPUT ? 0 : 1) << 7 | (portGPin6Direction == PORTDIRS.INPUT ? 0 : 1) << 6 | (portGPin5Direction == PORTDIRS.INPUT ? 0 : 1) << 5 | (portGPin4Direction == PORTDIRS.INPUT ? 0 : 1) << 4 | (portGPin3Direction == PORTDIRS.INPUT ? 0 : 1) << 3 | (portGPin2Direction == PORTDIRS.INPUT ? 0 : 1) << 2 | (portGPin1Direction == PORTDIRS.INPUT ? 0 : 1) << 1 | (portGPin0Direction == PORTDIRS.INPUT ? 0 : 1);
 					}
 					SetPortGBitCfg(7, Convert.ToInt32(portGPin7Direction));
 				}

@@ -364,7 +364,7 @@ namespace CalnoRix
             switch (eTriggerMode)
             {
                 case TRIGGERMODE.LowActive:
-                    if ((int)eTriggerPins == 0)
+                    if (eTriggerPins == PORTPIN.ZERO)
                     {
                         eResult = (PORTPIN)((iLastPortData ^ iNowPortData) & iLastPortData);
                     }
@@ -379,7 +379,7 @@ namespace CalnoRix
                     }
                     break;
                 case TRIGGERMODE.HighActive:
-                    if ((int)eTriggerPins == 0)
+                    if (eTriggerPins == PORTPIN.ZERO)
                     {
                         eResult = (PORTPIN)((iLastPortData ^ iNowPortData) & iNowPortData);
                     }
@@ -395,7 +395,7 @@ namespace CalnoRix
                     break;
                 case TRIGGERMODE.LevelChange:
                     eResult = (PORTPIN)(iLastPortData ^ iNowPortData);
-                    if ((int)eTriggerPins != 0)
+                    if (eTriggerPins != PORTPIN.ZERO)
                     {
                         if ((eResult & eTriggerPins) != eTriggerPins)
                             eResult = PORTPIN.ZERO;

@@ -867,9 +867,9 @@ namespace CalnoRix
 
             bAvailable = false;
 
-            // With an infinite ReadTimeout (-1, as StartRead sets) the loop below could block
+            // With an infinite ReadTimeout (InfiniteTimeout, as StartRead sets) the loop below could block
             // forever, so nothing is read; a finite timeout is required.
-            if (serialPort.ReadTimeout == -1)
+            if (serialPort.ReadTimeout == SerialPort.InfiniteTimeout)
             {
                 return null;					
             }
@@ -1245,7 +1245,7 @@ namespace CalnoRix
             // An infinite read timeout makes the reader block until data arrives, so frames are
             // delimited only by STX/ETX codes, never by pauses; StopRead later shortens it to wake
             // the reader.
-            serialPort.ReadTimeout = -1;
+            serialPort.ReadTimeout = SerialPort.InfiniteTimeout;
             // A second call while reading does nothing beyond clearing the stop flag and resetting
             // the timeout, so new baud or port values take effect only after StopRead.
             if (isReadStart == false)
