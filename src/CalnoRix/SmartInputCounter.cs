@@ -287,8 +287,7 @@ namespace CalnoRix
 						{
 							if (InputCounterB2_ReadPinStatus(1) == 1)
 							{
-								result = true;
-								return result;
+								return true;
 							}
 						}
 						result = false;
@@ -312,8 +311,7 @@ namespace CalnoRix
 						{
 							if (InputCounterB2_ReadPinStatus(2) == 1)
 							{
-								result = true;
-								return result;
+								return true;
 							}
 						}
 						result = false;
@@ -398,8 +396,7 @@ namespace CalnoRix
 						{
 							if (InputCounterB2_ReadEncoderCounter(1, ref encoderCounter))
 							{
-								result = encoderCounter;
-								return result;
+								return encoderCounter;
 							}
 							throw new CheckSumErrorException("Encoder Counter CheckSum Error");
 						}
@@ -604,8 +601,7 @@ namespace CalnoRix
 						{
 							if (InputCounterB1_ReadPinStatus(1) == 1)
 							{
-								result = true;
-								return result;
+								return true;
 							}
 						}
 						result = false;
@@ -629,8 +625,7 @@ namespace CalnoRix
 						{
 							if (InputCounterB1_ReadPinStatus(2) == 1)
 							{
-								result = true;
-								return result;
+								return true;
 							}
 						}
 						result = false;
@@ -715,8 +710,7 @@ namespace CalnoRix
 						{
 							if (InputCounterB1_ReadEncoderCounter(1, ref encoderCounter))
 							{
-								result = encoderCounter;
-								return result;
+								return encoderCounter;
 							}
 							throw new CheckSumErrorException("Encoder Counter CheckSum Error");
 						}
@@ -921,8 +915,7 @@ namespace CalnoRix
 						{
 							if (InputCounterA1_ReadPinStatus(1) == 1)
 							{
-								result = true;
-								return result;
+								return true;
 							}
 						}
 						result = false;
@@ -946,8 +939,7 @@ namespace CalnoRix
 						{
 							if (InputCounterA1_ReadPinStatus(2) == 1)
 							{
-								result = true;
-								return result;
+								return true;
 							}
 						}
 						result = false;
@@ -1032,8 +1024,7 @@ namespace CalnoRix
 						{
 							if (InputCounterA1_ReadEncoderCounter(1, ref encoderCounter))
 							{
-								result = encoderCounter;
-								return result;
+								return encoderCounter;
 							}
 							throw new CheckSumErrorException("Encoder Counter CheckSum Error");
 						}
@@ -1238,8 +1229,7 @@ namespace CalnoRix
 						{
 							if (InputCounterA2_ReadPinStatus(1) == 1)
 							{
-								result = true;
-								return result;
+								return true;
 							}
 						}
 						result = false;
@@ -1263,8 +1253,7 @@ namespace CalnoRix
 						{
 							if (InputCounterA2_ReadPinStatus(2) == 1)
 							{
-								result = true;
-								return result;
+								return true;
 							}
 						}
 						result = false;
@@ -1349,8 +1338,7 @@ namespace CalnoRix
 						{
 							if (InputCounterA2_ReadEncoderCounter(1, ref encoderCounter))
 							{
-								result = encoderCounter;
-								return result;
+								return encoderCounter;
 							}
 							throw new CheckSumErrorException("Encoder Counter CheckSum Error");
 						}

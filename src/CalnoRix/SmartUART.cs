@@ -66,7 +66,7 @@ namespace CalnoRix
 		private Queue<byte[]> _QueueReceiveFrameDelimited;
        
         /// <summary>
-        /// Signalled by a reader thread when it leaves on a read timeout while stopReadByte is set;
+        /// Signalled by a reader thread when it leaves on a read timeout while stopReading is set;
         /// StopRead waits up to five seconds on it.
         /// </summary>
         private AutoResetEvent waitHandle;
@@ -75,7 +75,7 @@ namespace CalnoRix
         /// Polled by the reader threads after bytes or timeouts; set by StopRead and cleared by
         /// both StartRead overloads.
         /// </summary>
-        private bool stopReadByte = false;
+        private bool stopReading = false;
         /// <summary>
         /// Guards against starting a second reader thread while one runs, and tells the finalizer
         /// whether to call StopRead.
@@ -98,7 +98,7 @@ namespace CalnoRix
         private uint frameBufferSize;
 
         private COMPORTNO portNo;
-        private BUADRATE buad;
+        private BUADRATE baudRate;
         private ERRORCHECK errorCheckMode;
         /// <summary>
         /// Whether the ASCII check code sits before (HEADER) or after (TAIL) the payload, for both
@@ -202,9 +202,9 @@ namespace CalnoRix
         }
         public BUADRATE Buad_Rate
         {
-            get { return buad; }
+            get { return baudRate; }
             // The enum's value is the baud rate itself, e.g. CBR_9600 sets BaudRate to 9600.
-            set { buad = value; this.serialPort.BaudRate = Convert.ToInt32(buad); }
+            set { baudRate = value; this.serialPort.BaudRate = Convert.ToInt32(baudRate); }
         }
         
         /// <summary>
@@ -1176,7 +1176,7 @@ namespace CalnoRix
 			// The flag is set first so the reader exits on its next timeout, and the 1 ms
 			// ReadTimeout makes a blocked ReadByte time out almost at once instead of waiting
 			// forever under the -1 that StartRead set.
-			stopReadByte = true;
+			stopReading = true;
 			isReadStart = false;
 			serialPort.ReadTimeout = 1;
 
@@ -1229,7 +1229,7 @@ namespace CalnoRix
 		public void StartRead()
 		{
 			// Uses the stored Buad_Rate and PortNo.
-			StartRead(buad, portNo); 
+			StartRead(baudRate, portNo); 
 		}
 
 		/// <summary>
@@ -1240,7 +1240,7 @@ namespace CalnoRix
 		/// </summary>
         public void StartRead(BUADRATE BuadRate, COMPORTNO PortNo)
         {
-            stopReadByte = false;
+            stopReading = false;
 
             // An infinite read timeout makes the reader block until data arrives, so frames are
             // delimited only by STX/ETX codes, never by pauses; StopRead later shortens it to wake
@@ -1253,8 +1253,8 @@ namespace CalnoRix
                 // A zero value keeps the current baud rate; any other value is stored and applied.
                 if (Convert.ToInt32(BuadRate) != 0)
                 {
-                    buad = BuadRate;
-                    this.serialPort.BaudRate = Convert.ToInt32(buad);
+                    baudRate = BuadRate;
+                    this.serialPort.BaudRate = Convert.ToInt32(baudRate);
                 }
 
                 // Only the listed COMPORTNO values are applied; anything else keeps the current
@@ -1301,7 +1301,7 @@ namespace CalnoRix
 		public void StartReadNoneFrame()
 		{
 			// Uses the stored Buad_Rate and PortNo.
-			StartReadNoneFrame(buad, portNo); 
+			StartReadNoneFrame(baudRate, portNo); 
 		}
 
 		/// <summary>
@@ -1315,14 +1315,14 @@ namespace CalnoRix
 			// Unlike StartRead, ReadTimeout is left unchanged; ReadFrameNone closes a chunk only
 			// on TimeoutException, so the timeout must be finite, not the -1 StartRead leaves
 			// behind, for any data to be queued.
-			stopReadByte = false;
+			stopReading = false;
 
 			if(isReadStart == false)
 			{
 				if(Convert.ToInt32(BuadRate) != 0)
 				{
-					buad = BuadRate;							
-					this.serialPort.BaudRate = Convert.ToInt32(buad);
+					baudRate = BuadRate;							
+					this.serialPort.BaudRate = Convert.ToInt32(baudRate);
 				}
 
 				if((PortNo == COMPORTNO.COM1) || 
@@ -1394,14 +1394,14 @@ namespace CalnoRix
 
 					// The stop flag is only examined on a timeout, so once StopRead sets it and
 					// shortens the timeout the thread leaves after at most one more ReadTimeout.
-					if(stopReadByte == true)
+					if(stopReading == true)
 					{
 						waitHandle.Set();
 
 						return;
 					}
 				}
-				catch(System.Exception) when (stopReadByte)
+				catch(System.Exception) when (stopReading)
 				{
 					// StopRead closed the port while bytes were still arriving.
 					waitHandle.Set();
@@ -1508,7 +1508,7 @@ namespace CalnoRix
 											}
 										}
 
-									}while(!stopReadByte);
+									}while(!stopReading);
 
 									return;
 								}
@@ -1553,7 +1553,7 @@ namespace CalnoRix
 							// The for loop also ends when frameBufferSize bytes arrive with no
 							// ETX; nothing is queued and the next pass overwrites the buffer from
 							// index 0, so those bytes are dropped.
-							if(stopReadByte == true)
+							if(stopReading == true)
 							{
 								break;
 							}
@@ -1566,12 +1566,12 @@ namespace CalnoRix
 						// unsignalled.
 						readTimeOutException.ToString();
 
-						if(stopReadByte == true)
+						if(stopReading == true)
 						{
 							waitHandle.Set();
 						}
 					}
-					catch(System.Exception) when (stopReadByte)
+					catch(System.Exception) when (stopReading)
 					{
 						// StopRead closed the port while bytes were still arriving.
 						waitHandle.Set();
@@ -1654,18 +1654,18 @@ namespace CalnoRix
 
                             bytesBufIdx = 0;
 					
-						}while(!stopReadByte);
+						}while(!stopReading);
 					}
 					catch(System.TimeoutException readTimeOutException)
 					{
 						readTimeOutException.ToString();
 
-						if(stopReadByte == true)
+						if(stopReading == true)
 						{
 							waitHandle.Set();
 						}
 					}
-					catch(System.Exception) when (stopReadByte)
+					catch(System.Exception) when (stopReading)
 					{
 						waitHandle.Set();
 					}
