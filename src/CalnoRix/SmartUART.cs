@@ -393,15 +393,13 @@ namespace CalnoRix
         /// <returns>계산 결과</returns>
         public byte[] GetASCCheckSum8Gen(Byte[] rawData, int iStart, int iLen)
         { 
-            Byte[] byAsciiCheckSum = new byte[2];
-
-            String checkSum = null;
+            Byte[] byAsciiCheckSum;
 
             byte byCheckSum = GetCheckSum8Gen(rawData, iStart, iLen);
                 
             // Two uppercase hex digits, e.g. a sum of 0x3A becomes "3A" and then the bytes 0x33
             // 0x41; this is the form written into frames and expected in received ones.
-            checkSum = string.Format("{0:X2}", byCheckSum);
+            String checkSum = string.Format("{0:X2}", byCheckSum);
                
             byAsciiCheckSum = System.Text.Encoding.ASCII.GetBytes(checkSum);
 
@@ -427,14 +425,12 @@ namespace CalnoRix
         /// <returns>계산 결과</returns>
         public byte[] GetASCCheckSum16Gen(Byte[] rawData, int iStart, int iLen)
         {
-            Byte[] byAsciiCheckSum = new byte[4];
-
-            string checkSum = null;
+            Byte[] byAsciiCheckSum;
 
             ushort usCheckSum = GetCheckSum16Gen(rawData, iStart, iLen);
                 
             // Four uppercase hex digits with leading zeros, e.g. 0x2AD4 becomes "2AD4".
-            checkSum = string.Format("{0:X4}", usCheckSum);
+            string checkSum = string.Format("{0:X4}", usCheckSum);
                 
             byAsciiCheckSum = System.Text.Encoding.ASCII.GetBytes(checkSum);
 
@@ -460,11 +456,10 @@ namespace CalnoRix
         /// <returns>계산 결과</returns>
         public byte[] GetASCCRC16Gen(Byte[] rawData, int iStart, int iLen)
         {
-            Byte[] byAsciiCheckSum = new byte[4];
-            ushort usCheckSum = 0x00;
+            Byte[] byAsciiCheckSum;
 
             // iStart and iLen go straight to ComputeCrc16, so their meaning follows that method.
-            usCheckSum = crc16.ComputeCrc16(rawData, iStart, iLen);
+            ushort usCheckSum = crc16.ComputeCrc16(rawData, iStart, iLen);
             string checkSum = string.Format("{0:X4}", usCheckSum);
 
             byAsciiCheckSum = System.Text.Encoding.ASCII.GetBytes(checkSum);
@@ -492,13 +487,11 @@ namespace CalnoRix
         /// <returns>계산 결과</returns>
         public byte[] GetASCCRC32Gen(Byte[] rawData, int iStart, int iLen)
         { 
-            Byte[] byAsciiCheckSum = new byte[8];
+            Byte[] byAsciiCheckSum;
            
-            uint usCheckSum = 0;
-
             // CRC accumulation starts from 0 over [iStart, iLen), iLen being an end index as in
             // the other check code methods.
-            usCheckSum = crc32.UpdateCrc32(0, rawData, iStart, iLen - iStart);
+            uint usCheckSum = crc32.UpdateCrc32(0, rawData, iStart, iLen - iStart);
             // Eight uppercase hex digits with leading zeros.
             string checkSum = string.Format("{0:X8}", usCheckSum);
 
@@ -548,8 +541,6 @@ namespace CalnoRix
             {
                 case ERRORCHECK.CHECKSUM16:
 
-                    bytesASCCheckSum16 = new byte[4];
-
                     // The check code is computed over the caller's payload only, before any
                     // delimiter is added; offsets narrow the range to [head, Length - tail), e.g.
                     // a 10-byte payload with offsets 1 and 2 covers indexes 1 to 7.
@@ -585,8 +576,6 @@ namespace CalnoRix
 
                 case ERRORCHECK.CRC16:
 
-                    bytesASCCRC = new byte[4];
-
                     if (headErrorCodeOffset == 0 && tailErrorCodeOffset == 0)
                     {
                         bytesASCCRC = GetASCCRC16Gen(bytesWrite);
@@ -615,8 +604,6 @@ namespace CalnoRix
 
                 case ERRORCHECK.CHECKSUM8:
 
-                    bytesASCCheckSum8 = new byte[2];
-
                     if (headErrorCodeOffset == 0 && tailErrorCodeOffset == 0)
                     {
                         bytesASCCheckSum8 = GetASCCheckSum8Gen(bytesWrite);
@@ -644,8 +631,6 @@ namespace CalnoRix
                     break;
 
                 case ERRORCHECK.CRC32:
-
-                    bytesCRC32 = new byte[8];
 
                     if (headErrorCodeOffset == 0 && tailErrorCodeOffset == 0)
                     {
@@ -788,11 +773,10 @@ namespace CalnoRix
 		/// </summary>
 		public void FrameWriteStrCharToChar(string strSend)
 		{
-			Byte[] byCharToChar = new Byte[strSend.Length];
 
 			// Encoding.ASCII maps each character to one byte and replaces characters above 0x7F
 			// with '?', so the byte count equals the character count.
-			byCharToChar = System.Text.Encoding.ASCII.GetBytes(strSend);
+			Byte[] byCharToChar = System.Text.Encoding.ASCII.GetBytes(strSend);
 
 			FrameWriteBytes(byCharToChar);
 		}
@@ -802,9 +786,8 @@ namespace CalnoRix
         /// </summary>
         public void RAWWriteStrCharToChar(string strSend)
         {
-            Byte[] byCharToChar = new Byte[strSend.Length];
 
-            byCharToChar = System.Text.Encoding.ASCII.GetBytes(strSend);
+            Byte[] byCharToChar = System.Text.Encoding.ASCII.GetBytes(strSend);
             // Writes the bytes as they are, with no delimiters or check code.
             serialPort.Write(byCharToChar, 0, byCharToChar.Length);
         }
@@ -818,8 +801,6 @@ namespace CalnoRix
 		{
 			string byCharToAsc = "";
 			Byte[] ASCConvert;
-
-			ASCConvert = new Byte[strSend.Length];
 
 			ASCConvert = System.Text.Encoding.ASCII.GetBytes(strSend);
 				
@@ -841,8 +822,6 @@ namespace CalnoRix
         {
             string byCharToAsc = "";
             Byte[] ASCConvert;
-
-            ASCConvert = new Byte[strSend.Length];
 
             ASCConvert = System.Text.Encoding.ASCII.GetBytes(strSend);
 
@@ -942,7 +921,7 @@ namespace CalnoRix
 
                 case ERRORCHECK.CHECKSUM8:
 
-                    Byte[] byASCCheckSum8 = new Byte[2];
+                    Byte[] byASCCheckSum8;
 
                     if (errorCodeLocation == ERRORCODELOCATION.HEADER)
                     {
@@ -992,7 +971,7 @@ namespace CalnoRix
 
                 case ERRORCHECK.CHECKSUM16:
 
-                    Byte[] byASCCheckSum16 = new Byte[4];
+                    Byte[] byASCCheckSum16;
 
                     if (errorCodeLocation == ERRORCODELOCATION.HEADER)
                     {
@@ -1033,7 +1012,7 @@ namespace CalnoRix
                     }
 
                 case ERRORCHECK.CRC16:
-                    Byte[] byASCCRC16 = new Byte[4];
+                    Byte[] byASCCRC16;
 
                     if (errorCodeLocation == ERRORCODELOCATION.HEADER)
                     {
@@ -1073,7 +1052,7 @@ namespace CalnoRix
 
                 case ERRORCHECK.CRC32:
 
-                    Byte[] byASCCRC32 = new Byte[8];
+                    Byte[] byASCCRC32;
 
                     if (errorCodeLocation == ERRORCODELOCATION.HEADER)
                     {
@@ -1132,9 +1111,6 @@ namespace CalnoRix
 		{
 			String readString = null;
 			Byte[] convertReadByte = null;  
-
-			// FrameReadBytes always assigns a new array, so this buffer is replaced.
-			convertReadByte = new Byte[frameBufferSize];
 
 			readStatus = FrameReadBytes(ref convertReadByte);
             if (readStatus == FRAMEDATAREADSTATUS.VALIDDATA)
