@@ -393,17 +393,13 @@ namespace CalnoRix
         /// <returns>계산 결과</returns>
         public byte[] GetASCCheckSum8Gen(Byte[] rawData, int iStart, int iLen)
         { 
-            Byte[] byAsciiCheckSum;
-
             byte byCheckSum = GetCheckSum8Gen(rawData, iStart, iLen);
                 
             // Two uppercase hex digits, e.g. a sum of 0x3A becomes "3A" and then the bytes 0x33
             // 0x41; this is the form written into frames and expected in received ones.
             String checkSum = string.Format("{0:X2}", byCheckSum);
                
-            byAsciiCheckSum = System.Text.Encoding.ASCII.GetBytes(checkSum);
-
-            return byAsciiCheckSum;
+            return System.Text.Encoding.ASCII.GetBytes(checkSum);
         }
 
         /// <summary>
@@ -425,16 +421,12 @@ namespace CalnoRix
         /// <returns>계산 결과</returns>
         public byte[] GetASCCheckSum16Gen(Byte[] rawData, int iStart, int iLen)
         {
-            Byte[] byAsciiCheckSum;
-
             ushort usCheckSum = GetCheckSum16Gen(rawData, iStart, iLen);
                 
             // Four uppercase hex digits with leading zeros, e.g. 0x2AD4 becomes "2AD4".
             string checkSum = string.Format("{0:X4}", usCheckSum);
                 
-            byAsciiCheckSum = System.Text.Encoding.ASCII.GetBytes(checkSum);
-
-            return byAsciiCheckSum;
+            return System.Text.Encoding.ASCII.GetBytes(checkSum);
         }
 
         /// <summary>
@@ -456,15 +448,11 @@ namespace CalnoRix
         /// <returns>계산 결과</returns>
         public byte[] GetASCCRC16Gen(Byte[] rawData, int iStart, int iLen)
         {
-            Byte[] byAsciiCheckSum;
-
             // iStart and iLen go straight to ComputeCrc16, so their meaning follows that method.
             ushort usCheckSum = crc16.ComputeCrc16(rawData, iStart, iLen);
             string checkSum = string.Format("{0:X4}", usCheckSum);
 
-            byAsciiCheckSum = System.Text.Encoding.ASCII.GetBytes(checkSum);
-
-            return byAsciiCheckSum;
+            return System.Text.Encoding.ASCII.GetBytes(checkSum);
 
         }
 
@@ -487,17 +475,13 @@ namespace CalnoRix
         /// <returns>계산 결과</returns>
         public byte[] GetASCCRC32Gen(Byte[] rawData, int iStart, int iLen)
         { 
-            Byte[] byAsciiCheckSum;
-           
             // CRC accumulation starts from 0 over [iStart, iLen), iLen being an end index as in
             // the other check code methods.
-            uint usCheckSum = crc32.UpdateCrc32(0, rawData, iStart, iLen - iStart);
+            uint uiCheckSum = crc32.UpdateCrc32(0, rawData, iStart, iLen - iStart);
             // Eight uppercase hex digits with leading zeros.
-            string checkSum = string.Format("{0:X8}", usCheckSum);
+            string checkSum = string.Format("{0:X8}", uiCheckSum);
 
-            byAsciiCheckSum = System.Text.Encoding.ASCII.GetBytes(checkSum);
-
-            return byAsciiCheckSum;
+            return System.Text.Encoding.ASCII.GetBytes(checkSum);
 
         }
 
@@ -1109,7 +1093,6 @@ namespace CalnoRix
 		/// </summary>
 		public System.String ASCIIByteToStringReadFrame(ref SmartUART.FRAMEDATAREADSTATUS readStatus)
 		{
-			String readString = null;
 			Byte[] convertReadByte = null;  
 
 			readStatus = FrameReadBytes(ref convertReadByte);
@@ -1117,14 +1100,12 @@ namespace CalnoRix
             {
                 // The string covers the whole frame, including the check code characters at the
                 // head or tail; delimiters are not part of it.
-                readString = System.Text.Encoding.ASCII.GetString(convertReadByte, 0, convertReadByte.Length);
-                return readString;
+                return System.Text.Encoding.ASCII.GetString(convertReadByte, 0, convertReadByte.Length);
             }
 
 			// EMPTY and FAILDATA both give an empty string, so only the ref status tells them
 			// apart.
-			readString = "";
-			return readString;
+			return "";
 		}
 
 		/// <summary>
@@ -1770,8 +1751,6 @@ namespace CalnoRix
 
 		public static string AsciiToUnicode(byte[] byAsciiCode)
 		{  
-			string ret;   
-
 			int nSize = byAsciiCode.Length;
 
 			// Output capacity is twice the input byte count in characters, passed as the buffer
@@ -1780,9 +1759,7 @@ namespace CalnoRix
 
 			MultiByteToWideChar(0, 1, byAsciiCode, byAsciiCode.Length, sBuilder, sBuilder.Capacity);      
 			
-			ret = sBuilder.ToString();  
-			
-			return ret;      
+			return sBuilder.ToString();
 		}
 
 		#endregion
