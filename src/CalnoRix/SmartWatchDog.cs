@@ -90,12 +90,12 @@ namespace CalnoRix
 
 		public bool GetHardwareWatchEnable()
 		{
-			int Return = 0;
+			int enable = 0;
 
-			object b = Microsoft.Win32.Registry.GetValue("HKEY_LOCAL_MACHINE\\SYSTEM\\HWatchdogTimer", "Enable", 0);
-			Return = Convert.ToInt32(b);
+			object value = Microsoft.Win32.Registry.GetValue("HKEY_LOCAL_MACHINE\\SYSTEM\\HWatchdogTimer", "Enable", 0);
+			enable = Convert.ToInt32(value);
 				
-			if( Return == 1 )
+			if( enable == 1 )
 			{
 				return true;
 			}
